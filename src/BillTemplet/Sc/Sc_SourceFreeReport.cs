@@ -1,0 +1,513 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Data;
+using DBUtility;
+using System.Threading;
+using Pub_Class;
+
+namespace APSM
+{
+	public class Sc_SourceFreeReport : System.Windows.Forms.Form
+	{
+        
+        #region//定义多窗体变量
+        public long HICMOInterID;  //主键，单据明细
+        #endregion
+         
+
+        public string ModName = "";
+        public string ModCaption = "空闲生产资源查询";
+        
+        private gregn6Lib.GridppReport Report;//打印用报表对象
+        public System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.ToolStrip Tool;
+        private System.Windows.Forms.ToolStripButton yl;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripButton dy;
+        private System.Windows.Forms.ToolStripButton view;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton cx;
+        private System.Windows.Forms.ToolStripButton tc;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripButton mrlk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripButton bclk;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.Panel pPic;
+        private System.Windows.Forms.Label lblCaption;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.Timer timer2;//开启单据是否需要自动查询计时器；
+        private DataGridView grdMain;
+        private DataGridView grdSum;
+        Pub_Class.ClsGridListSum oSumGrid = new ClsGridListSum(); 
+        private System.ComponentModel.IContainer components = null;//必需的设计器变量。
+		public Sc_SourceFreeReport()
+		{
+			//
+			// Windows 窗体设计器支持所必需的
+			//
+			InitializeComponent();
+
+		}
+
+        private void initGrid()
+        {//初始化显示表格
+            
+            DBUtility.Xt_BaseBillFun.initGridRpt(grdMain, this.Name);
+        }
+
+        private int Fun_GetCol(string sColName)
+        {
+            return Xt_BaseBillFun.Fun_GetCol(sColName, grdMain);
+        }
+        private void tc_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void cx_Click(object sender, System.EventArgs e)
+        {
+            timer1.Enabled = true;
+        }
+        private void SetFormCaption()
+        {//设置表名称
+            Text = ModCaption;
+            lblCaption.Text = Text;
+            initGrid();
+            initHeadCaption();
+        }
+        private void Frm_EasyReport_Load(object sender, System.EventArgs e)
+        {
+            SetFormCaption();
+            oSumGrid.ogrdMain = grdMain; 
+            oSumGrid.oGridsum = grdSum;
+            
+        }
+        private void timer1_Tick(object sender, System.EventArgs e)
+        {
+            timer1.Enabled = false;
+            if (!Fun_AllowQuery())
+            { return; }
+            initGrid();
+            Xt_Wait oWait = new Xt_Wait();
+            oWait.Show();
+            Application.DoEvents();
+            Display();
+            Application.DoEvents();
+            oWait.Close();
+            oWait.Dispose();
+        }
+
+        private void Xs_SellOutDayReport_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+        {//放住ENTRY键查询
+            if (e.KeyValue == 13)
+                timer1.Enabled = true;
+        }
+
+        private void mrlk_Click(object sender, EventArgs e)
+        {
+            Xt_BaseBillFun.DefaultGridView(grdMain, this.Name);
+        }
+
+        private void bclk_Click(object sender, EventArgs e)
+        {
+            Pub_Class.ClsPub.SaveGridView(grdMain, this.Name , Pub_Class.ClsPub.AppPath);
+            //写入界面布局
+        }
+
+        private void dy_Click(object sender, EventArgs e)
+        { 
+        }
+
+        private void view_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void initHeadCaption()
+        {
+        }
+
+        
+
+        private bool Fun_AllowQuery()  
+        {
+      
+            return true; //允许查询
+        }
+        private void Display()
+        {
+ 
+                SQLHelper.ClsCN ComPub = new SQLHelper.ClsCN();
+                DataSet ods = new DataSet();
+                string Criteria = "";
+                if (Criteria.Trim().Length > 0)//去掉where
+                {
+                    Criteria = Criteria.Substring(1,Criteria.Length-1); 
+                }
+                ods = ComPub.RunProcReturn("exec h_p_Sc_SourceFreeReport " + Criteria, "Gy_Czygl", ref Pub_Class.ClsPub.sExeReturnInfo);
+
+                if (ods == null)
+                {
+                    MessageBox.Show("没有返回任何结果,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
+                }
+
+                else
+                {
+                    grdMain.DataSource = ods.Tables[0].DefaultView;
+                    string strCols = "";
+                    strCols = DBUtility.Gy_BaseFun.GetTotalCols(ods); //获取要要进行合计的列 及列的索引
+                    string[] strs = strCols.Split(Convert.ToChar(","));
+                    oSumGrid.BuildTotalCols(strs);
+
+                    DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
+                    DBUtility.Xt_BaseBillFun.GetGrid(grdMain, this.Name);//保存
+                    Total();
+                }
+        }
+
+        private void ReportBeforePostRecord()
+        {
+        }
+
+        private void ReportFetchRecordByDataTable()
+        {
+        }
+
+        private void yc_Click(object sender, EventArgs e)
+        {
+            DBUtility.Gy_BaseFun.DataToExcel(this.Text, grdMain);
+        }
+
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            timer2.Enabled = false;
+            timer1.Enabled = true;
+        }
+
+        private void Total()
+        { 
+           if (grdMain.Rows.Count>0 && grdMain.ColumnCount>0)
+            {
+                oSumGrid.SetGridsum();
+                oSumGrid.Total();
+            }
+        }
+
+        private void grdMain_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            Total();
+        }
+
+         
+
+        private void grdMain_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            Total();
+        }
+
+        private void grdMain_Paint(object sender, PaintEventArgs e)
+        {
+            DBUtility.Xt_BaseBillFun.GraphicsGrid(grdMain);
+
+            
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Sc_SourceFreeReport));
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.Tool = new System.Windows.Forms.ToolStrip();
+            this.yl = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.dy = new System.Windows.Forms.ToolStripButton();
+            this.view = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.cx = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.tc = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+            this.mrlk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.bclk = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.pPic = new System.Windows.Forms.Panel();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.timer2 = new System.Windows.Forms.Timer(this.components);
+            this.grdMain = new System.Windows.Forms.DataGridView();
+            this.grdSum = new System.Windows.Forms.DataGridView();
+            this.Tool.SuspendLayout();
+            this.pPic.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // Tool
+            // 
+            this.Tool.AutoSize = false;
+            this.Tool.BackColor = System.Drawing.SystemColors.Control;
+            this.Tool.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("Tool.BackgroundImage")));
+            this.Tool.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.Tool.ImageScalingSize = new System.Drawing.Size(22, 22);
+            this.Tool.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.yl,
+            this.toolStripSeparator4,
+            this.dy,
+            this.view,
+            this.toolStripSeparator2,
+            this.cx,
+            this.toolStripSeparator5,
+            this.tc,
+            this.toolStripSeparator3,
+            this.toolStripSeparator8,
+            this.mrlk,
+            this.toolStripSeparator7,
+            this.bclk,
+            this.toolStripSeparator9});
+            this.Tool.Location = new System.Drawing.Point(0, 0);
+            this.Tool.Name = "Tool";
+            this.Tool.Padding = new System.Windows.Forms.Padding(0);
+            this.Tool.Size = new System.Drawing.Size(932, 47);
+            this.Tool.Stretch = true;
+            this.Tool.TabIndex = 16;
+            this.Tool.Text = "toolStrip1";
+            // 
+            // yl
+            // 
+            this.yl.AutoSize = false;
+            this.yl.Image = ((System.Drawing.Image)(resources.GetObject("yl.Image")));
+            this.yl.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.yl.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.yl.Name = "yl";
+            this.yl.Size = new System.Drawing.Size(35, 42);
+            this.yl.Text = "引出";
+            this.yl.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.yl.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.yl.Click += new System.EventHandler(this.yc_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(6, 47);
+            // 
+            // dy
+            // 
+            this.dy.AutoSize = false;
+            this.dy.Image = ((System.Drawing.Image)(resources.GetObject("dy.Image")));
+            this.dy.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.dy.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.dy.Name = "dy";
+            this.dy.Size = new System.Drawing.Size(35, 42);
+            this.dy.Text = "打印";
+            this.dy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.dy.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.dy.Click += new System.EventHandler(this.dy_Click);
+            // 
+            // view
+            // 
+            this.view.AutoSize = false;
+            this.view.Image = ((System.Drawing.Image)(resources.GetObject("view.Image")));
+            this.view.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.view.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.view.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.view.Name = "view";
+            this.view.Size = new System.Drawing.Size(35, 42);
+            this.view.Text = "预览";
+            this.view.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.view.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.view.Click += new System.EventHandler(this.view_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 47);
+            // 
+            // cx
+            // 
+            this.cx.AutoSize = false;
+            this.cx.Image = ((System.Drawing.Image)(resources.GetObject("cx.Image")));
+            this.cx.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.cx.ImageTransparentColor = System.Drawing.Color.White;
+            this.cx.Name = "cx";
+            this.cx.Size = new System.Drawing.Size(35, 42);
+            this.cx.Text = "查询";
+            this.cx.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.cx.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.cx.Click += new System.EventHandler(this.cx_Click);
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(6, 47);
+            // 
+            // tc
+            // 
+            this.tc.AutoSize = false;
+            this.tc.Image = ((System.Drawing.Image)(resources.GetObject("tc.Image")));
+            this.tc.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.tc.ImageTransparentColor = System.Drawing.Color.White;
+            this.tc.Name = "tc";
+            this.tc.Size = new System.Drawing.Size(35, 42);
+            this.tc.Text = "退出";
+            this.tc.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.tc.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tc.Click += new System.EventHandler(this.tc_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 47);
+            // 
+            // toolStripSeparator8
+            // 
+            this.toolStripSeparator8.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator8.Name = "toolStripSeparator8";
+            this.toolStripSeparator8.Size = new System.Drawing.Size(6, 47);
+            // 
+            // mrlk
+            // 
+            this.mrlk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.mrlk.Image = ((System.Drawing.Image)(resources.GetObject("mrlk.Image")));
+            this.mrlk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.mrlk.ImageTransparentColor = System.Drawing.Color.White;
+            this.mrlk.Name = "mrlk";
+            this.mrlk.Size = new System.Drawing.Size(60, 44);
+            this.mrlk.Text = "默认列宽";
+            this.mrlk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.mrlk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mrlk.Click += new System.EventHandler(this.mrlk_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(6, 47);
+            // 
+            // bclk
+            // 
+            this.bclk.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.bclk.Image = ((System.Drawing.Image)(resources.GetObject("bclk.Image")));
+            this.bclk.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.bclk.ImageTransparentColor = System.Drawing.Color.White;
+            this.bclk.Name = "bclk";
+            this.bclk.Size = new System.Drawing.Size(60, 44);
+            this.bclk.Text = "保存列宽";
+            this.bclk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.bclk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bclk.Click += new System.EventHandler(this.bclk_Click);
+            // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(6, 47);
+            // 
+            // pPic
+            // 
+            this.pPic.BackColor = System.Drawing.Color.White;
+            this.pPic.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pPic.BackgroundImage")));
+            this.pPic.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.pPic.Controls.Add(this.lblCaption);
+            this.pPic.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pPic.Location = new System.Drawing.Point(0, 47);
+            this.pPic.Name = "pPic";
+            this.pPic.Size = new System.Drawing.Size(932, 55);
+            this.pPic.TabIndex = 17;
+            // 
+            // lblCaption
+            // 
+            this.lblCaption.AutoSize = true;
+            this.lblCaption.BackColor = System.Drawing.Color.Transparent;
+            this.lblCaption.Cursor = System.Windows.Forms.Cursors.No;
+            this.lblCaption.Font = new System.Drawing.Font("宋体", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblCaption.Location = new System.Drawing.Point(12, 16);
+            this.lblCaption.Name = "lblCaption";
+            this.lblCaption.Size = new System.Drawing.Size(152, 19);
+            this.lblCaption.TabIndex = 4;
+            this.lblCaption.Text = "ReportTemplet";
+            // 
+            // timer2
+            // 
+            this.timer2.Enabled = true;
+            this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+            // 
+            // grdMain
+            // 
+            this.grdMain.AllowUserToAddRows = false;
+            this.grdMain.AllowUserToDeleteRows = false;
+            this.grdMain.BackgroundColor = System.Drawing.Color.White;
+            this.grdMain.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdMain.Location = new System.Drawing.Point(0, 102);
+            this.grdMain.Name = "grdMain";
+            this.grdMain.ReadOnly = true;
+            this.grdMain.RowTemplate.Height = 23;
+            this.grdMain.Size = new System.Drawing.Size(932, 332);
+            this.grdMain.TabIndex = 50;
+            this.grdMain.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grdMain_CellMouseUp);
+            this.grdMain.Paint += new System.Windows.Forms.PaintEventHandler(this.grdMain_Paint);
+            this.grdMain.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);
+            // 
+            // grdSum
+            // 
+            this.grdSum.AllowUserToAddRows = false;
+            this.grdSum.AllowUserToDeleteRows = false;
+            this.grdSum.BackgroundColor = System.Drawing.SystemColors.Control;
+            this.grdSum.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grdSum.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.grdSum.Location = new System.Drawing.Point(0, 434);
+            this.grdSum.Name = "grdSum";
+            this.grdSum.ReadOnly = true;
+            this.grdSum.RowTemplate.Height = 23;
+            this.grdSum.ScrollBars = System.Windows.Forms.ScrollBars.None;
+            this.grdSum.Size = new System.Drawing.Size(932, 19);
+            this.grdSum.TabIndex = 51;
+            // 
+            // Sc_SourceFreeReport
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(932, 453);
+            this.Controls.Add(this.grdMain);
+            this.Controls.Add(this.pPic);
+            this.Controls.Add(this.Tool);
+            this.Controls.Add(this.grdSum);
+            this.KeyPreview = true;
+            this.Name = "Sc_SourceFreeReport";
+            this.Text = "ReportTemplet";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Frm_EasyReport_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Xs_SellOutDayReport_KeyUp);
+            this.Tool.ResumeLayout(false);
+            this.Tool.PerformLayout();
+            this.pPic.ResumeLayout(false);
+            this.pPic.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grdMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.grdSum)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+    }
+}

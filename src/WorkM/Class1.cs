@@ -1,0 +1,4 @@
+namespace APSM {
+    public class Class1 {
+    }
+}
