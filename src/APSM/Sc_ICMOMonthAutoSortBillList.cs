@@ -109,7 +109,7 @@ namespace APSM
         //加载
         private void Sc_ICMOMonthAutoSortBillList_Load(object sender, EventArgs e)
         {
-            frmCondition = new DAL.frmBillQueryCondition_New();
+            frmCondition = new DBUtility.frmBillQueryCondition_New();
             this.Text = ModCaption;
 
             lblCaption.Text = ModCaption;    // 模块名称
@@ -125,7 +125,7 @@ namespace APSM
         //查询按钮
         private void cx_Click(object sender, EventArgs e)
         {
-            frmCondition = new DAL.frmBillQueryCondition_New();
+            frmCondition = new DBUtility.frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
             if (frmCondition.Tag.ToString() == "OK")
@@ -134,7 +134,7 @@ namespace APSM
             }
         }
         //设置过滤条件
-        public void SetCondition(DAL.frmBillQueryCondition_New frmCondition, String ViewName, String Name)
+        public void SetCondition(DBUtility.frmBillQueryCondition_New frmCondition, String ViewName, String Name)
         {
             frmCondition.Tag = "";
             frmCondition.ViewName = ViewName;
@@ -151,7 +151,7 @@ namespace APSM
         private void timer2_Tick(object sender, EventArgs e)
         {
             timer2.Enabled = false;
-            frmCondition = new DAL.frmBillQueryCondition_New();
+            frmCondition = new DBUtility.frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
             if (frmCondition.Tag.ToString() == "OK")
@@ -245,6 +245,15 @@ namespace APSM
                 oDataTable.Rows.Add(NewRow);
             }
 
+        }
+
+        //设置报表
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + sOpenTmp + ".grf");
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
         private void ReportFetchRecordByDataTable()

@@ -1814,5 +1814,853 @@ namespace APSM
 
                 return true;
         }
+
+        #region VSFlexGrid 版本(生产计划排程 Sc_ICMOSortBill、车间缺料分析、生产计划单查询)
+        //排程表格(AxVSFlexGrid): 固定列 0..FixCols-1, 从 FixCols 起每天一列; 表头两行, 第 0 行 MM-dd, 第 FixedRows-1 行(隐藏) yyyy-MM-dd
+
+        private const int HLockColor = 0xE0E0E0;    //锁定的排程(灰)
+        private const int HBandColor = 0xE6F5FA;    //资源分组底色
+        private const int HHandColor = 0xFF0000;    //手工修改的数量(蓝)
+        private const int HLateColor = 0x0000FF;    //超过计划完工日期(红)
+
+        //表格的排程状态: 锁定、手工修改的单元格、清空前的排程(恢复用); 按行号记, 行数变了即作废
+        private class FlexDays
+        {
+            public int FixCols = -1;
+            public int SourceCol = -1;
+            public int Rows;
+            public bool Locked;
+            public bool Hooked;
+            public HashSet<long> Hand = new HashSet<long>();
+            public string[,] Backup;
+        }
+
+        private static FlexDays GetDays(AxVSFlex7.AxVSFlexGrid grd)
+        {
+            FlexDays oDays = grd.Tag as FlexDays;
+            if (oDays == null)
+            {
+                oDays = new FlexDays();
+                oDays.Rows = grd.Rows;
+                grd.Tag = oDays;
+            }
+            if (oDays.Rows != grd.Rows)
+            {
+                oDays.Rows = grd.Rows;
+                oDays.Hand.Clear();
+                oDays.Backup = null;
+            }
+            return oDays;
+        }
+
+        private static long CellKey(int iRow, int iCol)
+        {
+            return (long)iRow * 100000 + iCol;
+        }
+
+        private static string Txt(AxVSFlex7.AxVSFlexGrid grd, int iRow, int iCol)
+        {
+            return Pub_Class.ClsPub.isStrNull(grd.get_TextMatrix(iRow, iCol)).Trim();
+        }
+
+        //日期列的日期
+        private static DateTime DayOfCol(AxVSFlex7.AxVSFlexGrid grd, int iCol)
+        {
+            return Pub_Class.ClsPub.isDate(grd.get_TextMatrix(grd.FixedRows - 1, iCol)).Date;
+        }
+
+        //一行在某天用掉的工时 = 数量/单位产能(+ 该行第一天的准备时间)
+        private static double RowHours(AxVSFlex7.AxVSFlexGrid grd, int iRow, int iCol, double dWorkQty, int HReadyTimesCol, int FixCols)
+        {
+            double dQty = Pub_Class.ClsPub.isDoule(grd.get_TextMatrix(iRow, iCol));
+            if (dQty == 0)
+            {
+                return 0;
+            }
+            double dHours = dWorkQty > 0 ? dQty / dWorkQty : 0;
+            if (HReadyTimesCol >= 0)
+            {
+                for (int j = FixCols; j < iCol; j++)
+                {
+                    if (Pub_Class.ClsPub.isDoule(grd.get_TextMatrix(iRow, j)) != 0)
+                    {
+                        return dHours;
+                    }
+                }
+                dHours = dHours + Pub_Class.ClsPub.isDoule(grd.get_TextMatrix(iRow, HReadyTimesCol));
+            }
+            return dHours;
+        }
+
+        //日期列底色: 按资源分组交替(资源变化线), 锁定时为灰色
+        private static void PaintDays(AxVSFlex7.AxVSFlexGrid grd)
+        {
+            FlexDays oDays = GetDays(grd);
+            if (oDays.FixCols < 0 || oDays.FixCols >= grd.Cols)
+            {
+                return;
+            }
+            bool bBand = false;
+            for (int i = grd.FixedRows; i < grd.Rows; i++)
+            {
+                if (oDays.SourceCol >= 0 && i > grd.FixedRows && Txt(grd, i, oDays.SourceCol) != Txt(grd, i - 1, oDays.SourceCol))
+                {
+                    bBand = !bBand;
+                }
+                grd.set_Cell(VSFlex7.CellPropertySettings.flexcpBackColor, i, oDays.FixCols, i, grd.Cols - 1, oDays.Locked ? HLockColor : (bBand ? HBandColor : 0));
+            }
+        }
+
+        /// <summary>
+        /// 初始化排程表格: FixCols 个固定列, 两行表头(第二行隐藏, 放日期), 可编辑
+        /// </summary>
+        public static void initGrid(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols)
+        {
+            grdMain.Rows = 2;
+            grdMain.Cols = FixCols;
+            grdMain.FixedRows = 2;
+            grdMain.FixedCols = 0;
+            grdMain.set_RowHidden(1, true);
+            grdMain.Editable = VSFlex7.EditableSettings.flexEDKbdMouse;
+            grdMain.AllowBigSelection = true;
+            grdMain.AllowSelection = true;
+            grdMain.SelectionMode = VSFlex7.SelModeSettings.flexSelectionFree;
+            grdMain.AllowUserResizing = VSFlex7.AllowUserResizeSettings.flexResizeColumns;
+            grdMain.ScrollTrack = true;
+            grdMain.set_ColWidth(-1, 1000);
+            grdMain.set_FixedAlignment(-1, VSFlex7.AlignmentSettings.flexAlignCenterCenter);
+            FlexDays oDays = GetDays(grdMain);
+            oDays.FixCols = FixCols;
+            oDays.Locked = false;
+        }
+
+        /// <summary>
+        /// 从 FixCols 起增加 iDates 个日期列(从服务器日期起)
+        /// </summary>
+        public static void LoadDateCol(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, int iDates)
+        {
+            DateTime dDate = Pub_Class.ClsPub.isDate(Pub_Class.ClsPub.GetServerDate()).Date;
+            grdMain.Cols = FixCols + iDates;
+            for (int i = 0; i < iDates; i++)
+            {
+                grdMain.set_TextMatrix(0, FixCols + i, dDate.AddDays(i).ToString("MM-dd"));
+                grdMain.set_TextMatrix(grdMain.FixedRows - 1, FixCols + i, dDate.AddDays(i).ToString("yyyy-MM-dd"));
+                grdMain.set_ColWidth(FixCols + i, 800);
+                grdMain.set_ColAlignment(FixCols + i, VSFlex7.AlignmentSettings.flexAlignRightCenter);
+            }
+        }
+
+        //拆分后的拆分单号: 同一任务单的行, 没有或重复的拆分单号取下一个未用的字母
+        public static void RefreshCfBillNo(AxVSFlex7.AxVSFlexGrid grdMain, int HICMoBillNoCol, int HSplitNOCol)
+        {
+            Dictionary<string, List<string>> oUsed = new Dictionary<string, List<string>>();
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                string sBillNo = Txt(grdMain, i, HICMoBillNoCol);
+                if (!oUsed.ContainsKey(sBillNo))
+                {
+                    oUsed[sBillNo] = new List<string>();
+                }
+                oUsed[sBillNo].Add(Txt(grdMain, i, HSplitNOCol));
+            }
+            Dictionary<string, List<string>> oSeen = new Dictionary<string, List<string>>();
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                string sBillNo = Txt(grdMain, i, HICMoBillNoCol);
+                string sNo = Txt(grdMain, i, HSplitNOCol);
+                if (sBillNo == "")
+                {
+                    continue;
+                }
+                if (!oSeen.ContainsKey(sBillNo))
+                {
+                    oSeen[sBillNo] = new List<string>();
+                }
+                if (sNo == "" || oSeen[sBillNo].Contains(sNo))
+                {
+                    int n = 0;
+                    do
+                    {
+                        sNo = ((char)('A' + n % 26)).ToString() + (n >= 26 ? (n / 26).ToString() : "");
+                        n++;
+                    } while (oUsed[sBillNo].Contains(sNo));
+                    oUsed[sBillNo].Add(sNo);
+                    grdMain.set_TextMatrix(i, HSplitNOCol, sNo);
+                }
+                oSeen[sBillNo].Add(sNo);
+            }
+        }
+
+        //单元格在当前选择范围内
+        public static bool IsSelectCell(AxVSFlex7.AxVSFlexGrid grdMain, int iRow, int iCol)
+        {
+            return iRow >= Math.Min(grdMain.Row, grdMain.RowSel) && iRow <= Math.Max(grdMain.Row, grdMain.RowSel)
+                && iCol >= Math.Min(grdMain.Col, grdMain.ColSel) && iCol <= Math.Max(grdMain.Col, grdMain.ColSel);
+        }
+
+        //只有未锁定、未完工行的日期列可以编辑
+        public static bool IsAllowEdit(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, int iRow, int iCol)
+        {
+            return iRow >= grdMain.FixedRows && iRow < grdMain.Rows && iCol >= FixCols && iCol < grdMain.Cols
+                && !grdMain.get_RowHidden(iRow) && !GetDays(grdMain).Locked;
+        }
+
+        //同一任务单的拆分计划数合计不能大于计划数
+        public static bool CheckJHS(AxVSFlex7.AxVSFlexGrid grdMain, int HICMoBillNoCol, int HSplitPlanQtyCol, int HPlanQtyCol, int iRow)
+        {
+            string sBillNo = Txt(grdMain, iRow, HICMoBillNoCol);
+            if (sBillNo == "")
+            {
+                return true;
+            }
+            double dSum = 0;
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                if (Txt(grdMain, i, HICMoBillNoCol) == sBillNo)
+                {
+                    dSum = dSum + Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, HSplitPlanQtyCol));
+                }
+            }
+            return dSum <= Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(iRow, HPlanQtyCol)) + 0.000001;
+        }
+
+        //每一行都选好了资源
+        public static bool IsSelectZY(AxVSFlex7.AxVSFlexGrid grdMain, int HSourceIDCol)
+        {
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                if (Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HSourceIDCol)) == 0)
+                {
+                    return false;
+                }
+            }
+            return grdMain.Rows > grdMain.FixedRows;
+        }
+
+        //日期列的字色: 超过计划完工日期的数量红色, 手工修改的蓝色
+        public static void AddColor(AxVSFlex7.AxVSFlexGrid grdMain, int HPlanEndDateCol, int FixCols)
+        {
+            FlexDays oDays = GetDays(grdMain);
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                DateTime dEnd = Pub_Class.ClsPub.isDate(grdMain.get_TextMatrix(i, HPlanEndDateCol)).Date;
+                for (int j = FixCols; j < grdMain.Cols; j++)
+                {
+                    int iColor = oDays.Hand.Contains(CellKey(i, j)) ? HHandColor : 0;
+                    if (dEnd.Year > 1900 && Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, j)) != 0 && DayOfCol(grdMain, j) > dEnd)
+                    {
+                        iColor = HLateColor;
+                    }
+                    grdMain.set_Cell(VSFlex7.CellPropertySettings.flexcpForeColor, i, j, i, j, iColor);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 保存表身: 一行的每个有数量的日期列是一条 ClsSc_ICMOSortBillSub
+        /// </summary>
+        public static void SaveGridSub(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, Model.ClsSc_ICMOSortBillMain oItem, DateTime sDate, ref int i)
+        {
+            if (i < grdMain.FixedRows)
+                return;
+
+            for (int j = FixCols; j < grdMain.Cols; j++)
+            {
+                double dQty = Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, j));
+                if (dQty != 0)
+                {
+                    Model.ClsSc_ICMOSortBillSub oSub = new Model.ClsSc_ICMOSortBillSub();
+                    oSub.HEntryID = j;
+                    oSub.HMasterDate = sDate;
+                    oSub.HDate = DayOfCol(grdMain, j);
+                    oSub.HQty = dQty;
+                    oSub.HUseTimes = oItem.HWorkQty != 0 ? dQty / oItem.HWorkQty : 0;
+                    oSub.HTimes = oSub.HUseTimes;
+                    oSub.HBTimes = oSub.HDate;
+                    oSub.HETimes = oSub.HDate;
+                    oSub.HStatusTag = 0;
+                    oSub.HRemark = "";
+                    oItem.DetailColl.Add(oSub);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 填充表身: 一行排程的每天数量写到对应日期列
+        /// </summary>
+        public static void SetSubGrid(AxVSFlex7.AxVSFlexGrid grdMain, Model.ClsSc_ICMOSortBillMain oItem, ref int c, ref int i, int FixCols)
+        {
+            c = FixCols - 1;
+            foreach (Model.ClsSc_ICMOSortBillSub oSub in oItem.DetailColl)
+            {
+                for (int j = FixCols; j < grdMain.Cols; j++)
+                {
+                    if (DayOfCol(grdMain, j) == oSub.HDate.Date)
+                    {
+                        grdMain.set_TextMatrix(i, j, oSub.HQty != 0 ? oSub.HQty.ToString() : "");
+                        break;
+                    }
+                }
+            }
+        }
+
+        //单位产能(同 DataGridView 版本, 取物料在资源上的产能)
+        public static void SetSourceWorkQty(AxVSFlex7.AxVSFlexGrid grdMain, int HMaterIDCol, int HSourceIDCol, long HProcID, int HWorkQtyCol, int iRow, DAL.ClsSc_ICMOSortBill oMain)
+        {
+            float dWorkQty = new DAL.ClsSc_WorkBillAutoSortBill().GetSourceWorkQty(Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HMaterIDCol)), HProcID, Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HSourceIDCol)), true);
+            grdMain.set_TextMatrix(iRow, HWorkQtyCol, dWorkQty.ToString());
+        }
+
+        //累计汇报数(任务单)和拆分汇报数(该资源)
+        public static void SetSourceRelationQty(AxVSFlex7.AxVSFlexGrid grdMain, int iRow, int HICMOInterIDCol, int HSourceIDCol, int HRelationQtyCol, int HSplitRelationQtyCol, DAL.ClsSc_ICMOSortBill oMain)
+        {
+            float dWorkQty = 0;
+            float iSplitingQty = 0;
+            new DAL.ClsSc_WorkBillAutoSortBill().GetSourceRelationQty(Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HICMOInterIDCol)), Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HSourceIDCol)), ref dWorkQty, ref iSplitingQty);
+            grdMain.set_TextMatrix(iRow, HRelationQtyCol, dWorkQty.ToString());
+            grdMain.set_TextMatrix(iRow, HSplitRelationQtyCol, iSplitingQty.ToString());
+        }
+
+        //当前行是数据行
+        public static bool AllowRow(AxVSFlex7.AxVSFlexGrid grdMain)
+        {
+            return grdMain.Row >= grdMain.FixedRows && grdMain.Row < grdMain.Rows;
+        }
+
+        /// <summary>
+        /// 排程: 按已排好的顺序(资源、优先级、日期), 把每行未排数量(拆分计划数-拆分汇报数-已有数量)
+        /// 从开工日(可提前的从第一天)起逐日排入, 每天不超过资源当天的工时(h_p_Sc_GetSourceWorkTimes)减去已排工时
+        /// </summary>
+        public static void DateSetup(AxVSFlex7.AxVSFlexGrid grdMain, bool bAuto, ref int iSetupDays, ref bool bNeedSetup, ref long HCounter, ref int iSetupHours, ref bool bEdit,
+            int FixCols, int HSourceIDCol, int HWorkQtyCol, int HSplitPlanQtyCol, int HSplitRelationQtyCol, int HPlanQtyCol, int HRelationQtyCol, int HICMoBillNoCol,
+            int HPlanBeginDateCol, int HKTQCol, int HYXCol, int HPlanEndDateCol, int HMaterIDCol, int HReadyTimesCol, SQLHelper.ClsCN oCn)
+        {
+            FlexDays oDays = GetDays(grdMain);
+            oDays.FixCols = FixCols;
+            if (oDays.Locked)
+            {
+                MessageBox.Show("排程已锁定，请先解锁！", "提示");
+                return;
+            }
+            Dictionary<string, double> oFree = new Dictionary<string, double>();   //资源|列 -> 剩余工时
+            double dHours = 0;
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                long lSourceID = Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HSourceIDCol));
+                if (lSourceID == 0 || grdMain.get_RowHidden(i))
+                {
+                    continue;
+                }
+                double dWorkQty = Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, HWorkQtyCol));
+                double dReady = Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, HReadyTimesCol));
+                double dLeft = Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, HSplitPlanQtyCol)) - Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, HSplitRelationQtyCol));
+                bool bStarted = false;
+                for (int j = FixCols; j < grdMain.Cols; j++)
+                {
+                    double dQty = Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, j));
+                    dLeft = dLeft - dQty;
+                    bStarted = bStarted || dQty != 0;
+                }
+                if (dLeft <= 0.000001)
+                {
+                    continue;
+                }
+                if (dWorkQty <= 0)
+                {
+                    bNeedSetup = true;
+                    continue;
+                }
+                DateTime dBegin = Pub_Class.ClsPub.isBool(grdMain.get_TextMatrix(i, HKTQCol)) ? DateTime.MinValue : Pub_Class.ClsPub.isDate(grdMain.get_TextMatrix(i, HPlanBeginDateCol)).Date;
+                for (int j = FixCols; j < grdMain.Cols && dLeft > 0.000001; j++)
+                {
+                    if (DayOfCol(grdMain, j) < dBegin)
+                    {
+                        continue;
+                    }
+                    string sKey = lSourceID.ToString() + "|" + j.ToString();
+                    if (!oFree.ContainsKey(sKey))
+                    {
+                        double dUsed = 0;
+                        for (int k = grdMain.FixedRows; k < grdMain.Rows; k++)
+                        {
+                            if (Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(k, HSourceIDCol)) == lSourceID)
+                            {
+                                dUsed = dUsed + RowHours(grdMain, k, j, Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(k, HWorkQtyCol)), HReadyTimesCol, FixCols);
+                            }
+                        }
+                        oFree[sKey] = GetWorkNumber(DayOfCol(grdMain, j).ToString("yyyy-MM-dd"), lSourceID, oCn) - dUsed;
+                    }
+                    double dFree = oFree[sKey] - (bStarted ? 0 : dReady);
+                    double dPut = dLeft <= dFree * dWorkQty + 0.000001 ? dLeft : Math.Floor(dFree * dWorkQty + 0.000001);
+                    if (dPut <= 0)
+                    {
+                        continue;
+                    }
+                    double dUse = dPut / dWorkQty + (bStarted ? 0 : dReady);
+                    oFree[sKey] = oFree[sKey] - dUse;
+                    dHours = dHours + dUse;
+                    bStarted = true;
+                    grdMain.set_TextMatrix(i, j, Math.Round(dPut, 4).ToString());
+                    dLeft = dLeft - dPut;
+                    HCounter++;
+                    iSetupDays = Math.Max(iSetupDays, j - FixCols + 1);
+                }
+                if (dLeft > 0.000001)
+                {
+                    bNeedSetup = true;
+                }
+            }
+            iSetupHours = (int)Math.Ceiling(dHours);
+            bEdit = false;
+            AddColor(grdMain, HPlanEndDateCol, FixCols);
+            if (bNeedSetup)
+            {
+                MessageBox.Show("有任务单在显示的日期内排不完(或没有单位产能)，请检查！", "提示");
+            }
+        }
+
+        /// <summary>
+        /// 排序: 资源、优先级(空的最后)、计划完工日期、计划开工日期、任务单号、拆分单号
+        /// </summary>
+        public static bool SortData(AxVSFlex7.AxVSFlexGrid grdMain, int HSplitNOCol, int HICMoBillNoCol, int HPlanEndDateCol, int HPlanBeginDateCol, int HYXCol, int HSourceIDCol)
+        {
+            int iFirst = grdMain.FixedRows;
+            int iCount = grdMain.Rows - iFirst;
+            if (iCount < 2)
+            {
+                return true;
+            }
+            FlexDays oDays = GetDays(grdMain);
+            List<int> oOrder = Enumerable.Range(iFirst, iCount)
+                .OrderBy(r => Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(r, HSourceIDCol)))
+                .ThenBy(r => Pub_Class.ClsPub.isInt(grdMain.get_ValueMatrix(r, HYXCol)) <= 0 ? int.MaxValue : Pub_Class.ClsPub.isInt(grdMain.get_ValueMatrix(r, HYXCol)))
+                .ThenBy(r => Pub_Class.ClsPub.isDate(grdMain.get_TextMatrix(r, HPlanEndDateCol)))
+                .ThenBy(r => Pub_Class.ClsPub.isDate(grdMain.get_TextMatrix(r, HPlanBeginDateCol)))
+                .ThenBy(r => Txt(grdMain, r, HICMoBillNoCol), StringComparer.Ordinal)
+                .ThenBy(r => Txt(grdMain, r, HSplitNOCol), StringComparer.Ordinal).ToList();
+            string[,] sText = new string[grdMain.Rows, grdMain.Cols];
+            bool[] bHidden = new bool[grdMain.Rows];
+            for (int i = iFirst; i < grdMain.Rows; i++)
+            {
+                bHidden[i] = grdMain.get_RowHidden(i);
+                for (int j = 0; j < grdMain.Cols; j++)
+                {
+                    sText[i, j] = grdMain.get_TextMatrix(i, j);
+                }
+            }
+            HashSet<long> oHand = new HashSet<long>();
+            for (int k = 0; k < iCount; k++)
+            {
+                int iOld = oOrder[k], iNew = iFirst + k;
+                grdMain.set_RowHidden(iNew, bHidden[iOld]);
+                for (int j = 0; j < grdMain.Cols; j++)
+                {
+                    grdMain.set_TextMatrix(iNew, j, sText[iOld, j]);
+                    if (oDays.Hand.Contains(CellKey(iOld, j)))
+                    {
+                        oHand.Add(CellKey(iNew, j));
+                    }
+                }
+                int iLast = oDays.FixCols > 0 ? oDays.FixCols - 1 : grdMain.Cols - 1;
+                if (iLast >= grdMain.FixedCols)
+                {
+                    grdMain.set_Cell(VSFlex7.CellPropertySettings.flexcpBackColor, iNew, grdMain.FixedCols, iNew, iLast,
+                        bHidden[iOld] ? Pub_Class.ClsPub.Enum_Color.HClolr_Row2 : Pub_Class.ClsPub.Enum_Color.HColor_Edit);
+                }
+            }
+            oDays.Hand = oHand;
+            oDays.Backup = null;
+            PaintDays(grdMain);
+            if (oDays.FixCols >= 0)
+            {
+                AddColor(grdMain, HPlanEndDateCol, oDays.FixCols);
+            }
+            return true;
+        }
+
+        //资源某天的负荷(工时): 该资源各行当天数量/单位产能(物料在资源上的产能) + 准备时间
+        public static double CountDayHours(AxVSFlex7.AxVSFlexGrid grdMain, int iRow, int iCol, int HMaterIDCol, int HSourceIDCol, int HYXCol, int HReadyTimesCol, SQLHelper.ClsCN oCn)
+        {
+            DAL.ClsSc_WorkBillAutoSortBill oWork = new DAL.ClsSc_WorkBillAutoSortBill();
+            long lSourceID = Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HSourceIDCol));
+            int iFixCols = Math.Max(GetDays(grdMain).FixCols, 0);
+            double dHours = 0;
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                if (Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HSourceIDCol)) == lSourceID && Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, iCol)) != 0)
+                {
+                    float dWorkQty = oWork.GetSourceWorkQty(Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HMaterIDCol)), 0, lSourceID, true);
+                    dHours = dHours + RowHours(grdMain, i, iCol, dWorkQty, HReadyTimesCol, iFixCols);
+                }
+            }
+            return dHours;
+        }
+
+        //资源变化线: 日期列按资源分组交替底色
+        public static void GraphLine(AxVSFlex7.AxVSFlexGrid grdMain, int HSourceIDCol)
+        {
+            GetDays(grdMain).SourceCol = HSourceIDCol;
+            PaintDays(grdMain);
+        }
+
+        //排程前清空日期列(锁定时不清); bAuto=false 时保留手工修改的数量
+        public static void ClearCol(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, bool bAuto)
+        {
+            FlexDays oDays = GetDays(grdMain);
+            oDays.FixCols = FixCols;
+            if (oDays.Locked)
+            {
+                return;
+            }
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                for (int j = FixCols; j < grdMain.Cols; j++)
+                {
+                    if (bAuto || !oDays.Hand.Contains(CellKey(i, j)))
+                    {
+                        grdMain.set_TextMatrix(i, j, "");
+                        oDays.Hand.Remove(CellKey(i, j));
+                    }
+                }
+            }
+        }
+
+        //清空(bClear=true, 先留底)/恢复(bClear=false)日期列的排程
+        public static void ClearDateCol(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, bool bClear)
+        {
+            FlexDays oDays = GetDays(grdMain);
+            oDays.FixCols = FixCols;
+            if (oDays.Locked)
+            {
+                MessageBox.Show("排程已锁定，请先解锁！", "提示");
+                return;
+            }
+            if (bClear)
+            {
+                string[,] sBackup = new string[grdMain.Rows, grdMain.Cols];
+                bool bAny = false;
+                for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+                {
+                    for (int j = FixCols; j < grdMain.Cols; j++)
+                    {
+                        sBackup[i, j] = grdMain.get_TextMatrix(i, j);
+                        bAny = bAny || sBackup[i, j] != "";
+                        grdMain.set_TextMatrix(i, j, "");
+                    }
+                }
+                if (bAny)
+                {
+                    oDays.Backup = sBackup;
+                }
+                oDays.Hand.Clear();
+            }
+            else if (oDays.Backup != null && oDays.Backup.GetLength(1) == grdMain.Cols)
+            {
+                for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+                {
+                    for (int j = FixCols; j < grdMain.Cols; j++)
+                    {
+                        grdMain.set_TextMatrix(i, j, oDays.Backup[i, j] ?? "");
+                    }
+                }
+            }
+            else
+            {
+                MessageBox.Show("没有可以恢复的排程！", "提示");
+            }
+        }
+
+        //锁定(bLock=true)/解锁日期列: 锁定后日期列不能编辑, 排程、清空不改它
+        public static void LockDateCol(AxVSFlex7.AxVSFlexGrid grdMain, int FixCols, bool bLock)
+        {
+            FlexDays oDays = GetDays(grdMain);
+            oDays.FixCols = FixCols;
+            oDays.Locked = bLock;
+            if (!oDays.Hooked)
+            {
+                oDays.Hooked = true;
+                grdMain.BeforeEdit += delegate (object sender, AxVSFlex7._IVSFlexGridEvents_BeforeEditEvent e)
+                {
+                    FlexDays o = GetDays(grdMain);
+                    if (o.Locked && e.col >= o.FixCols)
+                    {
+                        e.cancel = true;
+                    }
+                };
+            }
+            PaintDays(grdMain);
+        }
+
+        //有勾选的行
+        public static bool ExistCell(AxVSFlex7.AxVSFlexGrid grdMain, int HSelectCol)
+        {
+            return SelectedRows(grdMain, HSelectCol).Count > 0;
+        }
+
+        private static List<int> SelectedRows(AxVSFlex7.AxVSFlexGrid grdMain, int HSelectCol)
+        {
+            List<int> oRows = new List<int>();
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                if (Pub_Class.ClsPub.GridToBool(grdMain.get_TextMatrix(i, HSelectCol)) && !grdMain.get_RowHidden(i))
+                {
+                    oRows.Add(i);
+                }
+            }
+            return oRows;
+        }
+
+        //拆分: 只能勾选一行
+        public static bool AllowCF(AxVSFlex7.AxVSFlexGrid grdMain, int HSelectCol)
+        {
+            return SelectedRows(grdMain, HSelectCol).Count == 1;
+        }
+
+        //合并: 勾选两行以上, 且是同一任务单
+        public static bool AllowHB(AxVSFlex7.AxVSFlexGrid grdMain, int HSelectCol, int HICMoBillNoCol)
+        {
+            List<int> oRows = SelectedRows(grdMain, HSelectCol);
+            if (oRows.Count < 2 || Txt(grdMain, oRows[0], HICMoBillNoCol) == "")
+            {
+                return false;
+            }
+            foreach (int i in oRows)
+            {
+                if (Txt(grdMain, i, HICMoBillNoCol) != Txt(grdMain, oRows[0], HICMoBillNoCol))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 合并勾选的行到第一行: lngCol 为累计汇报数列, 其后两列(拆分计划数、拆分汇报数)相加, 其余行(及其排程)删除;
+        /// 第一行的排程不变, 多出的数量由下次排程排入(不超出资源能力)
+        /// </summary>
+        public static void HBData(AxVSFlex7.AxVSFlexGrid grdMain, int HSelectCol, int lngCol, int HMaterIDCol, int HSourceIDCol, long HProcID, int HWorkQtyCol, DAL.ClsSc_ICMOSortBill oMain)
+        {
+            List<int> oRows = SelectedRows(grdMain, HSelectCol);
+            if (oRows.Count < 2)
+            {
+                return;
+            }
+            int k = oRows[0];
+            for (int n = oRows.Count - 1; n > 0; n--)
+            {
+                int i = oRows[n];
+                for (int j = lngCol + 1; j <= lngCol + 2; j++)
+                {
+                    grdMain.set_TextMatrix(k, j, (Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(k, j)) + Pub_Class.ClsPub.isDoule(grdMain.get_TextMatrix(i, j))).ToString());
+                }
+                grdMain.RemoveItem(i);
+            }
+            grdMain.set_TextMatrix(k, HSelectCol, "0");
+            SetSourceWorkQty(grdMain, HMaterIDCol, HSourceIDCol, HProcID, HWorkQtyCol, k, oMain);
+        }
+
+        //任务单已拆分(有多行)
+        public static bool IsCf(AxVSFlex7.AxVSFlexGrid grdMain, int HICMoBillNoCol, int iRow)
+        {
+            int iCount = 0;
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                if (Txt(grdMain, i, HICMoBillNoCol) == Txt(grdMain, iRow, HICMoBillNoCol))
+                {
+                    iCount++;
+                }
+            }
+            return iCount > 1;
+        }
+
+        //手工修改了日期列的数量: 记下(自动排程时可保留)并标蓝
+        public static void Sub_SetHandChangeFlag(AxVSFlex7.AxVSFlexGrid grdMain, int sCol, int sRow)
+        {
+            if (sRow < grdMain.FixedRows || sRow >= grdMain.Rows)
+            {
+                return;
+            }
+            GetDays(grdMain).Hand.Add(CellKey(sRow, sCol));
+            grdMain.set_Cell(VSFlex7.CellPropertySettings.flexcpForeColor, sRow, sCol, sRow, sCol, HHandColor);
+        }
+
+        //同一任务单的拆分行不能用同一资源; 不符时 iRow 为重复的那一行
+        public static bool CheckSource(AxVSFlex7.AxVSFlexGrid grdMain, int HICMoBillNoCol, int HSourceIDCol, ref int iRow)
+        {
+            for (int i = grdMain.FixedRows; i < grdMain.Rows; i++)
+            {
+                for (int j = i + 1; j < grdMain.Rows; j++)
+                {
+                    if (!grdMain.get_RowHidden(i) && !grdMain.get_RowHidden(j) && Txt(grdMain, i, HICMoBillNoCol) != ""
+                        && Txt(grdMain, i, HICMoBillNoCol) == Txt(grdMain, j, HICMoBillNoCol)
+                        && Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HSourceIDCol)) != 0
+                        && Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(i, HSourceIDCol)) == Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(j, HSourceIDCol)))
+                    {
+                        iRow = j;
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        //当前单元格所在资源、日期的可用工时和已排工时
+        public static void GetWorkTimeByID(SQLHelper.ClsCN oCn, Label lblWorkTime, AxVSFlex7.AxVSFlexGrid grdMain, int HMaterIDCol, int HSourceIDCol, int FixCols)
+        {
+            int iRow = grdMain.Row, iCol = grdMain.Col < FixCols ? FixCols : grdMain.Col;
+            if (iRow < grdMain.FixedRows || iRow >= grdMain.Rows || iCol >= grdMain.Cols)
+            {
+                lblWorkTime.Text = "";
+                return;
+            }
+            DateTime dDay = DayOfCol(grdMain, iCol);
+            double dWork = GetWorkNumber(dDay.ToString("yyyy-MM-dd"), Pub_Class.ClsPub.isLong(grdMain.get_TextMatrix(iRow, HSourceIDCol)), oCn);
+            double dUsed = CountDayHours(grdMain, iRow, iCol, HMaterIDCol, HSourceIDCol, -1, -1, oCn);
+            lblWorkTime.Text = dDay.ToString("yyyy-MM-dd") + " 工时：" + dWork.ToString() + "  已排：" + Math.Round(dUsed, 2).ToString();
+        }
+
+        //按第 0 行的列标题找列, 没有返回 -1
+        public static int Fun_GetCol(string sColName, AxVSFlex7.AxVSFlexGrid grdMain)
+        {
+            for (int j = 0; j < grdMain.Cols; j++)
+            {
+                if (Txt(grdMain, 0, j) == Pub_Class.ClsPub.isStrNull(sColName).Trim())
+                {
+                    return j;
+                }
+            }
+            return -1;
+        }
+
+        //列宽文件: AppPath/GridView/<用户>/<关键字><表格名>.flx
+        private static string FlexGridFile(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath)
+        {
+            char[] cBad = System.IO.Path.GetInvalidFileNameChars();
+            string sDir = System.IO.Path.Combine(System.IO.Path.Combine(string.IsNullOrEmpty(sAppPath) ? Pub_Class.ClsPub.AppPath : sAppPath, "GridView"),
+                string.Join("_", Pub_Class.ClsPub.isStrNull(Pub_Class.ClsPub.CurUserName).Split(cBad)));
+            return System.IO.Path.Combine(sDir, string.Join("_", (sKey + grdMain.Name).Split(cBad)) + ".flx");
+        }
+
+        //保存列宽和隐藏列(每列一行: 列号, 宽度, 隐藏, 标题)
+        public static void SaveGrid(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath = "")
+        {
+            string sFile = FlexGridFile(grdMain, sKey, sAppPath);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int j = 0; j < grdMain.Cols; j++)
+            {
+                sb.Append(j.ToString() + "\t" + grdMain.get_ColWidth(j).ToString() + "\t" + (grdMain.get_ColHidden(j) ? "1" : "0") + "\t" + Txt(grdMain, 0, j) + "\n");
+            }
+            try
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(sFile));
+                System.IO.File.WriteAllText(sFile, sb.ToString(), System.Text.Encoding.UTF8);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("保存列宽失败!原因:" + e.Message, "提示");
+            }
+        }
+
+        //载入保存的列宽(列号和标题都相同的列)
+        public static void GetGrid(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath = "")
+        {
+            string sFile = FlexGridFile(grdMain, sKey, sAppPath);
+            if (!System.IO.File.Exists(sFile))
+            {
+                return;
+            }
+            foreach (string sLine in System.IO.File.ReadAllLines(sFile, System.Text.Encoding.UTF8))
+            {
+                string[] sItem = sLine.Split('\t');
+                int j = Pub_Class.ClsPub.isInt(sItem[0]);
+                if (sItem.Length >= 4 && j < grdMain.Cols && Txt(grdMain, 0, j) == sItem[3])
+                {
+                    grdMain.set_ColWidth(j, Pub_Class.ClsPub.isInt(sItem[1]));
+                    grdMain.set_ColHidden(j, sItem[2] == "1");
+                }
+            }
+        }
+
+        //默认列宽: 删除保存的列宽, 按内容自动列宽
+        public static void DefaultGrid(AxVSFlex7.AxVSFlexGrid grdMain, string sKey)
+        {
+            try
+            {
+                System.IO.File.Delete(FlexGridFile(grdMain, sKey, ""));
+            }
+            catch (Exception)
+            {
+            }
+            grdMain.AutoSize(0, grdMain.Cols - 1, false, 100);
+        }
+
+        //报表表格初始化: 一行表头, 只读, 整行选择
+        public static void initGridList(AxVSFlex7.AxVSFlexGrid grdMain, string sKey)
+        {
+            grdMain.Rows = 1;
+            grdMain.Cols = 1;
+            grdMain.FixedRows = 1;
+            grdMain.FixedCols = 0;
+            grdMain.set_TextMatrix(0, 0, "");
+            grdMain.Editable = VSFlex7.EditableSettings.flexEDNone;
+            grdMain.SelectionMode = VSFlex7.SelModeSettings.flexSelectionByRow;
+            grdMain.AllowSelection = true;
+            grdMain.ExplorerBar = VSFlex7.ExplorerBarSettings.flexExSort;
+            grdMain.AllowUserResizing = VSFlex7.AllowUserResizeSettings.flexResizeColumns;
+            grdMain.ScrollTrack = true;
+            grdMain.set_FixedAlignment(-1, VSFlex7.AlignmentSettings.flexAlignCenterCenter);
+        }
+
+        private static bool IsSumType(Type oType)
+        {
+            return oType == typeof(double) || oType == typeof(float) || oType == typeof(decimal);
+        }
+
+        //把结果集显示到表格: 列标题为字段名, 日期显示 yyyy-MM-dd(有时间加 HH:mm), 数量右对齐
+        public static void DisplayGrid(AxVSFlex7.AxVSFlexGrid grdMain, System.Data.DataSet res)
+        {
+            System.Data.DataTable oTable = res.Tables[0];
+            grdMain.Cols = Math.Max(oTable.Columns.Count, 1);
+            grdMain.Rows = grdMain.FixedRows + oTable.Rows.Count;
+            for (int j = 0; j < oTable.Columns.Count; j++)
+            {
+                grdMain.set_TextMatrix(0, j, oTable.Columns[j].ColumnName);
+                grdMain.set_ColAlignment(j, IsSumType(oTable.Columns[j].DataType) ? VSFlex7.AlignmentSettings.flexAlignRightCenter : VSFlex7.AlignmentSettings.flexAlignLeftCenter);
+                for (int i = 0; i < oTable.Rows.Count; i++)
+                {
+                    object oValue = oTable.Rows[i][j];
+                    string sText = Pub_Class.ClsPub.isStrNull(oValue);
+                    if (oValue is DateTime)
+                    {
+                        sText = ((DateTime)oValue).ToString(((DateTime)oValue).TimeOfDay.Ticks == 0 ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm");
+                    }
+                    grdMain.set_TextMatrix(grdMain.FixedRows + i, j, sText);
+                }
+            }
+        }
+
+        //合计行: 第一列写"合计", 数量列(float/decimal)求和
+        public static void GridTotal(AxVSFlex7.AxVSFlexGrid grdMain, System.Data.DataSet res)
+        {
+            System.Data.DataTable oTable = res.Tables[0];
+            grdMain.Rows = grdMain.Rows + 1;
+            int iRow = grdMain.Rows - 1;
+            grdMain.set_TextMatrix(iRow, 0, "合计");
+            for (int j = 1; j < oTable.Columns.Count && j < grdMain.Cols; j++)
+            {
+                if (IsSumType(oTable.Columns[j].DataType))
+                {
+                    double dSum = 0;
+                    foreach (System.Data.DataRow oRow in oTable.Rows)
+                    {
+                        dSum = dSum + Pub_Class.ClsPub.isDoule(oRow[j]);
+                    }
+                    grdMain.set_TextMatrix(iRow, j, Math.Round(dSum, 4).ToString());
+                }
+            }
+            grdMain.set_Cell(VSFlex7.CellPropertySettings.flexcpBackColor, iRow, 0, iRow, grdMain.Cols - 1, Pub_Class.ClsPub.Enum_Color.HClolr_Row2);
+        }
+
+        #endregion
     }
 }

@@ -211,6 +211,15 @@ namespace APSM
         }
         #endregion "用户自定义过程"
 
+        //设置报表
+        private void Sub_SetReport()
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void ReportBeforePostRecord()
         {
         }

@@ -212,6 +212,15 @@ namespace APSM
                 Report.PrintPreview(true);
             }
         }
+        //设置报表
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + sOpenTmp + ".grf");
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// 将DATATABLE中的值带入REPOER
         /// </summary>

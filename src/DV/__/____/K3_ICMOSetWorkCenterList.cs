@@ -178,6 +178,15 @@ namespace APSM
 
         }
 
+        //设置报表
+        private void Sub_SetReport()
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         void ReportBeforePostRecord()
         {
            

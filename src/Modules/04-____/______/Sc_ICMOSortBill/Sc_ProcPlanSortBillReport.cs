@@ -477,6 +477,15 @@ namespace APSM
 			
 		}
 
+		//设置报表
+		private void Sub_SetReport()
+		{
+			Report = new grproLib.GridppReport();
+			Report.LoadFromFile(Pub_Class.ClsPub.AppPath + "/Report/" + this.Name + ".grf");
+			Report.BeforePostRecord += ReportBeforePostRecord;
+			Report.FetchRecord += ReportFetchRecordByDataTable;
+		}
+
 		private void ReportBeforePostRecord()
 		{}
 

@@ -1,0 +1,15 @@
+namespace DAL
+{
+    /// <summary>
+    /// 选源单：生产任务单
+    /// </summary>
+    public class Cls_S_Sc_ICMOBill : Cls_S_Base
+    {
+        public Cls_S_Sc_ICMOBill()
+        {
+            sView = "h_v_Sc_ICMOBillList";
+            sBillType = "3710";
+            sTitle = "选择生产任务单";
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace APSM.Tests
+{
+    // Starts the database stand-in on a free port with a fresh database file, and points the program's settings at it.
+    public class DbFixture : IDisposable
+    {
+        private readonly Process oServer;
+
+        public DbFixture()
+        {
+            TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+            oListener.Start();
+            int iPort = ((IPEndPoint)oListener.LocalEndpoint).Port;
+            oListener.Stop();
+            string sBin = AppDomain.CurrentDomain.BaseDirectory;
+            string sRoot = Path.GetFullPath(Path.Combine(sBin, "../../../../.."));
+            string sDll = Path.Combine(sRoot, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll");
+            string sDb = Path.Combine(Path.GetTempPath(), "apsm-test-" + Guid.NewGuid().ToString("N") + ".db");
+            oServer = Process.Start(new ProcessStartInfo("dotnet", "\"" + sDll + "\" " + iPort + " \"" + sDb + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            string sLine;
+            while ((sLine = oServer.StandardOutput.ReadLine()) != null && !sLine.StartsWith("listening"))
+            {
+            }
+            if (sLine == null)
+            {
+                throw new InvalidOperationException("stand-in did not start: " + oServer.StandardError.ReadToEnd());
+            }
+            string sConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            File.WriteAllText(sConfig, Regex.Replace(File.ReadAllText(sConfig), @"127\.0\.0\.1,\d+;", "127.0.0.1," + iPort + ";"));
+            ConfigurationManager.RefreshSection("connectionStrings");
+            Pub_Class.ClsPub.AppPath = sBin.TrimEnd('/', '\\');
+            Pub_Class.ClsPub.CurUserName = "tester";
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                oServer.Kill();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("db")]
+    public class DbCollection : ICollectionFixture<DbFixture>
+    {
+    }
+}

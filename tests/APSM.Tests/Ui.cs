@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace APSM.Tests
+{
+    // Drives the screens as a user would: opens them from the main window's menu, clicks their buttons,
+    // and answers the modal dialogs and message boxes that they open, in the order that they come.
+    public static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        private static readonly Queue<Action<Form>> oAnswers = new Queue<Action<Form>>();
+        private static readonly HashSet<Form> oSeen = new HashSet<Form>();
+        private static Timer oTimer;
+
+        public static T Open<T>() where T : Form
+        {
+            MainForm oMain = new MainForm();
+            ToolStripMenuItem oItem = oMain.mnuAPSM.DropDownItems.Cast<ToolStripItem>()
+                .Concat(oMain.mnuWorkM.DropDownItems.Cast<ToolStripItem>())
+                .OfType<ToolStripMenuItem>().Single(i => (Type)i.Tag == typeof(T));
+            oItem.PerformClick();
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        public static T Find<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        // Queues the answer to the next modal window (dialog or message box).
+        public static void Then(Action<Form> oAnswer)
+        {
+            oAnswers.Enqueue(oAnswer);
+            if (oTimer == null)
+            {
+                oTimer = new Timer();
+                oTimer.Interval = 30;
+                oTimer.Tick += delegate { Answer(); };
+                oTimer.Start();
+            }
+        }
+
+        // A message box is answered with its first button whose text is one of the given ones (OK/Yes by default).
+        public static void ThenMessage(string sButton = null)
+        {
+            Then(f => Press(f, sButton));
+        }
+
+        private static void Answer()
+        {
+            Form oModal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !oSeen.Contains(f));
+            if (oModal == null)
+            {
+                return;
+            }
+            oSeen.Add(oModal);
+            if (IsMessageBox(oModal))
+            {
+                Messages.Add(MessageText(oModal));
+            }
+            if (oAnswers.Count > 0)
+            {
+                oAnswers.Dequeue()(oModal);
+            }
+            else if (IsMessageBox(oModal))
+            {
+                Press(oModal, null);
+            }
+            else
+            {
+                oModal.Close();
+            }
+        }
+
+        public static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        public static string MessageText(Form f)
+        {
+            FieldInfo oField = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return oField == null ? f.Text : (string)oField.GetValue(f);
+        }
+
+        private static void Press(Form f, string sButton)
+        {
+            string[] sNames = sButton == null ? new[] { "OK", "Yes", "确定", "是" } : new[] { sButton };
+            Button oButton = All<Button>(f).FirstOrDefault(b => sNames.Contains(b.Text.Replace("&", "")));
+            if (oButton != null)
+            {
+                oButton.PerformClick();
+            }
+            else
+            {
+                f.Close();
+            }
+        }
+
+        // Clicks the button or tool-strip item with this caption.
+        public static void Click(Control oParent, string sText)
+        {
+            ToolStripItem oItem = All<ToolStrip>(oParent).SelectMany(s => Items(s.Items))
+                .FirstOrDefault(i => i.Text.Replace("&", "") == sText);
+            if (oItem != null)
+            {
+                oItem.PerformClick();
+            }
+            else
+            {
+                All<Button>(oParent).First(b => b.Text.Replace("&", "") == sText).PerformClick();
+            }
+            Application.DoEvents();
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection oItems)
+        {
+            foreach (ToolStripItem i in oItems)
+            {
+                yield return i;
+                ToolStripDropDownItem oDrop = i as ToolStripDropDownItem;
+                if (oDrop != null)
+                {
+                    foreach (ToolStripItem j in Items(oDrop.DropDownItems))
+                    {
+                        yield return j;
+                    }
+                }
+            }
+        }
+
+        public static IEnumerable<T> All<T>(Control oParent) where T : Control
+        {
+            foreach (Control c in oParent.Controls)
+            {
+                if (c is T)
+                {
+                    yield return (T)c;
+                }
+                foreach (T t in All<T>(c))
+                {
+                    yield return t;
+                }
+            }
+        }
+
+        public static T Field<T>(object o, string sName)
+        {
+            return (T)o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        // Calls a private handler or method of a screen, as its control's event would.
+        public static object Call(object o, string sName, params object[] oArgs)
+        {
+            return o.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, oArgs);
+        }
+    }
+}
