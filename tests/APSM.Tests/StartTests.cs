@@ -14,6 +14,7 @@ namespace APSM.Tests
         {
             MainForm oMain = new MainForm();
             oMain.Show();
+            Ui.Start();
             ToolStripMenuItem[] oItems = oMain.mnuAPSM.DropDownItems.Cast<ToolStripMenuItem>()
                 .Concat(oMain.mnuWorkM.DropDownItems.Cast<ToolStripMenuItem>()).ToArray();
             Assert.Equal(26, oItems.Length);

@@ -17,6 +17,7 @@ namespace APSM.Tests
 
         public static T Open<T>() where T : Form
         {
+            Start();
             MainForm oMain = new MainForm();
             ToolStripMenuItem oItem = oMain.mnuAPSM.DropDownItems.Cast<ToolStripItem>()
                 .Concat(oMain.mnuWorkM.DropDownItems.Cast<ToolStripItem>())
@@ -34,6 +35,12 @@ namespace APSM.Tests
         public static void Then(Action<Form> oAnswer)
         {
             oAnswers.Enqueue(oAnswer);
+            Start();
+        }
+
+        // Starts answering modal windows: a queued answer, else OK for a message box and Close for a dialog.
+        public static void Start()
+        {
             if (oTimer == null)
             {
                 oTimer = new Timer();
