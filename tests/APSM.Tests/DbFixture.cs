@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -41,6 +42,12 @@ namespace APSM.Tests
             string sConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             File.WriteAllText(sConfig, Regex.Replace(File.ReadAllText(sConfig), @"127\.0\.0\.1,\d+;", "127.0.0.1," + iPort + ";"));
             ConfigurationManager.RefreshSection("connectionStrings");
+            // Mono's RefreshSection does not read the file again: a new configuration system does.
+            FieldInfo oConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            if (oConfigSystem != null)
+            {
+                oConfigSystem.SetValue(null, Activator.CreateInstance(oConfigSystem.GetValue(null).GetType(), true));
+            }
             Pub_Class.ClsPub.AppPath = sBin.TrimEnd('/', '\\');
             Pub_Class.ClsPub.CurUserName = "tester";
         }
