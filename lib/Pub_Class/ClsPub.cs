@@ -97,7 +97,7 @@ namespace Pub_Class
             {
                 return l;
             }
-            if (value is long || value is int || value is short || value is byte || value is decimal)
+            if (value is long || value is int || value is short || value is byte)
             {
                 return Convert.ToInt64(value);
             }
@@ -119,7 +119,7 @@ namespace Pub_Class
         //按小数位数四舍五入, 返回文本
         public static string isDoule(object value, int iDecimals)
         {
-            return Math.Round(ToDouble(value), iDecimals, MidpointRounding.AwayFromZero).ToString();
+            return Math.Round((decimal)ToDouble(value), iDecimals, MidpointRounding.AwayFromZero).ToString();
         }
 
         public static float isSingle(object value)
@@ -195,8 +195,7 @@ namespace Pub_Class
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             DataSet ds = oCn.RunProcReturn("select getdate()", "GetDate", ref sExeReturnInfo);
-            DateTime dt = ds == null || ds.Tables[0].Rows.Count == 0 ? DateTime.Now : isDate(ds.Tables[0].Rows[0][0]);
-            return isDate(dt, lType == -1 ? -1 : 0);
+            return ds == null || ds.Tables[0].Rows.Count == 0 ? "" : isDate(ds.Tables[0].Rows[0][0], lType == -1 ? -1 : 0);
         }
 
         //生成单据内码(Gy_BillID 按模块号计数), 出错返回0
