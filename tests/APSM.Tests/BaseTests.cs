@@ -17,21 +17,6 @@ namespace APSM.Tests
     [Collection("db")]
     public class BaseTests
     {
-        public BaseTests()
-        {
-            ReadConfig();
-        }
-
-        // Mono's ConfigurationManager.RefreshSection does not read the file again: read the fixture's connection strings afresh.
-        internal static void ReadConfig()
-        {
-            FieldInfo oField = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            if (oField != null)
-            {
-                oField.SetValue(null, Activator.CreateInstance(oField.GetValue(null).GetType(), true));
-            }
-        }
-
         // Text from a cell, a text box or a parsed query value, as the screens pass it.
         [Theory]
         [InlineData(" 42 ", 42L, 42.0, "42", true)]

@@ -13,10 +13,6 @@ namespace APSM.Tests
     [Collection("db")]
     public class BillTests
     {
-        public BillTests()
-        {
-            BaseTests.ReadConfig();
-        }
 
         private static DataTable Get(string sSql)
         {

@@ -14,10 +14,6 @@ namespace APSM.Tests
     [Collection("db")]
     public class StandInTests
     {
-        public StandInTests()
-        {
-            BaseTests.ReadConfig();
-        }
 
         private static DataTable Get(string sSql)
         {
