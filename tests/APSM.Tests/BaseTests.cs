@@ -1,9 +1,7 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BLL;
 using DBUtility;
