@@ -35,65 +35,32 @@ namespace WorkM
         public System.Windows.Forms.DateTimePicker dtpHPlanBeginDate;
         private System.Windows.Forms.Label label11;
         public System.Windows.Forms.DateTimePicker dtpHPlanEndDate;
-        private System.Windows.Forms.Button cmdOK;
-        private System.Windows.Forms.Button tc;
+        protected System.Windows.Forms.Button cmdOK;
+        protected System.Windows.Forms.Button tc;
 
         public Sc_MpsResultBill_ICMO()
         {
             InitializeComponent();
         }
 
-        //K3用户ID
-        private long GetK3UserID(ClsCNK3 oCnK3)
-        {
-            DataSet oDs = oCnK3.RunProcReturn("select top 1 fuserid from t_User where fname='" + (ClsPub.CurUserName ?? "").Replace("'", "''") + "'", "t_User");
-            if (oDs != null && oDs.Tables[0].Rows.Count != 0)
-            {
-                return ClsPub.isLong(oDs.Tables[0].Rows[0][0]);
-            }
-            return 16394;
-        }
-
-        //K3单据内码
-        private long GetK3InterID(ClsCNK3 oCnK3, string sTableName, long lUserID)
-        {
-            DataSet oDs = oCnK3.RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum '" + sTableName + "', @InterID output, 1, " + lUserID.ToString() + " select ltrim(@InterID)", "GetICMaxNum");
-            if (oDs != null && oDs.Tables[0].Rows.Count != 0)
-            {
-                return ClsPub.isLong(oDs.Tables[0].Rows[0][0]);
-            }
-            return 0;
-        }
-
-        //物料的基本计量单位
-        private long GetUnitID(ClsCNK3 oCnK3, long lItemID)
-        {
-            DataSet oDs = oCnK3.RunProcReturn("select FUnitID from t_ICItem where FItemID=" + lItemID.ToString(), "t_ICItem");
-            if (oDs != null && oDs.Tables[0].Rows.Count != 0)
-            {
-                return ClsPub.isLong(oDs.Tables[0].Rows[0][0]);
-            }
-            return 0;
-        }
-
         //生成一张生产任务单
-        private string SaveICMO(ClsCNK3 oCnK3, long lUserID, long lItemID, double dQty, long lDeptID, long lSeInterID, long lSeEntryID)
+        protected string SaveICMO(ClsCNK3 oCnK3, long lUserID, long lItemID, double dQty, long lDeptID, long lSeInterID, long lSeEntryID)
         {
-            long lInterID = GetK3InterID(oCnK3, "ICMO", lUserID);
+            long lInterID = Sc_MpsResultBill_CG.GetK3InterID(oCnK3, "ICMO", lUserID);
             if (lInterID == 0)
             {
                 throw new Exception("生成HInterID失败！");
             }
             string sBillNo = Xt_BaseBillFun.get_MaxBillNo_K3("85", oCnK3);
             oCnK3.RunProc("INSERT INTO ICMO (FInterID,FBillNo,FBrNo,FTranType,FStatus,FCancellation,FType,FItemID,FQty,FAuxQty,FUnitID,FWorkShop,FPlanCommitDate,FPlanFinishDate,FBillerID,FCheckDate,FOrderInterID,FSourceEntryID,FPlanOrderInterID,FMTONo) Values ("
-                + lInterID.ToString() + ",'" + sBillNo + "','0',85,0,0,1054," + lItemID.ToString() + "," + dQty.ToString() + "," + dQty.ToString() + "," + GetUnitID(oCnK3, lItemID).ToString() + "," + lDeptID.ToString()
+                + lInterID.ToString() + ",'" + sBillNo + "','0',85,0,0,1054," + lItemID.ToString() + "," + dQty.ToString() + "," + dQty.ToString() + "," + Sc_MpsResultBill_CG.GetUnitID(oCnK3, lItemID).ToString() + "," + lDeptID.ToString()
                 + ",'" + dtpHPlanBeginDate.Value.Date.ToString("yyyy-MM-dd HH:mm:ss") + "','" + dtpHPlanEndDate.Value.Date.ToString("yyyy-MM-dd HH:mm:ss") + "'," + lUserID.ToString() + ",CONVERT(CHAR(10),GETDATE(),120),"
                 + lSeInterID.ToString() + "," + lSeEntryID.ToString() + "," + HMPSInterID.ToString() + ",'" + txtHSeBillNo.Text.Replace("'", "''") + "')");
             return sBillNo;
         }
 
         //主生产计划的部门、源销售订单
-        private DataRow GetMpsRow()
+        protected DataRow GetMpsRow()
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             DataSet oDs = oCn.RunProcReturn("select * from h_v_Sc_MpsResultBillList where hmainid=" + HMPSInterID.ToString(), "h_v_Sc_MpsResultBillList", ref ClsPub.sExeReturnInfo);
@@ -104,7 +71,7 @@ namespace WorkM
             return oDs.Tables[0].Rows[0];
         }
 
-        private void cmdOK_Click(object sender, EventArgs e)
+        protected virtual void cmdOK_Click(object sender, EventArgs e)
         {
             double dQty = ClsPub.isDoule(txtHQty.Text);
             if (dQty <= 0)
@@ -119,7 +86,7 @@ namespace WorkM
                 return;
             }
             ClsCNK3 oCnK3 = new ClsCNK3();
-            long lUserID = GetK3UserID(oCnK3);
+            long lUserID = Sc_MpsResultBill_CG.GetK3UserID(oCnK3);
             string sBillNo = "";
             try
             {
