@@ -18,17 +18,6 @@ namespace APSM.Tests
         private static bool bData;
         private static string sOffered;
 
-        // Mono's ConfigurationManager.RefreshSection does not re-read the file that the fixture rewrote: take its port over.
-        public FlexTests(DbFixture oDb)
-        {
-            string sPort = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), @"127\.0\.0\.1,\d+;").Value;
-            foreach (System.Configuration.ConnectionStringSettings o in System.Configuration.ConfigurationManager.ConnectionStrings)
-            {
-                typeof(System.Configuration.ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(o, false);
-                o.ConnectionString = System.Text.RegularExpressions.Regex.Replace(o.ConnectionString, @"127\.0\.0\.1,\d+;", sPort);
-            }
-        }
-
         private static void Sql(string sSql)
         {
             new SQLHelper.ClsCN().RunProc(sSql);
