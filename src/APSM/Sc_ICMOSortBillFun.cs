@@ -32,7 +32,7 @@ namespace APSM
 
             for (int i = 1; i < iDates; i++)
             {
-                if (strDate.CompareTo(strBBDate) > 0)
+                if (Pub_Class.ClsPub.isDate(strDate) > Pub_Class.ClsPub.isDate(strBBDate))
                 {
                     return;
                 }
@@ -71,7 +71,7 @@ namespace APSM
 
             for (int i = 1; i < iDates; i++)
             {
-                if (strDate.CompareTo(strBBDate) > 0)
+                if (Pub_Class.ClsPub.isDate(strDate) > Pub_Class.ClsPub.isDate(strBBDate))
                 {
                     return;
                 }

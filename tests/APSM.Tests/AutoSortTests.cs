@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace APSM.Tests
+{
+    // The automatic scheduling workbenches (J4, J5, J7), the analyses they open (J22, J23) and the factory calendar (J27).
+    // Ids 20000-29999, departments "A..".
+    [Collection("db")]
+    public class AutoSortTests : IDisposable
+    {
+        private readonly List<string> oPut = new List<string>();
+        private static readonly string sToday = DateTime.Today.ToString("yyyy-MM-dd");
+
+        // Mono's ConfigurationManager.RefreshSection keeps the port read before the fixture rewrote the file: take it over.
+        public AutoSortTests(DbFixture oDb)
+        {
+            string sPort = Regex.Match(File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), @"127\.0\.0\.1,\d+;").Value;
+            foreach (ConnectionStringSettings o in ConfigurationManager.ConnectionStrings)
+            {
+                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, false);
+                o.ConnectionString = Regex.Replace(o.ConnectionString, @"127\.0\.0\.1,\d+;", sPort);
+            }
+            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
+            Ui.Messages.Clear();
+        }
+
+        // Removes the rows this test put into the shared procedure tables.
+        public void Dispose()
+        {
+            foreach (string s in oPut)
+            {
+                Sql(s);
+            }
+        }
+
+        private static void Sql(string sSql)
+        {
+            new SQLHelper.ClsCN().RunProc(sSql);
+        }
+
+        private static DataTable Rows(string sSql)
+        {
+            return new SQLHelper.ClsCN().RunProcReturn(sSql, "t").Tables[0];
+        }
+
+        // Inserts a row into a table that other tests share, and removes it when the test ends.
+        private void Put(string sTable, string sValues)
+        {
+            Sql("insert into " + sTable + " values(" + sValues + ")");
+            oPut.Add("delete from " + sTable + " where rowid=" + Rows("select max(rowid) from " + sTable).Rows[0][0]);
+        }
+
+        private static string Day(int i)
+        {
+            return "'" + DateTime.Today.AddDays(i).ToString("yyyy-MM-dd") + "'";
+        }
+
+        // Runs the job inside the modal window that oOpen opens (once it is shown), then closes it; rethrows what failed.
+        private static void Inside(Action oOpen, Action<Form> oJob, Action oThen = null)
+        {
+            Exception oErr = null;
+            Ui.Then(f => f.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    oJob(f);
+                }
+                catch (Exception e)
+                {
+                    oErr = e;
+                }
+                // Mono ignores Close while a hidden modal dialog of the form counts as active: end the modal loop.
+                f.DialogResult = DialogResult.Cancel;
+            })));
+            if (oThen != null)
+            {
+                oThen();
+            }
+            oOpen();
+            if (oErr != null)
+            {
+                throw new Exception(oErr.ToString());
+            }
+        }
+
+        private static void Pump(Func<bool> oDone)
+        {
+            DateTime dEnd = DateTime.Now.AddSeconds(20);
+            while (!oDone() && DateTime.Now < dEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(oDone(), "timed out");
+        }
+
+        // The filter dialog of a workbench: 部门 by id, then 确定.
+        private static void ThenDept(long lDeptID, string sName)
+        {
+            Ui.Then(f =>
+            {
+                TextBox txt = Ui.Field<TextBox>(f, "txtHBDeptID");
+                txt.Text = sName;
+                txt.Tag = lDeptID;
+                Ui.Click(f, "确定");
+            });
+        }
+
+        // The pick list of 源单: ticks the rows whose 单据号 is given, then 确定.
+        private static void ThenPick(params string[] sBillNos)
+        {
+            Ui.Then(f =>
+            {
+                DataGridView grd = Ui.All<DataGridView>(f).First();
+                int iCol = grd.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "单据号").Index;
+                foreach (DataGridViewRow r in grd.Rows)
+                {
+                    r.Cells[0].Value = sBillNos.Contains(Convert.ToString(r.Cells[iCol].Value));
+                }
+                Ui.Click(f, "确定");
+            });
+        }
+
+        private static List<string> Col(DataGridView grd, int iCol)
+        {
+            return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[iCol].Value)).ToList();
+        }
+
+        private static void BaseData()
+        {
+            Sql("delete from Gy_Department where HItemID between 20000 and 29999");
+            Sql("delete from Gy_Source where HItemID between 20000 and 29999");
+            Sql("delete from Gy_Material where HItemID between 20000 and 29999");
+            Sql("delete from Gy_Unit where HItemID between 20000 and 29999");
+            Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20001,'A01','A装配车间')");
+            Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20002,'A02','A注塑车间')");
+            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20011,'A-R1','A机台一',20001,8)");
+            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20012,'A-R2','A机台二',20001,10)");
+            Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20021,'A.M1','A产品一','AM-1')");
+            Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20022,'A.M2','A产品二','AM-2')");
+            Sql("insert into Gy_Unit(HItemID,HNumber,HName) values(20031,'APCS','个')");
+        }
+
+        // J4: 新增 in the list opens the workbench; filter dialog, 源单, 准备, 优先, 上升/下降, 排程 (saved and shown in the
+        // list), 锁定/解锁, 删除 and 清理, 信息 and 分析.
+        [Fact]
+        public void J4_TaskOrderWorkbench()
+        {
+            BaseData();
+            Sql("delete from h_v_Sc_ICMOBillList where hmainid between 20000 and 29999");
+            Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
+            Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
+            Sql("insert into h_v_Sc_ICMOBillList values(20101,1,20001,'AWO-1','ASO-1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,0,'急',0,0,'否')");
+            Sql("insert into h_v_Sc_ICMOBillList values(20102,1,20001,'AWO-2','ASO-2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",60,60,0,0,'',0,0,'否')");
+            Sql("insert into h_v_Sc_ICMOBillList values(20103,1,20002,'AWO-3','ASO-3',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",70,0,0,0,'',0,0,'否')");
+            Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20100," + Day(8));
+            Put("h_p_Sc_ICMOGetWorkSource", "20011,'A-R1','A机台一',100,100");
+            Put("h_p_Sc_ICMOGetWorkSourceTime", Day(0) + ",8,8");
+            Put("h_p_Sc_ICMOGetWorkSourceTime", Day(1) + ",8,8");
+            Put("h_p_Sc_ICMOGetWorkSourceTime", Day(2) + ",8,8");
+
+            Sc_ICMOAutoSortBillList oList = Ui.Open<Sc_ICMOAutoSortBillList>();
+            Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Inside(() => Ui.Click(oList, "新增"), f =>
+            {
+                Sc_ICMOAutoSortBill oWb = (Sc_ICMOAutoSortBill)f;
+                Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+                DataGridView grdSourceBill = Ui.Field<DataGridView>(oWb, "grdSourceBill");
+                DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
+                ThenPick("AWO-1", "AWO-2");
+                Ui.Click(oWb, "源单");
+                Assert.Equal(new[] { "AWO-1", "AWO-2" }, Col(grdSourceBill, Sc_ICMOAutoSortBill.HICMOBillNoCol));
+                Assert.Equal("A产品一", grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HMaterNameCol].Value);
+                Assert.Equal("100", Convert.ToString(grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HPlanQtyCol].Value));
+
+                Ui.Click(oWb, "准备");
+                Assert.Equal("10", Convert.ToString(grdSourceBill.Rows[1].Cells[Sc_ICMOAutoSortBill.HWorkQtyCol].Value));
+                Assert.Equal(DateTime.Today.AddDays(6), grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HLastEndDateCol].Value);
+                Ui.Click(oWb, "优先");
+                Assert.Equal(new[] { "1", "2" }, Col(grdSourceBill, Sc_ICMOAutoSortBill.HYXCol));
+                grdSourceBill.CurrentCell = grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HICMOBillNoCol];
+                Ui.Click(oWb, "下降");
+                Assert.Equal(new[] { "AWO-2", "AWO-1" }, Col(grdSourceBill, Sc_ICMOAutoSortBill.HICMOBillNoCol));
+                grdSourceBill.CurrentCell = grdSourceBill.Rows[1].Cells[Sc_ICMOAutoSortBill.HICMOBillNoCol];
+                Ui.Click(oWb, "上升");
+                Assert.Equal(new[] { "AWO-1", "AWO-2" }, Col(grdSourceBill, Sc_ICMOAutoSortBill.HICMOBillNoCol));
+
+                // 清理 drops the finished task order (关联数量 60 of 60)
+                Ui.ThenMessage();
+                Ui.Click(oWb, "清理");
+                Assert.Equal(new[] { "AWO-1" }, Col(grdSourceBill, Sc_ICMOAutoSortBill.HICMOBillNoCol));
+
+                // 排程: 100 at 10 an hour on a resource with 8 hours a day = 80 today, 20 tomorrow; the line is saved
+                Ui.ThenMessage();
+                Ui.Click(oWb, "排程");
+                Assert.Equal("是否启动排程？", Ui.Messages.Last());
+                DataGridViewRow oLine = grdMain.Rows[grdMain.RowCount - 1];
+                Assert.Equal("A机台一", oLine.Cells[Sc_ICMOAutoSortBill.HSecSourceNameCol].Value);
+                Assert.Equal("80", Convert.ToString(oLine.Cells[Sc_ICMOAutoSortBill.FixCols].Value));
+                Assert.Equal("20", Convert.ToString(oLine.Cells[Sc_ICMOAutoSortBill.FixCols + 1].Value));
+                Assert.Equal("A-R1", grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HSourceNumberCol].Value);
+                DataTable oSaved = Rows("select m.HICMOBillNo,m.HSourceID,m.HWorkQty,s.HDate,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
+                Assert.Equal(2, oSaved.Rows.Count);
+                Assert.Equal("AWO-1", oSaved.Rows[0]["HICMOBillNo"]);
+                Assert.Equal(20011L, Convert.ToInt64(oSaved.Rows[0]["HSourceID"]));
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(oSaved.Rows[0]["HDate"]).Date);
+                Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+                Assert.Equal("20001", Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_WorkAutoBillStatus_Add' order by HID desc").Rows[0][0]);
+
+                // 锁定/解锁 the line
+                grdMain.CurrentCell = oLine.Cells[Sc_ICMOAutoSortBill.HSecICMOBillNoCol];
+                Ui.Click(oWb, "锁定");
+                Assert.Equal(true, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HLockedCol].Value);
+                Assert.Equal(1L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
+                Ui.Click(oWb, "解锁");
+                Assert.Equal(false, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HLockedCol].Value);
+                Assert.Equal(0L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
+
+                // 分析: finished by the latest end date = green; a material shortage turns the figures blue
+                Ui.Click(oWb, "分析");
+                Assert.Equal(System.Drawing.Color.LightGreen, oLine.Cells[Sc_ICMOAutoSortBill.FixCols].Style.BackColor);
+                Assert.Equal(System.Drawing.Color.Black, oLine.Cells[Sc_ICMOAutoSortBill.FixCols].Style.ForeColor);
+                Put("h_p_Sc_GetNeedMaterialQty", "'AWO-1','A.C1','A料','',5,1,4");
+                Ui.Click(oWb, "分析");
+                Assert.Equal(System.Drawing.Color.Blue, oLine.Cells[Sc_ICMOAutoSortBill.FixCols].Style.ForeColor);
+
+                // 信息 shows the tabs; a task order row shows its process flow
+                Put("h_p_Sc_GetProcFlowInfoByMater", "10,'AP10','A装配','A线',2");
+                Control tbc1 = Ui.Field<Control>(oWb, "tbc1");
+                bool bShown = tbc1.Visible;
+                Ui.Click(oWb, "信息");
+                Assert.NotEqual(bShown, tbc1.Visible);
+                if (!tbc1.Visible)
+                {
+                    Ui.Click(oWb, "信息");
+                }
+                Ui.Call(oWb, "grdSourceBill_CellClick", grdSourceBill, new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal("A装配", Convert.ToString(Ui.Field<DataGridView>(oWb, "grdProcFlow").Rows[0].Cells[2].Value));
+
+                // 设备/产品 open the two analyses for the department
+                Inside(() => Ui.Click(oWb, "设备"), r =>
+                {
+                    Assert.Equal(20001L, Pub_Class.ClsPub.isLong(Ui.Field<TextBox>(r, "txtHBDeptID").Tag));
+                    Pump(() => Rows("select count(*) from h_ExecLog where HProc='h_p_Sc_WorkBillSortSumBySource' and HArgs='20001'").Rows[0][0].ToString() != "0");
+                });
+                Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.ToString("MM-dd") + "',80");
+                Inside(() => Ui.Click(oWb, "产品"), r =>
+                {
+                    DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
+                    Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells[2].Value) == "A产品一"));
+                });
+
+                // 删除 the selected task order
+                grdSourceBill.Rows[0].Selected = true;
+                Ui.ThenMessage();
+                Ui.Click(oWb, "删除");
+                Assert.Equal(0, grdSourceBill.RowCount);
+            }, () => ThenDept(20001, "A装配车间"));
+
+            // the saved lines show in the list
+            Ui.Then(f =>
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    Ui.Field<ComboBox[]>(f, "cmbField")[i].Text = i == 0 ? "部门代码" : "";
+                    Ui.Field<ComboBox[]>(f, "cmbCompare")[i].Text = "=";
+                    Ui.Field<TextBox[]>(f, "txtValue")[i].Text = i == 0 ? "A01" : "";
+                }
+                Ui.Click(f, "确定");
+            });
+            Ui.Click(oList, "查询");
+            DataGridView grdList = Ui.Field<DataGridView>(oList, "grdMain");
+            Pump(() => grdList.Rows.Count >= 2);
+            Assert.Equal(new[] { "AWO-1", "AWO-1" }, grdList.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && Convert.ToString(r.Cells["生产任务单号"].Value) != "").Select(r => r.Cells["生产任务单号"].Value.ToString()));
+            oList.Close();
+        }
+    }
+}
