@@ -1340,7 +1340,7 @@ namespace APSM
                         {
                             oClsShift.HRemoveFlag = true;
                         }
-                        else if ((Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 1 || Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 0) && Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == 1 && Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 1)
+                        else if ((Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 1 || Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 0) && Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == 1 && Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == -1)
                         {
                             oClsShift.HBeginTime = Convert.ToDateTime(Pub_Class.ClsPub.isDate(oDataSet.Tables[0].Rows[i]["HEndTime"]));
                             oClsShift1.HAddTime = oClsShift.HAddTime;
@@ -1351,7 +1351,7 @@ namespace APSM
 
                             oClsShiftValues_t.Add(oClsShift1);
                         }
-                        else if (Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == -1 && (Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == -1 || Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == 0))
+                        else if (Pub_Class.ClsPub.TwoDateCompare(oClsShift.HBeginTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == -1 && (Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == -1 || Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HEndTime"]) == 0) && Pub_Class.ClsPub.TwoDateCompare(oClsShift.HEndTime, oDataSet.Tables[0].Rows[i]["HBeginTime"]) == 1)
                         {
                             oClsShift.HEndTime = Convert.ToDateTime(Pub_Class.ClsPub.isDate(oDataSet.Tables[0].Rows[i]["HBeginTime"]));
                             oClsShift1.HAddTime = oClsShift.HAddTime;

@@ -19,8 +19,13 @@ namespace APSM.Tests
         private readonly List<string> oPut = new List<string>();
         private static readonly string sToday = DateTime.Today.ToString("yyyy-MM-dd");
 
-        // Mono's ConfigurationManager.RefreshSection keeps the port read before the fixture rewrote the file: take it over.
         public AutoSortTests(DbFixture oDb)
+        {
+            UseFixturePort();
+        }
+
+        // Mono's ConfigurationManager.RefreshSection keeps the port read before the fixture rewrote the file: take it over.
+        internal static void UseFixturePort()
         {
             string sPort = Regex.Match(File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), @"127\.0\.0\.1,\d+;").Value;
             foreach (ConnectionStringSettings o in ConfigurationManager.ConnectionStrings)
@@ -41,12 +46,12 @@ namespace APSM.Tests
             }
         }
 
-        private static void Sql(string sSql)
+        internal static void Sql(string sSql)
         {
             new SQLHelper.ClsCN().RunProc(sSql);
         }
 
-        private static DataTable Rows(string sSql)
+        internal static DataTable Rows(string sSql)
         {
             return new SQLHelper.ClsCN().RunProcReturn(sSql, "t").Tables[0];
         }
@@ -54,17 +59,22 @@ namespace APSM.Tests
         // Inserts a row into a table that other tests share, and removes it when the test ends.
         private void Put(string sTable, string sValues)
         {
+            Put(oPut, sTable, sValues);
+        }
+
+        internal static void Put(List<string> oPut, string sTable, string sValues)
+        {
             Sql("insert into " + sTable + " values(" + sValues + ")");
             oPut.Add("delete from " + sTable + " where rowid=" + Rows("select max(rowid) from " + sTable).Rows[0][0]);
         }
 
-        private static string Day(int i)
+        internal static string Day(int i)
         {
             return "'" + DateTime.Today.AddDays(i).ToString("yyyy-MM-dd") + "'";
         }
 
         // Runs the job inside the modal window that oOpen opens (once it is shown), then closes it; rethrows what failed.
-        private static void Inside(Action oOpen, Action<Form> oJob, Action oThen = null)
+        internal static void Inside(Action oOpen, Action<Form> oJob, Action oThen = null)
         {
             Exception oErr = null;
             Ui.Then(f => f.BeginInvoke(new Action(() =>
@@ -91,7 +101,7 @@ namespace APSM.Tests
             }
         }
 
-        private static void Pump(Func<bool> oDone)
+        internal static void Pump(Func<bool> oDone)
         {
             DateTime dEnd = DateTime.Now.AddSeconds(20);
             while (!oDone() && DateTime.Now < dEnd)
@@ -103,7 +113,7 @@ namespace APSM.Tests
         }
 
         // The filter dialog of a workbench: 部门 by id, then 确定.
-        private static void ThenDept(long lDeptID, string sName)
+        internal static void ThenDept(long lDeptID, string sName)
         {
             Ui.Then(f =>
             {
@@ -115,7 +125,7 @@ namespace APSM.Tests
         }
 
         // The pick list of 源单: ticks the rows whose 单据号 is given, then 确定.
-        private static void ThenPick(params string[] sBillNos)
+        internal static void ThenPick(params string[] sBillNos)
         {
             Ui.Then(f =>
             {
@@ -134,7 +144,7 @@ namespace APSM.Tests
             return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[iCol].Value)).ToList();
         }
 
-        private static void BaseData()
+        internal static void BaseData()
         {
             Sql("delete from Gy_Department where HItemID between 20000 and 29999");
             Sql("delete from Gy_Source where HItemID between 20000 and 29999");
