@@ -292,5 +292,70 @@ namespace APSM.Tests
             Assert.Equal(new[] { "AWO-1", "AWO-1" }, grdList.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && Convert.ToString(r.Cells["生产任务单号"].Value) != "").Select(r => r.Cells["生产任务单号"].Value.ToString()));
             oList.Close();
         }
+
+        // J5: by process plan, on the menu: filter dialog, 源单, 准备, 优先 (process plans written, 工序计划 loaded), 排程 (each
+        // process line saved; 刷新 shows it), 时间 (the time view and its dates), 锁定.
+        [Fact]
+        public void J5_ProcessPlanWorkbench()
+        {
+            BaseData();
+            Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20000 and 29999");
+            Sql("delete from h_v_Sc_ProcessPlanList where hicmointerid between 20000 and 29999");
+            Sql("delete from h_v_Sc_GetSource2 where HMaterID between 20000 and 29999");
+            Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
+            Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
+            Sql("insert into h_v_K3_ICMOBillList_add values(20301,1,20001,'AWO-P1','ASO-P1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
+            Sql("insert into h_v_K3_ICMOBillList_add values(20302,1,20001,'AWO-P2','ASO-P2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
+            Sql("insert into h_v_Sc_ProcessPlanList values(20311,1,20301,'AWO-P1',20021,'A.M1','A产品一','AM-1',20031,'APCS','个',20041,10,'A装配',20301,1,'3710','AWO-P1',0,0)");
+            Sql("insert into h_v_Sc_GetSource2 values(20021,20011,'A-R1','A机台一','机台',10,1,'')");
+            Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20300," + Day(8));
+            Put("h_p_Sc_ProcGetWorkSource", "20011,'A-R1','A机台一',100,100");
+            Put("h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(0) + ",8,8");
+            Put("h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(1) + ",8,8");
+
+            ThenDept(20001, "A装配车间");
+            Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
+            Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+            DataGridView grdSourceBill = Ui.Field<DataGridView>(oWb, "grdSourceBill");
+            DataGridView grdProcBill = Ui.Field<DataGridView>(oWb, "grdProcBill");
+            DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
+            ThenPick("AWO-P1", "AWO-P2");
+            Ui.Click(oWb, "源单");
+            Assert.Equal(new[] { "AWO-P1", "AWO-P2" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+            Ui.Click(oWb, "准备");
+            Assert.Equal("10", Convert.ToString(grdSourceBill.Rows[0].Cells[Sc_ProcAutoSortBill.HWorkQtyCol].Value));
+            grdSourceBill.CurrentCell = grdSourceBill.Rows[1].Cells[Sc_ProcAutoSortBill.HICMOBillNoCol];
+            Ui.Click(oWb, "上升");
+            Assert.Equal(new[] { "AWO-P2", "AWO-P1" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+            grdSourceBill.CurrentCell = grdSourceBill.Rows[0].Cells[Sc_ProcAutoSortBill.HICMOBillNoCol];
+            Ui.Click(oWb, "下降");
+            Assert.Equal(new[] { "AWO-P1", "AWO-P2" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+            Ui.Click(oWb, "优先");
+            Assert.Equal(new[] { "1", "2" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HYXCol));
+            Assert.Equal(new[] { "A装配" }, Col(grdProcBill, Sc_ProcAutoSortBill.HProProcNameCol));
+
+            Ui.ThenMessage();
+            Ui.Click(oWb, "排程");
+            DataGridViewRow oLine = grdMain.Rows[grdMain.RowCount - 1];
+            Assert.Equal("A机台一", oLine.Cells[Sc_ProcAutoSortBill.HSecSourceNameCol].Value);
+            Assert.Equal(new[] { "80", "20" }, new[] { oLine.Cells[Sc_ProcAutoSortBill.FixCols], oLine.Cells[Sc_ProcAutoSortBill.FixCols + 1] }.Select(c => Convert.ToString(c.Value)));
+            DataTable oSaved = Rows("select m.HProcPlanInterID,m.HSourceID,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
+            Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+            Assert.Equal(20311L, Convert.ToInt64(oSaved.Rows[0]["HProcPlanInterID"]));
+
+            Ui.Click(oWb, "时间");
+            DataGridView grdMain_t = Ui.Field<DataGridView>(oWb, "grdMain_t");
+            Assert.Equal("08:00-16:00", grdMain_t.Rows[grdMain.RowCount - 1].Cells[Sc_ProcAutoSortBill.FixCols].Value);
+            Assert.Equal("20301,20011," + Sc_ProcAutoSortBill.FixCols + ",'" + DateTime.Today.AddHours(8) + "','" + DateTime.Today.AddHours(16) + "'",
+                Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_UpdateAutoSortDate' order by HID desc").Rows[1][0]);
+
+            grdMain.CurrentCell = oLine.Cells[Sc_ProcAutoSortBill.HSecICMOBillNoCol];
+            Ui.Click(oWb, "锁定");
+            Assert.Equal(1L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20301").Rows[0][0]));
+
+            Ui.Click(oWb, "刷新");
+            Assert.Equal(new[] { "AWO-P1" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+            oWb.Close();
+        }
     }
 }
