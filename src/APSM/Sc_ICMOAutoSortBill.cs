@@ -525,7 +525,7 @@ namespace APSM
             #region 排程结果单据写入暂存表 PM_ICMOSortBill
             long HRelationInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
             DateTime HDate = Pub_Class.ClsPub.isDate(Pub_Class.ClsPub.GetServerDate(0));
-            for (i = 0; i < grdSource.Rows.Count; i++)
+            for (i = 0; i < grdSourceBill.Rows.Count; i++)
             {
                 #region
                 oMain.MainColl = new List<Model.ClsSc_WorkBillAutoSortBillMain>();

@@ -357,5 +357,70 @@ namespace APSM.Tests
             Assert.Equal(new[] { "AWO-P1" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
             oWb.Close();
         }
+
+        // J7: 新增 in the month plan list: filter dialog, 源单, 准备, 优先, 预测 by the day's capacity (each line saved), 保存,
+        // 锁定/解锁, 删除.
+        [Fact]
+        public void J7_MonthPlan()
+        {
+            BaseData();
+            Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20400 and 20499");
+            Sql("delete from Sc_WorkBillMonthSortBillSub where HInterID in (select HInterID from Sc_WorkBillMonthSortBillMain where HDeptID=20002)");
+            Sql("delete from Sc_WorkBillMonthSortBillMain where HDeptID=20002");
+            Sql("insert into h_v_K3_ICMOBillList_add values(20401,1,20002,'AWO-M1','ASO-M1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
+            Sql("insert into h_v_K3_ICMOBillList_add values(20402,1,20002,'AWO-M2','ASO-M2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
+            Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20400," + Day(8));
+            string sSaved = "select m.HICMOBillNo,s.HQty from Sc_WorkBillMonthSortBillMain m,Sc_WorkBillMonthSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20002 order by m.HICMOBillNo,s.HDate";
+
+            Sc_ICMOMonthAutoSortBillList oList = Ui.Open<Sc_ICMOMonthAutoSortBillList>();
+            Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Inside(() => Ui.Click(oList, "新增"), f =>
+            {
+                Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
+                DataGridView grdSourceBill = Ui.Field<DataGridView>(f, "grdSourceBill");
+                DataGridView grdMain = Ui.Field<DataGridView>(f, "grdMain");
+                ThenPick("AWO-M1", "AWO-M2");
+                Ui.Click(f, "源单");
+                Ui.Click(f, "准备");
+                Assert.Equal(DateTime.Today.AddDays(6), grdSourceBill.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HLastEndDateCol].Value);
+                grdSourceBill.CurrentCell = grdSourceBill.Rows[0].Cells[Sc_ICMOMonthAutoSortBill.HICMOBillNoCol];
+                Ui.Click(f, "下降");
+                grdSourceBill.CurrentCell = grdSourceBill.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HICMOBillNoCol];
+                Ui.Click(f, "上升");
+                Ui.Click(f, "优先");
+                Assert.Equal(new[] { "1", "2" }, Col(grdSourceBill, Sc_ICMOMonthAutoSortBill.HYXCol));
+
+                // no capacity: no forecast
+                Ui.Click(f, "预测");
+                Assert.Equal("没有设置产能，不允许预测！", Ui.Messages.Last());
+                // 50 a day: 50, 50 for the first, then 40 on the third day for the second
+                Ui.Field<TextBox>(f, "txtHDayWorkQty").Text = "50";
+                Ui.ThenMessage();
+                Ui.Click(f, "预测");
+                Assert.Equal(new[] { "AWO-M1", "AWO-M2" }, Col(grdMain, Sc_ICMOMonthAutoSortBill.HSecICMOBillNoCol));
+                Assert.Equal(new[] { "50", "50", "" }, Enumerable.Range(16, 3).Select(j => Convert.ToString(grdMain.Rows[0].Cells[j].Value)));
+                Assert.Equal(new[] { "", "", "40" }, Enumerable.Range(16, 3).Select(j => Convert.ToString(grdMain.Rows[1].Cells[j].Value)));
+                Assert.Equal(new[] { 50d, 50d, 40d }, Rows(sSaved).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+
+                Ui.Click(f, "保存");
+                DataTable oSaved = Rows(sSaved);
+                Assert.Equal(new[] { "AWO-M1", "AWO-M1", "AWO-M2" }, oSaved.Rows.Cast<DataRow>().Select(r => r["HICMOBillNo"].ToString()));
+                Assert.Equal(new[] { 50d, 50d, 40d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+                Assert.Equal("40", Rows("select 本日计划 from h_v_Sc_ICMOMonthAutoSortBillList where 部门代码='A02' and 生产任务单号='AWO-M2'").Rows[0][0].ToString());
+
+                grdMain.CurrentCell = grdMain.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HSecICMOBillNoCol];
+                Ui.Click(f, "锁定");
+                Assert.Equal(true, grdSourceBill.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HLockedCol].Value);
+                Ui.Click(f, "解锁");
+                Assert.Equal(false, grdSourceBill.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HLockedCol].Value);
+
+                grdSourceBill.ClearSelection();
+                grdSourceBill.Rows[1].Selected = true;
+                Ui.ThenMessage();
+                Ui.Click(f, "删除");
+                Assert.Equal(new[] { "AWO-M1" }, Col(grdSourceBill, Sc_ICMOMonthAutoSortBill.HICMOBillNoCol));
+            }, () => ThenDept(20002, "A注塑车间"));
+            oList.Close();
+        }
     }
 }

@@ -305,7 +305,7 @@ namespace APSM
             long HRelationInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
             DateTime dtime = Pub_Class.ClsPub.isDate(Pub_Class.ClsPub.GetServerDate(0));
             int iRowEd = 0;
-            for (int i = 0; i < grdSource.Rows.Count; i++)
+            for (int i = 0; i < grdSourceBill.Rows.Count; i++)
             {
                 oMain.MainColl = new List<Model.ClsSc_WorkBillMonthSortBillMain>();
                 Model.ClsSc_WorkBillMonthSortBillMain main = new Model.ClsSc_WorkBillMonthSortBillMain();
