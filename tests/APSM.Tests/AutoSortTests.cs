@@ -422,5 +422,56 @@ namespace APSM.Tests
             }, () => ThenDept(20002, "A注塑车间"));
             oList.Close();
         }
+
+        // J27: 能力 of J5 opens the factory calendar: a resource's month grid shows its hours (Sunday 0), a changed day is
+        // saved, and 修改 (Gy_WorkTimesDlg) sets the hours of a range of resources and dates.
+        [Fact]
+        public void J27_FactoryCalendar()
+        {
+            BaseData();
+            Sql("delete from Gy_PlanShifts where HSourceID between 20000 and 29999");
+            DateTime dMonday = new DateTime(DateTime.Today.Year, 3, 1);
+            while (dMonday.DayOfWeek != DayOfWeek.Monday)
+            {
+                dMonday = dMonday.AddDays(1);
+            }
+            int iRow = (dMonday.Month - 1) * 2 + 1;
+
+            Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
+            Pump(() => !Ui.Field<Timer>(oWb, "timer1").Enabled);
+            Inside(() => Ui.Click(oWb, "能力"), f =>
+            {
+                TreeView tv = Ui.Field<TreeView>(f, "tv");
+                DataGridView grd = Ui.Field<DataGridView>(f, "grd");
+                TreeNode oNode = tv.Nodes[0].Nodes.Find("T20012", false).Single();
+                Assert.Equal("A-R2-A机台二", oNode.Text);
+                Ui.Call(f, "tv_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(oNode, MouseButtons.Left, 1, 0, 0));
+                Assert.Equal("3月", grd.Rows[iRow - 1].Cells[0].Value);
+                Assert.Equal("10", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day].Value));
+                Assert.Equal("0", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day - 1].Value));
+
+                grd.Rows[iRow].Cells[dMonday.Day].Value = "6";
+                Ui.Call(f, "grd_CellEndEdit", grd, new DataGridViewCellEventArgs(dMonday.Day, iRow));
+                DataTable oShift = Rows("select HDate,HOverTimes from Gy_PlanShifts where HSourceID=20012");
+                Assert.Equal(dMonday, Convert.ToDateTime(oShift.Rows[0]["HDate"]));
+                Assert.Equal(6d, Convert.ToDouble(oShift.Rows[0]["HOverTimes"]));
+                Assert.Equal("6", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day].Value));
+
+                Inside(() => Ui.Click(f, "修改"), d =>
+                {
+                    Ui.Field<TextBox>(d, "txtHBSource").Text = "A-R1";
+                    Ui.Field<TextBox>(d, "txtHESource").Text = "A-R2";
+                    Ui.Field<DateTimePicker>(d, "dtpHBDate").Value = dMonday;
+                    Ui.Field<DateTimePicker>(d, "dtpHEDate").Value = dMonday.AddDays(6);
+                    Ui.Field<TextBox>(d, "txtWorktimes").Text = "7.5";
+                    Ui.ThenMessage();
+                    Ui.Click(d, "确定");
+                    Assert.Equal("执行成功！", Ui.Messages.Last());
+                });
+                Assert.Equal("'A-R1','A-R2','" + dMonday.ToShortDateString() + "','" + dMonday.AddDays(6).ToShortDateString() + "',7.5",
+                    Rows("select HArgs from h_ExecLog where HProc='h_p_Gy_InsertPlanShifts' order by HID desc").Rows[0][0]);
+            });
+            oWb.Close();
+        }
     }
 }
