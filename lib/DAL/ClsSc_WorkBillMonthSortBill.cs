@@ -75,7 +75,7 @@ namespace DAL
         public bool DeleteBillUnlock(long HDeptID)
         {
             string sReturn = "";
-            string sWhere = " where HDeptID=" + HDeptID.ToString() + " and HICMOInterID not in (select HICMOInterID from Sc_WorkBillAutoSortBillMain where HLocked=1)";
+            string sWhere = " where HDeptID=" + HDeptID.ToString() + " and HICMOInterID not in (select HICMOInterID from Sc_WorkBillAutoSortBillMain where HLocked=1 and HICMOInterID is not null)";
             return ClsDAL_BillSql.Exec(ref sReturn,
                 "delete from " + SubTable + " where HInterID in (select HInterID from " + MainTable + sWhere + ")",
                 "delete from " + MainTable + sWhere);

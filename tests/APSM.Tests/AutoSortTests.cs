@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,23 +13,14 @@ namespace APSM.Tests
     public class AutoSortTests : IDisposable
     {
         private readonly List<string> oPut = new List<string>();
-        private static readonly string sToday = DateTime.Today.ToString("yyyy-MM-dd");
 
         public AutoSortTests(DbFixture oDb)
         {
-            UseFixturePort();
+            Prepare();
         }
 
-        // Mono's ConfigurationManager.RefreshSection keeps the port read before the fixture rewrote the file: take it over.
-        internal static void UseFixturePort()
+        internal static void Prepare()
         {
-            string sPort = Regex.Match(File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), @"127\.0\.0\.1,\d+;").Value;
-            foreach (ConnectionStringSettings o in ConfigurationManager.ConnectionStrings)
-            {
-                typeof(ConfigurationElement).GetField("readOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, false);
-                o.ConnectionString = Regex.Replace(o.ConnectionString, @"127\.0\.0\.1,\d+;", sPort);
-            }
-            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             Ui.Messages.Clear();
         }
 

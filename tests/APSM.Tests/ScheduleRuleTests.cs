@@ -17,7 +17,7 @@ namespace APSM.Tests
 
         public ScheduleRuleTests(DbFixture oDb)
         {
-            A.UseFixturePort();
+            A.Prepare();
         }
 
         public void Dispose()
