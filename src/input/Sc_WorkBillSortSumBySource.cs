@@ -178,6 +178,7 @@ namespace APSM
             }
             else
             {
+                this.grdMain.DataSource = set.Tables[0].DefaultView;
                 string totalCols = "";
                 totalCols = Gy_BaseFun.GetTotalCols(set);
                 string[] strArray = totalCols.Split(Convert.ToChar(","));

@@ -243,10 +243,13 @@ namespace APSM.Tests
                 Assert.Equal("A装配", Convert.ToString(Ui.Field<DataGridView>(oWb, "grdProcFlow").Rows[0].Cells[2].Value));
 
                 // 设备/产品 open the two analyses for the department
+                Put("h_p_Sc_WorkBillSortSumBySource", "'A.R1','A设备一',16");
                 Inside(() => Ui.Click(oWb, "设备"), r =>
                 {
                     Assert.Equal(20001L, Pub_Class.ClsPub.isLong(Ui.Field<TextBox>(r, "txtHBDeptID").Tag));
                     Pump(() => Rows("select count(*) from h_ExecLog where HProc='h_p_Sc_WorkBillSortSumBySource' and HArgs='20001'").Rows[0][0].ToString() != "0");
+                    DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
+                    Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells["资源名称"].Value) == "A设备一"));
                 });
                 Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.ToString("MM-dd") + "',80");
                 Inside(() => Ui.Click(oWb, "产品"), r =>
