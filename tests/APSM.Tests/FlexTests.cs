@@ -115,13 +115,6 @@ namespace APSM.Tests
             return oFrm;
         }
 
-        internal static void Shot(Form f, string sName)
-        {
-            f.WindowState = FormWindowState.Normal; f.Bounds = new System.Drawing.Rectangle(0, 0, 1280, 700); f.Activate();
-            for (int i = 0; i < 30; i++) { Application.DoEvents(); Thread.Sleep(20); }
-            System.Diagnostics.Process.Start("import", "-window root /tmp/t-flex/" + sName + ".png").WaitForExit();
-        }
-
         // The user types a value into a cell of the schedule grid: the grid raises BeforeEdit (whose handlers may
         // cancel it), then AfterEdit. Returns whether the cell could be edited.
         private static bool Edit(Sc_ICMOSortBill oFrm, int iRow, int iCol, string sText)
