@@ -15,8 +15,9 @@ namespace Pub_Class
         //单据状态(同一状态的几种写法取同一个值)
         public enum Enum_BillStatus
         {
-            eBrowse = 0,
-            eAdd = 1,
+            //未设置(0)为新增: 单据窗体不指定状态打开时新增一张
+            eAdd = 0,
+            eBrowse = 1,
             eModify = 2,
             Show = eBrowse,
             eBill_Show = eBrowse,

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace APSM.Tests
+{
+    // The schedule lists and the change bill (J2, J3, J6, J8, J9, J10), on rows with ids 10000-19999 and departments "L..".
+    [Collection("db")]
+    public class ListTests
+    {
+        public ListTests()
+        {
+            // Mono's ConfigurationManager.RefreshSection does nothing: drop the cached file so that the fixture's port is read
+            object oSys = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            oSys.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oSys, null);
+            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
+            if (Scalar("select count(*) from Gy_Department where HItemID=10001") == "0")
+            {
+                Sql("insert into Gy_Department(HItemID,HNumber,HName) values(10001,'L01','L一车间')",
+                    "insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values(10001,'L-R1','L装配线1',10001)",
+                    "insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values(10002,'L-R2','L装配线2',10001)",
+                    "insert into Gy_Material(HItemID,HNumber,HName,HModel) values(10001,'L-M1','L电机','LX-1')",
+                    "insert into Gy_Unit(HItemID,HNumber,HName) values(10001,'L-U','台')",
+                    "insert into Gy_Employee(HItemID,HNumber,HName) values(10001,'L-E1','L张三')");
+            }
+        }
+
+        // one schedule line of table sTable (…Main/…Sub) with its daily quantities
+        private static void Line(string sTable, long lID, long lSource, string sICMO, params int[] iQty)
+        {
+            Sql("delete from " + sTable + "Sub where HInterID=" + lID, "delete from " + sTable + "Main where HInterID=" + lID,
+                "delete from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID);
+            string sCols = sTable == "Sc_ICMOSortBill" ? "HSplitNo,HSplitPlanQty" : "HPlanQty";
+            string sVals = sTable == "Sc_ICMOSortBill" ? "'" + sICMO + "-1',100" : "100";
+            Sql("insert into " + sTable + "Main(HInterID,HBillNo,HDate,HDeptID,HMaterID,HSourceID,HUnitID,HYX,HWorkQty,HICMOInterID,HICMOBillNo,HRelationInterID,HMaker," + sCols
+                + ") values(" + lID + ",'" + sICMO + "','2026-05-20 00:00:00',10001,10001," + lSource + ",10001,1,10," + lID + ",'" + sICMO + "',19999,'tester'," + sVals + ")");
+            for (int i = 0; i < iQty.Length; i++)
+            {
+                Sql("insert into " + sTable + "Sub(HInterID,HEntryID,HMasterDate,HDate,HQty) values(" + lID + "," + (i + 1) + ",'2026-05-20 00:00:00','2026-05-2" + (1 + i) + " 00:00:00'," + iQty[i] + ")");
+            }
+        }
+
+        // J2: query, status buttons, 变更, 下推, 消息, double-click, print, export, column widths
+        [Fact]
+        public void J2_ScheduleList()
+        {
+            Line("Sc_ICMOSortBill", 10001, 10001, "LWORK1", 30, 20);
+            Line("Sc_ICMOSortBill", 10002, 10002, "LWORK2", 15);
+            Ui.Then(Query("部门代码", "=", "L01"));
+            Sc_ICMOSortBillList frm = Ui.Open<Sc_ICMOSortBillList>();
+            DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
+            Pump(() => grd.RowCount > 0);
+            Assert.Equal(new[] { "30", "20", "15" }, Col(grd, "本日计划"));
+            Click(grd, 0);
+            DataGridView grdSum = Ui.Field<DataGridView>(frm, "grdSum");
+            Assert.Equal("合计", grdSum.Rows[0].Cells[0].Value);
+            Assert.Equal(65.0, grdSum.Rows[0].Cells["本日计划".Length > 0 ? grd.Columns["本日计划"].Index : 0].Value);
+
+            // 齐料/缺料/撤销 and 执行/撤销 write the line's status; the list shows it again
+            foreach (string[] s in new[] { new[] { "齐料", "齐料", "1" }, new[] { "缺料", "缺料", "2" }, new[] { "撤销", "", "0" } })
+            {
+                Ui.ThenMessage();
+                Ui.Click(frm, s[0]);
+                Assert.Equal(s[2], Scalar("select HStatus from Sc_ICMOBillStatus_Tmp where HICMOInterID=10001"));
+                Assert.Equal(s[1], grd.Rows[0].Cells["齐料状态"].Value);
+            }
+            Ui.ThenMessage();
+            Ui.Click(frm, "执行");
+            Assert.Equal("所选计划未结案，是否继续执行？", Ui.Messages.Last());
+            Ui.Click(frm, "刷新");
+            Pump(() => false, 300);
+            Assert.Equal("已执行", grd.Rows[0].Cells["执行状态"].Value);
+            Ui.ThenMessage();
+            Ui.Field<ToolStripButton>(frm, "cxzx").PerformClick();
+            Assert.Equal("0", Scalar("select HStartTag from Sc_ICMOBillStatus_Tmp where HICMOInterID=10001"));
+
+            // 变更 opens the change bill for the line
+            Ui.Click(frm, "变更");
+            Sc_ICMOSortChangeBill oBill = Ui.Find<Sc_ICMOSortChangeBill>();
+            Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
+            Assert.Equal("LWORK1", Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text);
+            Assert.Equal("L-M1", Ui.Field<TextBox>(oBill, "txtHMaterID").Text);
+            Assert.Equal("30", Ui.Field<TextBox>(oBill, "txtHOldQty").Text);
+            oBill.Close();
+
+            // 下推▸领料单, 消息, double-click
+            Form oOut = null;
+            Ui.Then(f => { oOut = f; f.Close(); });
+            Ui.Click(frm, "领料单");
+            Assert.IsType<WarM.Kf_MateOutBill>(oOut);
+            Ui.Click(frm, "消息");
+            BLL.OA_EmpMessageBill oMsg = Ui.Find<BLL.OA_EmpMessageBill>();
+            Assert.Equal(10001, oMsg.HRelationInterID);
+            Assert.Equal("Sc_ICMOSortBillList", oMsg.HRelationBillType);
+            oMsg.Close();
+            string[] sDlg = null;
+            Ui.Then(f => { sDlg = Col(Ui.All<DataGridView>(f).First(), "本日计划"); f.Close(); });
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grd, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "30", "20" }, sDlg);
+
+            // 预览/打印 fill the report with the selected rows
+            grd.Rows[1].Selected = true;
+            Template("生产计划单");
+            Ui.Then(f => PickTemplate(f, "生产计划单"));
+            Ui.Click(frm, "预览");
+            string sRpt = Report("生产计划单");
+            Assert.Contains("L装配线1", sRpt);
+            Assert.Contains("LWORK1", sRpt);
+            File.Delete(ReportFile("生产计划单"));
+            Ui.Then(f => PickTemplate(f, "生产计划单"));
+            Ui.Click(frm, "打印");
+            Assert.Contains("LWORK1", Report("生产计划单"));
+
+            // 引出, 保存列宽/默认列宽
+            Assert.Contains("LWORK2", Export(frm));
+            grd.Columns["产品名称"].Width = 222;
+            Ui.Click(frm, "保存列宽");
+            string sLayout = Path.Combine(Pub_Class.ClsPub.AppPath, "GridView/tester/Sc_ICMOSortBillList.txt");
+            Assert.Contains("产品名称\t222\t", File.ReadAllText(sLayout));
+            Ui.Click(frm, "默认列宽");
+            Assert.DoesNotContain("产品名称\t222\t", File.ReadAllText(sLayout));
+
+            // the condition dialog: empty shows every row, a value that matches nothing shows none
+            Ui.Then(Query());
+            Ui.Click(frm, "查询");
+            Assert.Equal(Scalar("select count(*) from h_v_Sc_ICMOSortBillList"), grd.RowCount.ToString());
+            Ui.Then(Query("部门代码", "=", "L-none"));
+            Ui.Click(frm, "查询");
+            Assert.Equal(0, grd.RowCount);
+            Assert.Equal("查询出 0 张单据", Ui.Field<Label>(frm, "lbldj").Text);
+            frm.Close();
+        }
+
+        // a user's click on a row (the lists total their grid on it)
+        private static void Click(DataGridView grd, int iRow)
+        {
+            grd.CurrentCell = grd.Rows[iRow].Cells[grd.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
+            typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grd, new object[] { new DataGridViewCellMouseEventArgs(0, iRow, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+        }
+
+        private static void Template(string sName)
+        {
+            Directory.CreateDirectory(Path.Combine(Pub_Class.ClsPub.AppPath, "Report"));
+            File.WriteAllText(Path.Combine(Pub_Class.ClsPub.AppPath, "Report/" + sName + ".grf"), sName + "\n");
+        }
+
+        private static void PickTemplate(Form f, string sName)
+        {
+            ListBox lst = Ui.All<ListBox>(f).First();
+            lst.SelectedItem = sName;
+            Ui.All<Button>(f).First(b => b.Text == "确定").PerformClick();
+        }
+
+        private static string ReportFile(string sName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sName + ".txt");
+        }
+
+        private static string Report(string sName)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("打印预览")).ToList())
+            {
+                f.Close();
+            }
+            return File.ReadAllText(ReportFile(sName));
+        }
+
+        // 引出 through the save dialog into a file of the test folder; returns the file's text
+        private static string Export(Form frm)
+        {
+            string sFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lists-" + frm.Name + ".csv");
+            File.Delete(sFile);
+            Ui.Then(f =>
+            {
+                Ui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+                Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            });
+            Ui.Click(frm, "引出");
+            Pump(() => File.Exists(sFile));
+            Assert.Equal("引出成功！", Ui.Messages.Last());
+            return File.ReadAllText(sFile);
+        }
+
+        private static void Dump(Control c, string sIndent = "")
+        {
+            Console.WriteLine(sIndent + c.GetType().Name + " " + c.Name + " [" + c.Text + "]");
+            foreach (Control x in c.Controls)
+            {
+                Dump(x, sIndent + "  ");
+            }
+        }
+
+        // answer to the condition dialog: every row cleared, then the given (field, compare, value) triples
+        private static Action<Form> Query(params string[] sCond)
+        {
+            return f =>
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    Ui.All<Control>(f).First(c => c.Name == "cmbField" + i).Text = i * 3 < sCond.Length ? sCond[i * 3] : "";
+                    ((ComboBox)Ui.All<Control>(f).First(c => c.Name == "cmbCompare" + i)).SelectedItem = i * 3 < sCond.Length ? sCond[i * 3 + 1] : "包含";
+                    Ui.All<Control>(f).First(c => c.Name == "txtValue" + i).Text = i * 3 < sCond.Length ? sCond[i * 3 + 2] : "";
+                }
+                Ui.All<Button>(f).First(b => b.Name == "cmdOK").PerformClick();
+            };
+        }
+
+        private static void Pump(Func<bool> bDone, int iMs = 5000)
+        {
+            DateTime dEnd = DateTime.Now.AddMilliseconds(iMs);
+            while (!bDone() && DateTime.Now < dEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        private static string[] Col(DataGridView grd, string sCol)
+        {
+            return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[sCol].Value)).ToArray();
+        }
+
+        private static void Sql(params string[] sSqls)
+        {
+            foreach (string s in sSqls)
+            {
+                new SQLHelper.ClsCN().RunProc(s);
+            }
+        }
+
+        private static string Scalar(string sSql)
+        {
+            DataSet ds = new SQLHelper.ClsCN().RunProcReturn(sSql, "t");
+            Assert.True(ds != null, sSql + ": " + Pub_Class.ClsPub.sExeReturnInfo);
+            return ds.Tables[0].Rows.Count == 0 ? null : Convert.ToString(ds.Tables[0].Rows[0][0]);
+        }
+    }
+}
