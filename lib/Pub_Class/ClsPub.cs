@@ -199,11 +199,11 @@ namespace Pub_Class
             return ds == null || ds.Tables[0].Rows.Count == 0 ? "" : isDate(ds.Tables[0].Rows[0][0], lType == -1 ? -1 : 0);
         }
 
-        //生成单据内码(Gy_BillID 按模块号计数), 出错返回0
+        //生成单据内码(Gy_BillID 一个计数, 各模块共用: 手工/自动/月排程表的行按内码查找, 内码不能重), 出错返回0
         public static long CreateBillID(string ModName, ref string sErr)
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            string sModName = isStrNull(ModName).Replace("'", "''");
+            string sModName = "HInterID";
             DataSet ds = oCn.RunProcReturn("select HMaxID from Gy_BillID where HModName='" + sModName + "'", "Gy_BillID", ref sErr);
             if (ds == null)
             {

@@ -31,7 +31,7 @@ namespace APSM.Tests
         }
 
         // one schedule line of table sTable (…Main/…Sub) with its daily quantities
-        private static void Line(string sTable, long lID, long lSource, string sICMO, params int[] iQty)
+        internal static void Line(string sTable, long lID, long lSource, string sICMO, params int[] iQty)
         {
             Sql("delete from " + sTable + "Sub where HInterID=" + lID, "delete from " + sTable + "Main where HInterID=" + lID,
                 "delete from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID);
@@ -187,17 +187,8 @@ namespace APSM.Tests
             return File.ReadAllText(sFile);
         }
 
-        private static void Dump(Control c, string sIndent = "")
-        {
-            Console.WriteLine(sIndent + c.GetType().Name + " " + c.Name + " [" + c.Text + "]");
-            foreach (Control x in c.Controls)
-            {
-                Dump(x, sIndent + "  ");
-            }
-        }
-
         // answer to the condition dialog: every row cleared, then the given (field, compare, value) triples
-        private static Action<Form> Query(params string[] sCond)
+        internal static Action<Form> Query(params string[] sCond)
         {
             return f =>
             {
@@ -211,7 +202,7 @@ namespace APSM.Tests
             };
         }
 
-        private static void Pump(Func<bool> bDone, int iMs = 5000)
+        internal static void Pump(Func<bool> bDone, int iMs = 5000)
         {
             DateTime dEnd = DateTime.Now.AddMilliseconds(iMs);
             while (!bDone() && DateTime.Now < dEnd)
@@ -222,12 +213,12 @@ namespace APSM.Tests
             Application.DoEvents();
         }
 
-        private static string[] Col(DataGridView grd, string sCol)
+        internal static string[] Col(DataGridView grd, string sCol)
         {
             return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[sCol].Value)).ToArray();
         }
 
-        private static void Sql(params string[] sSqls)
+        internal static void Sql(params string[] sSqls)
         {
             foreach (string s in sSqls)
             {
@@ -235,7 +226,7 @@ namespace APSM.Tests
             }
         }
 
-        private static string Scalar(string sSql)
+        internal static string Scalar(string sSql)
         {
             DataSet ds = new SQLHelper.ClsCN().RunProcReturn(sSql, "t");
             Assert.True(ds != null, sSql + ": " + Pub_Class.ClsPub.sExeReturnInfo);
