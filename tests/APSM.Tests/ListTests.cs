@@ -136,12 +136,69 @@ namespace APSM.Tests
             frm.Close();
         }
 
+        // J10: 新增 → fill → 保存 in the change bill, then the list shows it; 单据, 审核/反审 and 删除
+        [Fact]
+        public void J10_ChangeBillList()
+        {
+            Sql("delete from Gy_UserRight where HUserName='tester' and HRightName like 'Sc_ICMOSortChangeBill%'",
+                "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Edit')",
+                "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Check')");
+            Ui.Then(Query("备注", "=", "L-J10"));
+            Sc_ICMOSortChangeBillList frm = Ui.Open<Sc_ICMOSortChangeBillList>();
+            DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
+            Pump(() => grd.DataSource != null);
+            Assert.Equal(0, grd.RowCount);
+            string sNo = "";
+            Ui.Then(f =>
+            {
+                Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != "");
+                sNo = Ui.Field<TextBox>(f, "txtHBillNo").Text;
+                Ui.Field<ComboBox>(f, "cmbHChangeType").Text = "修改计划";
+                Ui.Field<TextBox>(f, "txtHChangeQty").Text = "25";
+                Ui.Field<TextBox>(f, "txtHRemark").Text = "L-J10";
+                Later(() => { Ui.Click(f, "保存"); f.Close(); });
+            });
+            Ui.Click(frm, "新增");
+            Assert.Equal("单据存盘完毕!单据号:" + sNo, Ui.Messages.Last());
+            Ui.Click(frm, "刷新");
+            Pump(() => grd.RowCount > 0);
+            Assert.Equal(sNo, grd.Rows[0].Cells["单据号"].Value);
+            Assert.Equal(25.0, grd.Rows[0].Cells["新计划数"].Value);
+            string sShown = null;
+            Ui.Then(f => { Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != ""); sShown = Ui.Field<TextBox>(f, "txtHBillNo").Text; f.Close(); });
+            Ui.Click(frm, "单据");
+            Assert.Equal(sNo, sShown);
+
+            Ui.Click(frm, "审核");
+            Assert.Equal("审核成功!", Ui.Messages.Last());
+            Assert.Equal("tester", Scalar("select HChecker from Sc_ICMOSortChangeBillMain where HBillNo='" + sNo + "'"));
+            Ui.Click(frm, "刷新");
+            Pump(() => "tester".Equals(grd.Rows[0].Cells["审核人"].Value));
+            Assert.Equal("tester", grd.Rows[0].Cells["审核人"].Value);
+            Ui.Click(frm, "删除");
+            Assert.Equal("单据已经审核,不能删除！", Ui.Messages.Last());
+            Ui.Click(frm, "反审");
+            Assert.Equal("反审核成功!", Ui.Messages.Last());
+            Ui.Click(frm, "删除");
+            Assert.Equal(0, grd.RowCount);
+            Assert.Equal("0", Scalar("select count(*) from Sc_ICMOSortChangeBillMain where HBillNo='" + sNo + "'"));
+            frm.Close();
+        }
+
         // a user's click on a row (the lists total their grid on it)
         private static void Click(DataGridView grd, int iRow)
         {
             grd.CurrentCell = grd.Rows[iRow].Cells[grd.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
             typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(grd, new object[] { new DataGridViewCellMouseEventArgs(0, iRow, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+        }
+
+        // runs after the current answer, so that the message boxes it opens are answered too
+        private static void Later(Action a)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate { t.Stop(); a(); };
+            t.Start();
         }
 
         private static void Template(string sName)
