@@ -51,7 +51,7 @@ namespace APSM.Tests
         {
             Line("Sc_ICMOSortBill", 10001, 10001, "LWORK1", 30, 20);
             Line("Sc_ICMOSortBill", 10002, 10002, "LWORK2", 15);
-            Ui.Then(Query("部门代码", "=", "L01"));
+            Ui.Then(Query("生产任务单号", "包含", "LWORK"));
             Sc_ICMOSortBillList frm = Ui.Open<Sc_ICMOSortBillList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
             Pump(() => grd.RowCount > 0);
@@ -133,6 +133,102 @@ namespace APSM.Tests
             Ui.Click(frm, "查询");
             Assert.Equal(0, grd.RowCount);
             Assert.Equal("查询出 0 张单据", Ui.Field<Label>(frm, "lbldj").Text);
+            frm.Close();
+        }
+
+        // J3: the auto schedule list; its 执行/撤销 read the line and write nothing
+        [Fact]
+        public void J3_AutoScheduleList()
+        {
+            AutoList<Sc_ICMOAutoSortBillList>("Sc_WorkBillAutoSortBill", 10101, "LAUTO1");
+        }
+
+        // J6: the month plan list; its status buttons find the line in the month table
+        [Fact]
+        public void J6_MonthScheduleList()
+        {
+            AutoList<Sc_ICMOMonthAutoSortBillList>("Sc_WorkBillMonthSortBill", 10201, "LMONTH1");
+        }
+
+        private static void AutoList<T>(string sTable, long lID, string sICMO) where T : Form
+        {
+            Line(sTable, lID, 10001, sICMO, 40, 10);
+            Ui.Then(Query("生产任务单号", "=", sICMO));
+            T frm = Ui.Open<T>();
+            DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
+            Pump(() => grd.RowCount > 0);
+            Click(grd, 0);
+            Assert.Equal(new[] { "40", "10" }, Col(grd, "本日计划"));
+            Assert.Equal(50.0, Ui.Field<DataGridView>(frm, "grdSum").Rows[0].Cells[grd.Columns["本日计划"].Index].Value);
+            Ui.ThenMessage();
+            Ui.Click(frm, "齐料");
+            Assert.Equal("1", Scalar("select HStatus from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID));
+            Assert.Equal("齐料", grd.Rows[0].Cells["齐料状态"].Value);
+            Ui.Click(frm, "执行");
+            Assert.Equal("0", Scalar("select HStartTag from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID));
+            Ui.Click(frm, "变更");
+            Sc_ICMOSortChangeBill oBill = Ui.Find<Sc_ICMOSortChangeBill>();
+            Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
+            Assert.Equal(sICMO + "|40", Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text + "|" + Ui.Field<TextBox>(oBill, "txtHOldQty").Text);
+            oBill.Close();
+            Form oOut = null;
+            Ui.Then(f => { oOut = f; f.Close(); });
+            Ui.Click(frm, "领料单");
+            Assert.IsType<WarM.Kf_MateOutBill>(oOut);
+            Ui.Click(frm, "消息");
+            Assert.Equal(lID, Ui.Find<BLL.OA_EmpMessageBill>().HRelationInterID);
+            Ui.Find<BLL.OA_EmpMessageBill>().Close();
+            grd.Rows[1].Selected = true;
+            Template("生产计划单");
+            Ui.Then(f => PickTemplate(f, "生产计划单"));
+            Ui.Click(frm, "预览");
+            Assert.Contains(sICMO, Report("生产计划单"));
+            Assert.Contains(sICMO, Export(frm));
+            frm.Close();
+        }
+
+        // J8: the history list: query, 预览 of the grid's rows, 引出
+        [Fact]
+        public void J8_HistoryList()
+        {
+            Line("Sc_ICMOSortBill", 10301, 10002, "LHIS1", 7, 8);
+            Ui.Then(Query("生产任务单号", "=", "LHIS1"));
+            Sc_ICMOSortBillHisList frm = Ui.Open<Sc_ICMOSortBillHisList>();
+            DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
+            Pump(() => grd.RowCount > 0);
+            Assert.Equal(new[] { "7", "8" }, Col(grd, "本日计划"));
+            Template("L历史");
+            Ui.Then(f => PickTemplate(f, "L历史"));
+            Ui.Click(frm, "预览");
+            string sRpt = Report("L历史");
+            Assert.Contains("LHIS1", sRpt);
+            Assert.Contains("L装配线2", sRpt);
+            Assert.Contains("LHIS1", Export(frm));
+            frm.Close();
+        }
+
+        // J9: the wage list: 连打 prints two plan sheets on a page, 预览 shows them
+        [Fact]
+        public void J9_PayList()
+        {
+            Line("Sc_ICMOSortBill", 10401, 10001, "LPAY1", 5);
+            Line("Sc_ICMOSortBill", 10402, 10002, "LPAY2", 6);
+            Ui.Then(Query("生产任务单号", "包含", "LPAY"));
+            Sc_ICMOSortBillList_Pay frm = Ui.Open<Sc_ICMOSortBillList_Pay>();
+            DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
+            Pump(() => grd.RowCount > 1);
+            grd.Rows[0].Selected = true;
+            grd.Rows[1].Selected = true;
+            Template("生产计划单");
+            File.Delete(ReportFile("生产计划单"));
+            Ui.Then(f => PickTemplate(f, "生产计划单"));
+            Ui.Click(frm, "连打");
+            string sRpt = Report("生产计划单");
+            Assert.Contains("任务单号2", sRpt);
+            Assert.Contains("LPAY1", sRpt);
+            Assert.Contains("LPAY2", sRpt);
+            Assert.Contains("L电机", sRpt);
+            Assert.Contains("LPAY2", Export(frm));
             frm.Close();
         }
 
