@@ -15,9 +15,6 @@ namespace APSM.Tests
     {
         public ListTests()
         {
-            // Mono's ConfigurationManager.RefreshSection does nothing: drop the cached file so that the fixture's port is read
-            object oSys = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            oSys.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oSys, null);
             Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             if (Scalar("select count(*) from Gy_Department where HItemID=10001") == "0")
             {
