@@ -53,10 +53,9 @@ namespace APSM.Tests
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
             Pump(() => grd.RowCount > 0);
             Assert.Equal(new[] { "30", "20", "15" }, Col(grd, "本日计划"));
-            Click(grd, 0);
             DataGridView grdSum = Ui.Field<DataGridView>(frm, "grdSum");
             Assert.Equal("合计", grdSum.Rows[0].Cells[0].Value);
-            Assert.Equal(65.0, grdSum.Rows[0].Cells["本日计划".Length > 0 ? grd.Columns["本日计划"].Index : 0].Value);
+            Assert.Equal(65.0, grdSum.Rows[0].Cells[grd.Columns["本日计划"].Index].Value);
 
             // 齐料/缺料/撤销 and 执行/撤销 write the line's status; the list shows it again
             foreach (string[] s in new[] { new[] { "齐料", "齐料", "1" }, new[] { "缺料", "缺料", "2" }, new[] { "撤销", "", "0" } })
