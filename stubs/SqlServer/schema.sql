@@ -100,11 +100,11 @@ CREATE TABLE h_v_Sc_OrderLackMaterialAnalyse(hmainid bigint, hsubid bigint, 物�
 -- ==== h_p_ procedure results (exec NAME returns the rows of table NAME) ====
 -- K3_ICMOSetWorkCenterList.cs grid (选择 holds "√"/"")
 CREATE TABLE h_p_K3_ICMOSetWorkCenterList(选择 nvarchar(2), h任务单ID bigint, 生产任务单号 nvarchar(50), 销售订单号 nvarchar(50),
-    生产车间 nvarchar(100), 产品代码 nvarchar(50), 产品名称 nvarchar(100), 规格型号 nvarchar(100), 任务单数量 float, 工作中心代码 bigint,
+    生产车间 nvarchar(100), 产品代码 nvarchar(50), 产品名称 nvarchar(100), 规格型号 nvarchar(100), 任务单数量 float, 工作中心代码 nvarchar(50),
     工作中心 nvarchar(100), 计划开工日期 datetime, 计划完工日期 datetime, 最迟开工日期 datetime, 最迟完工日期 datetime);
 -- Sc_PlanMaterReadyAnalyse.cs grid
 CREATE TABLE h_p_Sc_PlanMaterReadyAnalyse(选择 nvarchar(2), h任务单ID bigint, 生产任务单号 nvarchar(50), 销售订单号 nvarchar(50),
-    生产车间 nvarchar(100), 产品代码 nvarchar(50), 产品名称 nvarchar(100), 规格型号 nvarchar(100), 任务单数量 float, 工作中心代码 bigint,
+    生产车间 nvarchar(100), 产品代码 nvarchar(50), 产品名称 nvarchar(100), 规格型号 nvarchar(100), 任务单数量 float, 工作中心代码 nvarchar(50),
     工作中心 nvarchar(100), 最迟开工日期 datetime, 最迟完工日期 datetime, 齐套状态 nvarchar(20));
 -- K3_ICMOSetWorkCenterList.cs, Sc_PlanMaterReadyAnalyse.cs: Rows[0][0] = end, Rows[0][1] = begin
 CREATE TABLE h_p_K3_ICMOSetWorkCenterDate(HEndDate datetime, HBeginDate datetime);

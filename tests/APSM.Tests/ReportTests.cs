@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Pub_Class;
 using SQLHelper;
 using Xunit;
 
@@ -34,7 +35,7 @@ namespace APSM.Tests
             Wait(() => grd.DataSource != null);
             Assert.Equal("", LastArgs("h_p_Sc_SourceFreeReport"));
             Assert.Equal(new[] { "R资源A", "R资源B" }, Column(grd, "资源名称"));
-            Assert.Equal(8.5, SumOf(oFrm, grd, "空闲工时"));
+            Assert.Equal("8.5", SumOf(oFrm, grd, "空闲工时"));
             string sCsv = Export(oFrm, "引出");
             Assert.Contains("R-S16A,R资源A,2026-03-02 00:00:00,6.5", sCsv);
             oFrm.Close();
@@ -69,6 +70,55 @@ namespace APSM.Tests
             DataTable t = Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID");
             Assert.Equal(new[] { "40011|3733|2026-03-05 00:00:00|tester|", "40012|3733|2026-03-05 00:00:00||R待修" },
                 Lines(t));
+            oFrm.Close();
+        }
+
+        // J12: the filter's ranges reach the procedure; 选中/清除 tick rows, and 计算, 设置, 中心 and 等级 work on the ticked
+        // task orders only; 引出 and 打印/预览 follow.
+        [Fact]
+        public void WorkCenterListSetsTheTickedTaskOrders()
+        {
+            Sql("insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40021,'R-WORK21','R.21',100,40021,'R中心21')",
+                "insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40022,'R-WORK22','R.22',250,40021,'R中心21')",
+                "insert into h_p_K3_ICMOSetWorkCenterDate select '2026-04-20 00:00:00','2026-04-10 00:00:00' where not exists(select 1 from h_p_K3_ICMOSetWorkCenterDate)",
+                "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40022,'R22.1','R中心22')",
+                "insert into Gy_OrderLev(HItemID,HNumber,HName) values(40021,'R-LEV1','R加急')");
+            Ui.Then(f => Filter(f, "确定", 1, "R01", "R09", "", "", "RSO-1", "RSO-9", "R-WORK21", "R-WORK22"));
+            K3_ICMOSetWorkCenterList oFrm = Ui.Open<K3_ICMOSetWorkCenterList>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            Shot("j12");
+            Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", LastArgs("h_p_K3_ICMOSetWorkCenterList"));
+            Assert.Equal(new[] { "R-WORK21", "R-WORK22" }, Column(grd, "生产任务单号"));
+            Assert.Equal("350", SumOf(oFrm, grd, "任务单数量"));
+            Assert.Equal("", SumOf(oFrm, grd, "工作中心代码"));
+            Select(grd, 0, 1);
+            Ui.Click(oFrm, "选中");
+            Select(grd, 1);
+            Ui.Click(oFrm, "清除");
+            Assert.Equal(new[] { "√", "" }, Column(grd, "选择", false));
+            Ui.Click(oFrm, "计算");
+            Assert.Equal(new DateTime(2026, 4, 10), grd.Rows[0].Cells[Col(grd, "最迟开工日期")].Value);
+            Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterDate"));
+            Assert.Equal(new[] { "40021|R-WORK21|40021|R中心21|2026-04-10 00:00:00|2026-04-20 00:00:00" },
+                Lines(Rows("select HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate from Sc_ICMOBillMain_Extend where HInterID in (40021,40022)")));
+            Ui.Messages.Clear();
+            Ui.Click(oFrm, "设置");
+            Assert.Equal(new[] { "设置工作中心完毕！" }, Ui.Messages);
+            Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterID"));
+            Select(grd, 0);
+            Ui.Click(oFrm, "选中");
+            Ui.Then(f => Pick(f, "R22.1"));
+            Ui.Click(oFrm, "中心");
+            Assert.Equal("40022", Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40021").Rows[0][0].ToString());
+            Select(grd, 1);
+            Ui.Click(oFrm, "选中");
+            Ui.Then(f => f.BeginInvoke(new Action(() => { Ui.Field<Button>(f, "cmdHOrderLevID").PerformClick(); Ui.Click(f, "确认"); })));
+            Ui.Then(f => Pick(f, "R-LEV1"));
+            Ui.Click(oFrm, "等级");
+            Assert.Equal("40022,40021", LastArgs("h_p_K3_ICMOSetOrderLev"));
+            Assert.Contains("R-WORK22", Export(oFrm, "引出"));
+            Assert.StartsWith("模板\tR-J12", Report(oFrm, "K3_ICMOSetWorkCenterList", "R-J12", "打印", "预览"));
             oFrm.Close();
         }
 
@@ -109,15 +159,16 @@ namespace APSM.Tests
             Assert.True(bDone(), "timed out");
         }
 
-        private static string[] Column(DataGridView grd, string sCol)
+        // The column's values (by default only the test's own rows, whose text starts with "R").
+        private static string[] Column(DataGridView grd, string sCol, bool bOwn = true)
         {
             return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[Col(grd, sCol)].Value))
-                .Where(s => s.StartsWith("R")).ToArray();
+                .Where(s => !bOwn || s.StartsWith("R")).ToArray();
         }
 
-        private static double SumOf(Form oFrm, DataGridView grd, string sCol)
+        private static string SumOf(Form oFrm, DataGridView grd, string sCol)
         {
-            return Convert.ToDouble(Ui.Field<DataGridView>(oFrm, "grdSum").Rows[0].Cells[Col(grd, sCol)].Value);
+            return Convert.ToString(Ui.Field<DataGridView>(oFrm, "grdSum").Rows[0].Cells[Col(grd, sCol)].Value);
         }
 
         private static int Col(DataGridView grd, string sCol)
@@ -125,6 +176,56 @@ namespace APSM.Tests
             int i = DBUtility.Xt_BaseBillFun.Fun_GetCol(sCol, grd);
             Assert.True(i >= 0, sCol);
             return i;
+        }
+
+        // Fills the filter dialog K3_ICMOSetWorkCenterListDlg (dates from the 1st of the month iMonth of 2026 to its end) and closes it.
+        private static void Filter(Form f, string sOK, int iMonth, params string[] sTexts)
+        {
+            Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+            Ui.Field<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, iMonth, 1);
+            Ui.Field<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, iMonth, 1).AddMonths(1).AddDays(-1);
+            string[] sNames = { "txtHBDeptID", "txtHEDeptID", "txtHBMaterID", "txtHEMaterID", "txtHBSellNo", "txtHESellNo", "txtHBICMONo", "txtHEICMONo" };
+            for (int i = 0; i < sNames.Length; i++)
+            {
+                Ui.Field<TextBox>(f, sNames[i]).Text = sTexts[i];
+            }
+            ComboBox cmb = Ui.Field<ComboBox>(f, "cmbStatus");
+            cmb.SelectedIndex = cmb.Items.Count - 1;
+            Ui.Click(f, sOK);
+        }
+
+        private static string Dates(int iMonth)
+        {
+            return "'" + new DateTime(2026, iMonth, 1) + "','" + new DateTime(2026, iMonth, 1).AddMonths(1).AddDays(-1) + "'";
+        }
+
+        private static void Select(DataGridView grd, params int[] iRows)
+        {
+            grd.ClearSelection();
+            foreach (int i in iRows)
+            {
+                grd.Rows[i].Selected = true;
+            }
+        }
+
+        // Prints through the template sTmp.grf (first line sName) with each button, and returns the stand-in's output.
+        private static string Report(Form oFrm, string sTmp, string sName, params string[] sButtons)
+        {
+            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
+            Directory.CreateDirectory(Path.Combine(ClsPub.AppPath, "Report"));
+            File.WriteAllText(Path.Combine(ClsPub.AppPath, "Report", sTmp + ".grf"), sName + "\n");
+            string sOut = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sName + ".txt");
+            foreach (string sButton in sButtons)
+            {
+                File.Delete(sOut);
+                Ui.Click(oFrm, sButton);
+                Wait(() => File.Exists(sOut));
+            }
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("打印预览")).ToArray())
+            {
+                f.Close();
+            }
+            return File.ReadAllText(sOut);
         }
 
         // Picks the row with this code in a lookup list.
