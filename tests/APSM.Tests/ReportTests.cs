@@ -122,6 +122,55 @@ namespace APSM.Tests
             oFrm.Close();
         }
 
+        // J13: the filter reaches the analysis; 齐套 recalculates the ticked task order, 明细 shows its materials, 设置 and 中心
+        // assign work centres to the ticked ones, and 引出 writes the rows.
+        [Fact]
+        public void MaterialReadinessRecalculatesTheTickedTaskOrders()
+        {
+            Sql("insert into h_p_Sc_PlanMaterReadyAnalyse(h任务单ID,生产任务单号,任务单数量,工作中心代码,工作中心,齐套状态) values(40031,'R-WORK31',40,'40031','R中心31','缺料')",
+                "insert into h_p_Sc_PlanMaterReadyAnalyse(h任务单ID,生产任务单号,任务单数量,工作中心代码,工作中心,齐套状态) values(40032,'R-WORK32',60,'40031','R中心31','齐套')",
+                "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40031,40031,'R.31B',5)",
+                "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40031,40032,'R.31A',0)",
+                "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40032,40033,'R.32A',0)",
+                "insert into Sc_ICMOBillMain_Extend(HInterID,HBillNo,HCenterID) values(40032,'R-WORK32',40031)",
+                "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40032,'R32.1','R中心32')");
+            Ui.Then(f => Filter(f, "确定", 2, "R02", "R02", "R.1", "R.9", "", "", "R-WORK31", "R-WORK32"));
+            Sc_PlanMaterReadyAnalyse oFrm = Ui.Open<Sc_PlanMaterReadyAnalyse>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            Assert.Equal(Dates(2) + ",'R02','R02','R.1','R.9','','','R-WORK31','R-WORK32'", LastArgs("h_p_Sc_PlanMaterReadyAnalyse"));
+            Assert.Equal(new[] { "R-WORK31", "R-WORK32" }, Column(grd, "生产任务单号"));
+            Assert.Equal("100", SumOf(oFrm, grd, "任务单数量"));
+            Select(grd, 0);
+            Ui.Click(oFrm, "选中");
+            int iRuns = Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count;
+            Ui.Click(oFrm, "齐套");
+            Assert.Equal("40031", LastArgs("h_p_Sc_PlanMaterReadyAnalyseJS"));
+            Assert.Equal(iRuns + 1, Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count);
+            string[] sMx = null;
+            Ui.Then(f =>
+            {
+                Shot("j13");
+                sMx = Column(Ui.All<DataGridView>(f).First(), "物料代码");
+                f.Close();
+            });
+            Ui.Click(oFrm, "明细");
+            Assert.Equal(new[] { "R.31A", "R.31B" }, sMx);
+            Select(grd, 1);
+            Ui.Click(oFrm, "选中");
+            Ui.Messages.Clear();
+            Ui.Click(oFrm, "设置");
+            Assert.Equal(new[] { "设置工作中心完毕！" }, Ui.Messages);
+            Assert.Equal("40032", LastArgs("h_p_K3_ICMOSetWorkCenterID"));
+            Select(grd, 1);
+            Ui.Click(oFrm, "选中");
+            Ui.Then(f => Pick(f, "R32.1"));
+            Ui.Click(oFrm, "中心");
+            Assert.Equal("40032", Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40032").Rows[0][0].ToString());
+            Assert.Contains("R-WORK31", Export(oFrm, "引出"));
+            oFrm.Close();
+        }
+
         // ---- helpers ----
         private static void Sql(params string[] sSqls)
         {
