@@ -45,6 +45,25 @@ namespace APSM
             AddScreen(mnuWorkM, typeof(WorkM.Xs_SeOrderBillMulLevBOMQuery), "订单多级展开");
             AddScreen(mnuWorkM, typeof(WorkM.Xs_SendGoodsPlan), "销售发货计划");
             AddScreen(mnuWorkM, typeof(WorkM.Xs_SendGoodsPlanList), "发货计划列表");
+            Application.Idle += Application_Idle;
+            this.FormClosed += delegate { Application.Idle -= Application_Idle; };
+        }
+
+        // Mono enables the windows that ShowDialog disabled only when the dialog closes, not when it hides itself (as the
+        // filter dialogs do, to be shown again): enable them once no modal window is shown.
+        private void Application_Idle(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.Modal && f.Visible)
+                {
+                    return;
+                }
+            }
+            foreach (Form f in Application.OpenForms)
+            {
+                f.Enabled = true;
+            }
         }
 
         // Adds the item of one screen: captioned by its ModCaption, or its class name where that is empty.

@@ -36,8 +36,7 @@ namespace APSM.Tests
             Assert.Equal("", LastArgs("h_p_Sc_SourceFreeReport"));
             Assert.Equal(new[] { "R资源A", "R资源B" }, Column(grd, "资源名称"));
             Assert.Equal("8.5", SumOf(oFrm, grd, "空闲工时"));
-            string sCsv = Export(oFrm, "引出");
-            Assert.Contains("R-S16A,R资源A,2026-03-02 00:00:00,6.5", sCsv);
+            Assert.Contains("R-S16A,R资源A,2026-03-02 00:00:00,6.5", Export(oFrm, "引出"));
             oFrm.Close();
         }
 
@@ -56,7 +55,6 @@ namespace APSM.Tests
             Ui.Field<DateTimePicker>(oFrm, "dtpHDate").Value = new DateTime(2026, 3, 5);
             Ui.Then(f => Pick(f, "R11"));
             Ui.Field<Button>(oFrm, "cmdHDeptID").PerformClick();
-            Shot("j11");
             Assert.Equal("R车间11", Ui.Field<TextBox>(oFrm, "txtHDeptID").Text);
             Assert.Equal(new[] { "R机台A", "R机台B" }, Column(grd, "生产资源名称"));
             grd.Rows[0].Cells[7].Value = true;
@@ -67,9 +65,8 @@ namespace APSM.Tests
                 Ui.Click(oFrm, "保存");
                 Assert.Equal(new[] { "单据存盘完毕!" }, Ui.Messages);
             }
-            DataTable t = Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID");
             Assert.Equal(new[] { "40011|3733|2026-03-05 00:00:00|tester|", "40012|3733|2026-03-05 00:00:00||R待修" },
-                Lines(t));
+                Lines(Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID")));
             oFrm.Close();
         }
 
@@ -80,14 +77,13 @@ namespace APSM.Tests
         {
             Sql("insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40021,'R-WORK21','R.21',100,40021,'R中心21')",
                 "insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40022,'R-WORK22','R.22',250,40021,'R中心21')",
-                "insert into h_p_K3_ICMOSetWorkCenterDate select '2026-04-20 00:00:00','2026-04-10 00:00:00' where not exists(select 1 from h_p_K3_ICMOSetWorkCenterDate)",
+                "insert into h_p_K3_ICMOSetWorkCenterDate values('2026-04-20 00:00:00','2026-04-10 00:00:00')",
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40022,'R22.1','R中心22')",
                 "insert into Gy_OrderLev(HItemID,HNumber,HName) values(40021,'R-LEV1','R加急')");
-            Ui.Then(f => Filter(f, "确定", 1, "R01", "R09", "", "", "RSO-1", "RSO-9", "R-WORK21", "R-WORK22"));
+            Ui.Then(f => Filter(f, 1, "R01", "R09", "", "", "RSO-1", "RSO-9", "R-WORK21", "R-WORK22"));
             K3_ICMOSetWorkCenterList oFrm = Ui.Open<K3_ICMOSetWorkCenterList>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Wait(() => grd.DataSource != null);
-            Shot("j12");
             Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", LastArgs("h_p_K3_ICMOSetWorkCenterList"));
             Assert.Equal(new[] { "R-WORK21", "R-WORK22" }, Column(grd, "生产任务单号"));
             Assert.Equal("350", SumOf(oFrm, grd, "任务单数量"));
@@ -134,7 +130,7 @@ namespace APSM.Tests
                 "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40032,40033,'R.32A',0)",
                 "insert into Sc_ICMOBillMain_Extend(HInterID,HBillNo,HCenterID) values(40032,'R-WORK32',40031)",
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40032,'R32.1','R中心32')");
-            Ui.Then(f => Filter(f, "确定", 2, "R02", "R02", "R.1", "R.9", "", "", "R-WORK31", "R-WORK32"));
+            Ui.Then(f => Filter(f, 2, "R02", "R02", "R.1", "R.9", "", "", "R-WORK31", "R-WORK32"));
             Sc_PlanMaterReadyAnalyse oFrm = Ui.Open<Sc_PlanMaterReadyAnalyse>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Wait(() => grd.DataSource != null);
@@ -150,7 +146,6 @@ namespace APSM.Tests
             string[] sMx = null;
             Ui.Then(f =>
             {
-                Shot("j13");
                 sMx = Column(Ui.All<DataGridView>(f).First(), "物料代码");
                 f.Close();
             });
@@ -171,6 +166,175 @@ namespace APSM.Tests
             oFrm.Close();
         }
 
+        // J17: the filter's order and material range reach the procedure; totals; 打印/预览 through the chosen template
+        // print the grid's rows; 引出 writes them.
+        [Fact]
+        public void WorkProgressReportPrintsTheFilteredRows()
+        {
+            Sql("insert into h_p_Sc_WorkProcReport_New(销售订单号,任务单号,产品代码,任务数量,工序,完工数量) values('RSO-17','R-WORK171','R.171',30,'R装配',12)",
+                "insert into h_p_Sc_WorkProcReport_New(销售订单号,任务单号,产品代码,任务数量,工序,完工数量) values('RSO-17','R-WORK172','R.172',20,'R包装',20)");
+            Ui.Then(f =>
+            {
+                Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+                Ui.Field<TextBox>(f, "txtHSeOrderBillNo").Text = "RSO-17";
+                Ui.Field<TextBox>(f, "txtHBMaterID").Text = "R.171";
+                Ui.Field<TextBox>(f, "txtHEMaterID").Text = "R.179";
+                Ui.Click(f, "确 定");
+            });
+            Sc_WorkProcReport_New oFrm = Ui.Open<Sc_WorkProcReport_New>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            Assert.Equal("'RSO-17','R.171','R.179'", LastArgs("h_p_Sc_WorkProcReport_New"));
+            Assert.Equal(new[] { "R-WORK171", "R-WORK172" }, Column(grd, "任务单号"));
+            Assert.Equal("32", SumOf(oFrm, grd, "完工数量"));
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Then(f =>
+                {
+                    ListBox lst = Ui.All<ListBox>(f).First();
+                    lst.SelectedItem = "R-J17";
+                    Ui.Click(f, "确定");
+                });
+            }
+            string sOut = Report(oFrm, "R-J17", "R-J17", "打印", "预览");
+            Assert.Contains("R-WORK172\tR.172", sOut);
+            Assert.Contains("R装配", Export(oFrm, "引出"));
+            oFrm.Close();
+        }
+
+        // J18, J19: the chosen year and period reach the procedure, and the rows are totalled.
+        [Fact]
+        public void WagesReportsQueryTheChosenPeriod()
+        {
+            Sql("insert into h_p_Sc_WorkValuePayMentMaterReport(产品代码,产量,产值,工资) values('R.181',10,1000,120)",
+                "insert into h_p_Sc_WorkValuePayMentMaterReport(产品代码,产量,产值,工资) values('R.182',5,500,80)",
+                "insert into h_p_Sc_WorkValuePayMentDeptReport(部门代码,产量,产值,工资) values('R19',15,1500,200)");
+            foreach (Form oFrm in new Form[] { Ui.Open<Sc_WorkValuePayMentMaterReport>(), Ui.Open<Sc_WorkValuePayMentDeptReport>() })
+            {
+                string sProc = "h_p_" + oFrm.GetType().Name;
+                DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+                Ui.Field<ComboBox>(oFrm, "cmbYear").SelectedIndex = 2;
+                Ui.Field<ComboBox>(oFrm, "cmbHPeriod").Text = "3";
+                Query(oFrm, sProc, "查询");
+                Assert.Equal((DateTime.Today.Year - 1) + ",3", LastArgs(sProc));
+                Assert.Equal("200", SumOf(oFrm, grd, "工资"));
+                oFrm.Close();
+            }
+        }
+
+        // J20: the filter's dates, material and supplier ranges reach the procedure, and the screen is usable afterwards.
+        [Fact]
+        public void OutsourcingSummaryQueriesTheFilter()
+        {
+            Sql("insert into h_p_Kf_MateOutInReport_WW(供应商代码,物料代码,期初数量,发出数量,收回数量,期末数量) values('R-SUP1','R.201',5,10,8,7)");
+            Ui.Then(f =>
+            {
+                Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+                Ui.Field<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 1, 1);
+                Ui.Field<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 1, 31);
+                Ui.Field<TextBox>(f, "txtHBMaterID").Text = "R.201";
+                Ui.Field<TextBox>(f, "txtHEMaterID").Text = "R.209";
+                Ui.Field<TextBox>(f, "txtHBSupID").Text = "R-SUP1";
+                Ui.Field<TextBox>(f, "txtHESupID").Text = "R-SUP9";
+                Ui.Click(f, "确 定");
+            });
+            Kf_MateOutInReport_WW oFrm = Ui.Open<Kf_MateOutInReport_WW>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            Assert.Equal("'" + new DateTime(2026, 1, 1).ToShortDateString() + "','" + new DateTime(2026, 1, 31).ToShortDateString()
+                + "','R.201','R.209','R-SUP1','R-SUP9'", LastArgs("h_p_Kf_MateOutInReport_WW"));
+            Assert.Equal(new[] { "R-SUP1" }, Column(grd, "供应商代码"));
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.True(oFrm.Enabled, "the screen takes input again once its filter dialog is hidden");
+            oFrm.Close();
+        }
+
+        // J21: year, material and warehouse ranges reach the procedure; totals; 引出; double-clicking a month cell opens the
+        // detail of that year, month and warehouse.
+        [Fact]
+        public void StockMonthEndReportOpensTheMonthsDetail()
+        {
+            Sql("insert into h_p_KF_StockMonthEndReport(HWhID,仓库代码,仓库名称,\"3月\") values(40041,'R-WH1','R仓一',12.5)",
+                "insert into h_p_KF_StockMonthEndReport(HWhID,仓库代码,仓库名称,\"3月\") values(40042,'R-WH2','R仓二',7.5)",
+                "insert into h_p_KF_StockMonthEndReport_Mx(物料代码,期末数量) values('R.211',7.5)");
+            KF_StockMonthEndReport oFrm = Ui.Open<KF_StockMonthEndReport>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Ui.Field<ComboBox>(oFrm, "cmbYear").SelectedIndex = 2;
+            oFrm.txtHBMaterID.Text = "R.211";
+            oFrm.txtHEMaterID.Text = "R.219";
+            oFrm.txtHBWhID.Text = "R-WH1";
+            oFrm.txtHEWhID.Text = "R-WH9";
+            Query(oFrm, "h_p_KF_StockMonthEndReport", "查询");
+            Assert.Equal((DateTime.Today.Year - 1) + ",'R.211','R.219','R-WH1','R-WH9'", LastArgs("h_p_KF_StockMonthEndReport"));
+            Assert.Equal(new[] { "R-WH1", "R-WH2" }, Column(grd, "仓库代码"));
+            Assert.Equal("20", SumOf(oFrm, grd, "3月"));
+            Assert.Contains("R-WH2,R仓二", Export(oFrm, "引出"));
+            grd.CurrentCell = grd.Rows[Array.IndexOf(Column(grd, "仓库代码", false), "R-WH2")].Cells[Col(grd, "3月")];
+            string[] sMx = null;
+            Ui.Then(f =>
+            {
+                DataGridView grdMx = Ui.Field<DataGridView>(f, "grdMain");
+                Wait(() => grdMx.DataSource != null);
+                sMx = Column(grdMx, "物料代码");
+                f.Close();
+            });
+            Ui.Call(oFrm, "grdMain_DoubleClick", grd, EventArgs.Empty);
+            Assert.Equal(new[] { "R.211" }, sMx);
+            Assert.Equal((DateTime.Today.Year - 1) + ",3,40042", LastArgs("h_p_KF_StockMonthEndReport_Mx"));
+            oFrm.Close();
+        }
+
+        // J24: the feeding list of the task order; 预计入库 of each row is the sum of the columns to the right of HFG, and the
+        // totals row adds up those sums.
+        [Fact]
+        public void FeedingListSumsTheExpectedReceipts()
+        {
+            Sql("insert into h_p_K3_Sc_PPBOMInStockList(物料代码,计划投料数量,采购在途,生产在制,委外在途) values('R.241',40,10,5,2.5)");
+            Sc_PPBOMInStockList oFrm = Ui.Open<Sc_PPBOMInStockList>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            oFrm.HICMOInterID = 40051;
+            Query(oFrm, "h_p_K3_Sc_PPBOMInStockList", "查询");
+            Assert.Equal("40051", LastArgs("h_p_K3_Sc_PPBOMInStockList"));
+            int iRow = Array.IndexOf(Column(grd, "物料代码", false), "R.241");
+            Assert.Equal("17.5", Convert.ToString(grd.Rows[iRow].Cells[Col(grd, "预计入库")].Value));
+            Assert.Equal("17.5", SumOf(oFrm, grd, "预计入库"));
+            oFrm.Close();
+        }
+
+        // J25: the process progress of the task order.
+        [Fact]
+        public void ProcessPlanReportQueriesTheTaskOrder()
+        {
+            Sql("insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(10,'R下料',50,50)",
+                "insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(20,'R焊接',50,20)");
+            Sc_ICMOProcessPlanReport oFrm = Ui.Open<Sc_ICMOProcessPlanReport>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            oFrm.HICMOInterID = 40052;
+            Query(oFrm, "h_p_Sc_ICMOProcessPlanReport", "查询");
+            Assert.Equal("40052", LastArgs("h_p_Sc_ICMOProcessPlanReport"));
+            Assert.Equal(new[] { "R下料", "R焊接" }, Column(grd, "工序"));
+            Assert.Equal("70", SumOf(oFrm, grd, "完工数量"));
+            oFrm.Close();
+        }
+
+        // J26: the shortage detail of the department's task order.
+        [Fact]
+        public void ShortageDetailQueriesTheTaskOrder()
+        {
+            Sql("insert into h_p_Sc_GetNeedMaterialQty_New(任务单号,物料代码,需求数量,库存数量,缺料数量) values('R-WORK26','R.261',30,10,20)");
+            Sc_ICMOAutoSortBillQL oFrm = Ui.Open<Sc_ICMOAutoSortBillQL>();
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Wait(() => grd.DataSource != null);
+            oFrm.HDeptID = 40053;
+            oFrm.HICMOInterID = 40054;
+            Query(oFrm, "h_p_Sc_GetNeedMaterialQty_New", "查询");
+            Assert.Equal("40053,40054", LastArgs("h_p_Sc_GetNeedMaterialQty_New"));
+            Assert.Equal(new[] { "R.261" }, Column(grd, "物料代码"));
+            oFrm.Close();
+        }
+
         // ---- helpers ----
         private static void Sql(params string[] sSqls)
         {
@@ -188,13 +352,24 @@ namespace APSM.Tests
 
         private static string[] Lines(DataTable t)
         {
-            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(o => o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(o)))).ToArray();
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(o =>
+                o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(o)))).ToArray();
         }
 
         private static string LastArgs(string sProc)
         {
             DataTable t = Rows("select HArgs from h_ExecLog where HProc='" + sProc + "' order by HID desc");
             return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
+        }
+
+        // Clicks the button and waits until the screen has run its procedure again.
+        private static void Query(Form oFrm, string sProc, string sButton)
+        {
+            string sCount = "select count(*) from h_ExecLog where HProc='" + sProc + "'";
+            string sBefore = Rows(sCount).Rows[0][0].ToString();
+            Ui.Click(oFrm, sButton);
+            Wait(() => Rows(sCount).Rows[0][0].ToString() != sBefore);
+            Application.DoEvents();
         }
 
         private static void Wait(Func<bool> bDone)
@@ -228,7 +403,7 @@ namespace APSM.Tests
         }
 
         // Fills the filter dialog K3_ICMOSetWorkCenterListDlg (dates from the 1st of the month iMonth of 2026 to its end) and closes it.
-        private static void Filter(Form f, string sOK, int iMonth, params string[] sTexts)
+        private static void Filter(Form f, int iMonth, params string[] sTexts)
         {
             Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
             Ui.Field<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, iMonth, 1);
@@ -240,7 +415,7 @@ namespace APSM.Tests
             }
             ComboBox cmb = Ui.Field<ComboBox>(f, "cmbStatus");
             cmb.SelectedIndex = cmb.Items.Count - 1;
-            Ui.Click(f, sOK);
+            Ui.Click(f, "确定");
         }
 
         private static string Dates(int iMonth)
@@ -285,12 +460,6 @@ namespace APSM.Tests
             Ui.Click(f, "确定");
         }
 
-        private static void Shot(string sName)
-        {
-            Application.DoEvents();
-            System.Diagnostics.Process.Start("import", "-window root /tmp/t-reports/" + sName + ".png").WaitForExit();
-        }
-
         // Clicks the button, answers the save dialog with a fresh file and returns what was written.
         private static string Export(Form oFrm, string sButton)
         {
@@ -302,7 +471,9 @@ namespace APSM.Tests
             });
             Ui.Click(oFrm, sButton);
             Wait(() => File.Exists(sFile));
-            return File.ReadAllText(sFile);
+            string sText = File.ReadAllText(sFile);
+            File.Delete(sFile);
+            return sText;
         }
     }
 }

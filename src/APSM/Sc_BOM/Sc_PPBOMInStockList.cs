@@ -169,8 +169,8 @@ namespace APSM
             DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
             DBUtility.Xt_BaseBillFun.GetGrid(grdMain, this.Name);
             FixCols = Fun_GetCol("HFG");
-            Total();
             RowCount();
+            Total();
         }
         private void RowCount()
         {
