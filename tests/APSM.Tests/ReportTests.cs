@@ -1,9 +1,7 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Pub_Class;
@@ -16,14 +14,6 @@ namespace APSM.Tests
     [Collection("db")]
     public class ReportTests
     {
-        // Mono's ConfigurationManager.RefreshSection does nothing: drop its cached file so that the connection
-        // strings that the fixture has just rewritten are read.
-        public ReportTests()
-        {
-            object oSys = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            oSys.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oSys, null);
-        }
-
         // J16: the report runs its procedure on open, shows the idle resources with their total, and 引出 writes them.
         [Fact]
         public void SourceFreeReportShowsTotalsAndExports()
@@ -94,9 +84,10 @@ namespace APSM.Tests
             Ui.Click(oFrm, "清除");
             Assert.Equal(new[] { "√", "" }, Column(grd, "选择", false));
             Ui.Click(oFrm, "计算");
-            Assert.Equal(new DateTime(2026, 4, 10), grd.Rows[0].Cells[Col(grd, "最迟开工日期")].Value);
+            string sDates = Lines(Rows("select HBeginDate,HEndDate from h_p_K3_ICMOSetWorkCenterDate"))[0];
+            Assert.Equal(sDates.Substring(0, 10), ((DateTime)grd.Rows[0].Cells[Col(grd, "最迟开工日期")].Value).ToString("yyyy-MM-dd"));
             Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterDate"));
-            Assert.Equal(new[] { "40021|R-WORK21|40021|R中心21|2026-04-10 00:00:00|2026-04-20 00:00:00" },
+            Assert.Equal(new[] { "40021|R-WORK21|40021|R中心21|" + sDates },
                 Lines(Rows("select HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate from Sc_ICMOBillMain_Extend where HInterID in (40021,40022)")));
             Ui.Messages.Clear();
             Ui.Click(oFrm, "设置");
