@@ -29,18 +29,8 @@ namespace APSM.Tests
         {
             foreach (string s in oPut)
             {
-                Sql(s);
+                Ui.Sql(s);
             }
-        }
-
-        internal static void Sql(string sSql)
-        {
-            new SQLHelper.ClsCN().RunProc(sSql);
-        }
-
-        internal static DataTable Rows(string sSql)
-        {
-            return new SQLHelper.ClsCN().RunProcReturn(sSql, "t").Tables[0];
         }
 
         // Inserts a row into a table that other tests share, and removes it when the test ends.
@@ -51,8 +41,8 @@ namespace APSM.Tests
 
         internal static void Put(List<string> oPut, string sTable, string sValues)
         {
-            Sql("insert into " + sTable + " values(" + sValues + ")");
-            oPut.Add("delete from " + sTable + " where rowid=" + Rows("select max(rowid) from " + sTable).Rows[0][0]);
+            Ui.Sql("insert into " + sTable + " values(" + sValues + ")");
+            oPut.Add("delete from " + sTable + " where rowid=" + Ui.Rows("select max(rowid) from " + sTable).Rows[0][0]);
         }
 
         internal static string Day(int i)
@@ -86,17 +76,6 @@ namespace APSM.Tests
             {
                 throw new Exception(oErr.ToString());
             }
-        }
-
-        internal static void Pump(Func<bool> oDone)
-        {
-            DateTime dEnd = DateTime.Now.AddSeconds(20);
-            while (!oDone() && DateTime.Now < dEnd)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            Assert.True(oDone(), "timed out");
         }
 
         // The filter dialog of a workbench: 部门 by id, then 确定.
@@ -133,17 +112,17 @@ namespace APSM.Tests
 
         internal static void BaseData()
         {
-            Sql("delete from Gy_Department where HItemID between 20000 and 29999");
-            Sql("delete from Gy_Source where HItemID between 20000 and 29999");
-            Sql("delete from Gy_Material where HItemID between 20000 and 29999");
-            Sql("delete from Gy_Unit where HItemID between 20000 and 29999");
-            Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20001,'A01','A装配车间')");
-            Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20002,'A02','A注塑车间')");
-            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20011,'A-R1','A机台一',20001,8)");
-            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20012,'A-R2','A机台二',20001,10)");
-            Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20021,'A.M1','A产品一','AM-1')");
-            Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20022,'A.M2','A产品二','AM-2')");
-            Sql("insert into Gy_Unit(HItemID,HNumber,HName) values(20031,'APCS','个')");
+            Ui.Sql("delete from Gy_Department where HItemID between 20000 and 29999");
+            Ui.Sql("delete from Gy_Source where HItemID between 20000 and 29999");
+            Ui.Sql("delete from Gy_Material where HItemID between 20000 and 29999");
+            Ui.Sql("delete from Gy_Unit where HItemID between 20000 and 29999");
+            Ui.Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20001,'A01','A装配车间')");
+            Ui.Sql("insert into Gy_Department(HItemID,HNumber,HName) values(20002,'A02','A注塑车间')");
+            Ui.Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20011,'A-R1','A机台一',20001,8)");
+            Ui.Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID,HWorkTimes) values(20012,'A-R2','A机台二',20001,10)");
+            Ui.Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20021,'A.M1','A产品一','AM-1')");
+            Ui.Sql("insert into Gy_Material(HItemID,HNumber,HName,HModel) values(20022,'A.M2','A产品二','AM-2')");
+            Ui.Sql("insert into Gy_Unit(HItemID,HNumber,HName) values(20031,'APCS','个')");
         }
 
         // J4: 新增 in the list opens the workbench; filter dialog, 源单, 准备, 优先, 上升/下降, 排程 (saved and shown in the
@@ -152,12 +131,12 @@ namespace APSM.Tests
         public void J4_TaskOrderWorkbench()
         {
             BaseData();
-            Sql("delete from h_v_Sc_ICMOBillList where hmainid between 20000 and 29999");
-            Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
-            Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
-            Sql("insert into h_v_Sc_ICMOBillList values(20101,1,20001,'AWO-1','ASO-1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,0,'急',0,0,'否')");
-            Sql("insert into h_v_Sc_ICMOBillList values(20102,1,20001,'AWO-2','ASO-2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",60,60,0,0,'',0,0,'否')");
-            Sql("insert into h_v_Sc_ICMOBillList values(20103,1,20002,'AWO-3','ASO-3',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",70,0,0,0,'',0,0,'否')");
+            Ui.Sql("delete from h_v_Sc_ICMOBillList where hmainid between 20000 and 29999");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
+            Ui.Sql("insert into h_v_Sc_ICMOBillList values(20101,1,20001,'AWO-1','ASO-1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,0,'急',0,0,'否')");
+            Ui.Sql("insert into h_v_Sc_ICMOBillList values(20102,1,20001,'AWO-2','ASO-2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",60,60,0,0,'',0,0,'否')");
+            Ui.Sql("insert into h_v_Sc_ICMOBillList values(20103,1,20002,'AWO-3','ASO-3',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(9) + ",70,0,0,0,'',0,0,'否')");
             Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20100," + Day(8));
             Put("h_p_Sc_ICMOGetWorkSource", "20011,'A-R1','A机台一',100,100");
             Put("h_p_Sc_ICMOGetWorkSourceTime", Day(0) + ",8,8");
@@ -165,11 +144,11 @@ namespace APSM.Tests
             Put("h_p_Sc_ICMOGetWorkSourceTime", Day(2) + ",8,8");
 
             Sc_ICMOAutoSortBillList oList = Ui.Open<Sc_ICMOAutoSortBillList>();
-            Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
             Inside(() => Ui.Click(oList, "新增"), f =>
             {
                 Sc_ICMOAutoSortBill oWb = (Sc_ICMOAutoSortBill)f;
-                Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+                Ui.Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
                 DataGridView grdSourceBill = Ui.Field<DataGridView>(oWb, "grdSourceBill");
                 DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
                 ThenPick("AWO-1", "AWO-2");
@@ -204,22 +183,22 @@ namespace APSM.Tests
                 Assert.Equal("80", Convert.ToString(oLine.Cells[Sc_ICMOAutoSortBill.FixCols].Value));
                 Assert.Equal("20", Convert.ToString(oLine.Cells[Sc_ICMOAutoSortBill.FixCols + 1].Value));
                 Assert.Equal("A-R1", grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HSourceNumberCol].Value);
-                DataTable oSaved = Rows("select m.HICMOBillNo,m.HSourceID,m.HWorkQty,s.HDate,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
+                DataTable oSaved = Ui.Rows("select m.HICMOBillNo,m.HSourceID,m.HWorkQty,s.HDate,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
                 Assert.Equal(2, oSaved.Rows.Count);
                 Assert.Equal("AWO-1", oSaved.Rows[0]["HICMOBillNo"]);
                 Assert.Equal(20011L, Convert.ToInt64(oSaved.Rows[0]["HSourceID"]));
                 Assert.Equal(DateTime.Today, Convert.ToDateTime(oSaved.Rows[0]["HDate"]).Date);
                 Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
-                Assert.Equal("20001", Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_WorkAutoBillStatus_Add' order by HID desc").Rows[0][0]);
+                Assert.Equal("20001", Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_WorkAutoBillStatus_Add' order by HID desc").Rows[0][0]);
 
                 // 锁定/解锁 the line
                 grdMain.CurrentCell = oLine.Cells[Sc_ICMOAutoSortBill.HSecICMOBillNoCol];
                 Ui.Click(oWb, "锁定");
                 Assert.Equal(true, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HLockedCol].Value);
-                Assert.Equal(1L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
+                Assert.Equal(1L, Convert.ToInt64(Ui.Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
                 Ui.Click(oWb, "解锁");
                 Assert.Equal(false, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HLockedCol].Value);
-                Assert.Equal(0L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
+                Assert.Equal(0L, Convert.ToInt64(Ui.Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20101").Rows[0][0]));
 
                 // 分析: finished by the latest end date = green; a material shortage turns the figures blue
                 Ui.Click(oWb, "分析");
@@ -247,15 +226,15 @@ namespace APSM.Tests
                 Inside(() => Ui.Click(oWb, "设备"), r =>
                 {
                     Assert.Equal(20001L, Pub_Class.ClsPub.isLong(Ui.Field<TextBox>(r, "txtHBDeptID").Tag));
-                    Pump(() => Rows("select count(*) from h_ExecLog where HProc='h_p_Sc_WorkBillSortSumBySource' and HArgs='20001'").Rows[0][0].ToString() != "0");
+                    Ui.Pump(() => Ui.Rows("select count(*) from h_ExecLog where HProc='h_p_Sc_WorkBillSortSumBySource' and HArgs='20001'").Rows[0][0].ToString() != "0");
                     DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
-                    Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells["资源名称"].Value) == "A设备一"));
+                    Ui.Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells["资源名称"].Value) == "A设备一"));
                 });
                 Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.ToString("MM-dd") + "',80");
                 Inside(() => Ui.Click(oWb, "产品"), r =>
                 {
                     DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
-                    Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells[2].Value) == "A产品一"));
+                    Ui.Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells[2].Value) == "A产品一"));
                 });
 
                 // 删除 the selected task order
@@ -278,7 +257,7 @@ namespace APSM.Tests
             });
             Ui.Click(oList, "查询");
             DataGridView grdList = Ui.Field<DataGridView>(oList, "grdMain");
-            Pump(() => grdList.Rows.Count >= 2);
+            Ui.Pump(() => grdList.Rows.Count >= 2);
             Assert.Equal(new[] { "AWO-1", "AWO-1" }, grdList.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && Convert.ToString(r.Cells["生产任务单号"].Value) != "").Select(r => r.Cells["生产任务单号"].Value.ToString()));
             oList.Close();
         }
@@ -289,15 +268,15 @@ namespace APSM.Tests
         public void J5_ProcessPlanWorkbench()
         {
             BaseData();
-            Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20000 and 29999");
-            Sql("delete from h_v_Sc_ProcessPlanList where hicmointerid between 20000 and 29999");
-            Sql("delete from h_v_Sc_GetSource2 where HMaterID between 20000 and 29999");
-            Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
-            Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
-            Sql("insert into h_v_K3_ICMOBillList_add values(20301,1,20001,'AWO-P1','ASO-P1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
-            Sql("insert into h_v_K3_ICMOBillList_add values(20302,1,20001,'AWO-P2','ASO-P2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
-            Sql("insert into h_v_Sc_ProcessPlanList values(20311,1,20301,'AWO-P1',20021,'A.M1','A产品一','AM-1',20031,'APCS','个',20041,10,'A装配',20301,1,'3710','AWO-P1',0,0)");
-            Sql("insert into h_v_Sc_GetSource2 values(20021,20011,'A-R1','A机台一','机台',10,1,'')");
+            Ui.Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20000 and 29999");
+            Ui.Sql("delete from h_v_Sc_ProcessPlanList where hicmointerid between 20000 and 29999");
+            Ui.Sql("delete from h_v_Sc_GetSource2 where HMaterID between 20000 and 29999");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20301,1,20001,'AWO-P1','ASO-P1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20302,1,20001,'AWO-P2','ASO-P2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
+            Ui.Sql("insert into h_v_Sc_ProcessPlanList values(20311,1,20301,'AWO-P1',20021,'A.M1','A产品一','AM-1',20031,'APCS','个',20041,10,'A装配',20301,1,'3710','AWO-P1',0,0)");
+            Ui.Sql("insert into h_v_Sc_GetSource2 values(20021,20011,'A-R1','A机台一','机台',10,1,'')");
             Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20300," + Day(8));
             Put("h_p_Sc_ProcGetWorkSource", "20011,'A-R1','A机台一',100,100");
             Put("h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(0) + ",8,8");
@@ -305,7 +284,7 @@ namespace APSM.Tests
 
             ThenDept(20001, "A装配车间");
             Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
-            Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+            Ui.Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
             DataGridView grdSourceBill = Ui.Field<DataGridView>(oWb, "grdSourceBill");
             DataGridView grdProcBill = Ui.Field<DataGridView>(oWb, "grdProcBill");
             DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
@@ -329,7 +308,7 @@ namespace APSM.Tests
             DataGridViewRow oLine = grdMain.Rows[grdMain.RowCount - 1];
             Assert.Equal("A机台一", oLine.Cells[Sc_ProcAutoSortBill.HSecSourceNameCol].Value);
             Assert.Equal(new[] { "80", "20" }, new[] { oLine.Cells[Sc_ProcAutoSortBill.FixCols], oLine.Cells[Sc_ProcAutoSortBill.FixCols + 1] }.Select(c => Convert.ToString(c.Value)));
-            DataTable oSaved = Rows("select m.HProcPlanInterID,m.HSourceID,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
+            DataTable oSaved = Ui.Rows("select m.HProcPlanInterID,m.HSourceID,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
             Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
             Assert.Equal(20311L, Convert.ToInt64(oSaved.Rows[0]["HProcPlanInterID"]));
 
@@ -337,11 +316,11 @@ namespace APSM.Tests
             DataGridView grdMain_t = Ui.Field<DataGridView>(oWb, "grdMain_t");
             Assert.Equal("08:00-16:00", grdMain_t.Rows[grdMain.RowCount - 1].Cells[Sc_ProcAutoSortBill.FixCols].Value);
             Assert.Equal("20301,20011," + Sc_ProcAutoSortBill.FixCols + ",'" + DateTime.Today.AddHours(8) + "','" + DateTime.Today.AddHours(16) + "'",
-                Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_UpdateAutoSortDate' order by HID desc").Rows[1][0]);
+                Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_UpdateAutoSortDate' order by HID desc").Rows[1][0]);
 
             grdMain.CurrentCell = oLine.Cells[Sc_ProcAutoSortBill.HSecICMOBillNoCol];
             Ui.Click(oWb, "锁定");
-            Assert.Equal(1L, Convert.ToInt64(Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20301").Rows[0][0]));
+            Assert.Equal(1L, Convert.ToInt64(Ui.Rows("select HLocked from Sc_WorkBillAutoSortBillMain where HICMOInterID=20301").Rows[0][0]));
 
             Ui.Click(oWb, "刷新");
             Assert.Equal(new[] { "AWO-P1" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
@@ -354,19 +333,19 @@ namespace APSM.Tests
         public void J7_MonthPlan()
         {
             BaseData();
-            Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20400 and 20499");
-            Sql("delete from Sc_WorkBillMonthSortBillSub where HInterID in (select HInterID from Sc_WorkBillMonthSortBillMain where HDeptID=20002)");
-            Sql("delete from Sc_WorkBillMonthSortBillMain where HDeptID=20002");
-            Sql("insert into h_v_K3_ICMOBillList_add values(20401,1,20002,'AWO-M1','ASO-M1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
-            Sql("insert into h_v_K3_ICMOBillList_add values(20402,1,20002,'AWO-M2','ASO-M2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
+            Ui.Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20400 and 20499");
+            Ui.Sql("delete from Sc_WorkBillMonthSortBillSub where HInterID in (select HInterID from Sc_WorkBillMonthSortBillMain where HDeptID=20002)");
+            Ui.Sql("delete from Sc_WorkBillMonthSortBillMain where HDeptID=20002");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20401,1,20002,'AWO-M1','ASO-M1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20402,1,20002,'AWO-M2','ASO-M2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
             Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20400," + Day(8));
             string sSaved = "select m.HICMOBillNo,s.HQty from Sc_WorkBillMonthSortBillMain m,Sc_WorkBillMonthSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20002 order by m.HICMOBillNo,s.HDate";
 
             Sc_ICMOMonthAutoSortBillList oList = Ui.Open<Sc_ICMOMonthAutoSortBillList>();
-            Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
             Inside(() => Ui.Click(oList, "新增"), f =>
             {
-                Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
+                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
                 DataGridView grdSourceBill = Ui.Field<DataGridView>(f, "grdSourceBill");
                 DataGridView grdMain = Ui.Field<DataGridView>(f, "grdMain");
                 ThenPick("AWO-M1", "AWO-M2");
@@ -390,13 +369,13 @@ namespace APSM.Tests
                 Assert.Equal(new[] { "AWO-M1", "AWO-M2" }, Col(grdMain, Sc_ICMOMonthAutoSortBill.HSecICMOBillNoCol));
                 Assert.Equal(new[] { "50", "50", "" }, Enumerable.Range(16, 3).Select(j => Convert.ToString(grdMain.Rows[0].Cells[j].Value)));
                 Assert.Equal(new[] { "", "", "40" }, Enumerable.Range(16, 3).Select(j => Convert.ToString(grdMain.Rows[1].Cells[j].Value)));
-                Assert.Equal(new[] { 50d, 50d, 40d }, Rows(sSaved).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+                Assert.Equal(new[] { 50d, 50d, 40d }, Ui.Rows(sSaved).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
 
                 Ui.Click(f, "保存");
-                DataTable oSaved = Rows(sSaved);
+                DataTable oSaved = Ui.Rows(sSaved);
                 Assert.Equal(new[] { "AWO-M1", "AWO-M1", "AWO-M2" }, oSaved.Rows.Cast<DataRow>().Select(r => r["HICMOBillNo"].ToString()));
                 Assert.Equal(new[] { 50d, 50d, 40d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
-                Assert.Equal("40", Rows("select 本日计划 from h_v_Sc_ICMOMonthAutoSortBillList where 部门代码='A02' and 生产任务单号='AWO-M2'").Rows[0][0].ToString());
+                Assert.Equal("40", Ui.Rows("select 本日计划 from h_v_Sc_ICMOMonthAutoSortBillList where 部门代码='A02' and 生产任务单号='AWO-M2'").Rows[0][0].ToString());
 
                 grdMain.CurrentCell = grdMain.Rows[1].Cells[Sc_ICMOMonthAutoSortBill.HSecICMOBillNoCol];
                 Ui.Click(f, "锁定");
@@ -419,7 +398,7 @@ namespace APSM.Tests
         public void J27_FactoryCalendar()
         {
             BaseData();
-            Sql("delete from Gy_PlanShifts where HSourceID between 20000 and 29999");
+            Ui.Sql("delete from Gy_PlanShifts where HSourceID between 20000 and 29999");
             DateTime dMonday = new DateTime(DateTime.Today.Year, 3, 1);
             while (dMonday.DayOfWeek != DayOfWeek.Monday)
             {
@@ -428,7 +407,7 @@ namespace APSM.Tests
             int iRow = (dMonday.Month - 1) * 2 + 1;
 
             Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
-            Pump(() => !Ui.Field<Timer>(oWb, "timer1").Enabled);
+            Ui.Pump(() => !Ui.Field<Timer>(oWb, "timer1").Enabled);
             Inside(() => Ui.Click(oWb, "能力"), f =>
             {
                 TreeView tv = Ui.Field<TreeView>(f, "tv");
@@ -442,7 +421,7 @@ namespace APSM.Tests
 
                 grd.Rows[iRow].Cells[dMonday.Day].Value = "6";
                 Ui.Call(f, "grd_CellEndEdit", grd, new DataGridViewCellEventArgs(dMonday.Day, iRow));
-                DataTable oShift = Rows("select HDate,HOverTimes from Gy_PlanShifts where HSourceID=20012");
+                DataTable oShift = Ui.Rows("select HDate,HOverTimes from Gy_PlanShifts where HSourceID=20012");
                 Assert.Equal(dMonday, Convert.ToDateTime(oShift.Rows[0]["HDate"]));
                 Assert.Equal(6d, Convert.ToDouble(oShift.Rows[0]["HOverTimes"]));
                 Assert.Equal("6", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day].Value));
@@ -459,7 +438,7 @@ namespace APSM.Tests
                     Assert.Equal("执行成功！", Ui.Messages.Last());
                 });
                 Assert.Equal("'A-R1','A-R2','" + dMonday.ToShortDateString() + "','" + dMonday.AddDays(6).ToShortDateString() + "',7.5",
-                    Rows("select HArgs from h_ExecLog where HProc='h_p_Gy_InsertPlanShifts' order by HID desc").Rows[0][0]);
+                    Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Gy_InsertPlanShifts' order by HID desc").Rows[0][0]);
             });
             oWb.Close();
         }

@@ -14,11 +14,6 @@ namespace APSM.Tests
     public class BillTests
     {
 
-        private static DataTable Get(string sSql)
-        {
-            return new ClsCN().RunProcReturn(sSql, "t").Tables[0];
-        }
-
         // A schedule line as Sc_ICMOAutoSortBill saves it (HYX as text, HMakeDate as the culture's short date),
         // one row a day; a line that is not locked is dropped when the department is scheduled again.
         private static bool SaveLine(long lDeptID, long lRelationID, long lInterID, bool bLocked, ref string sReturn)
@@ -83,13 +78,13 @@ namespace APSM.Tests
             Assert.Equal(12.5, oBill.DetailColl[1].HQty);
             Assert.Equal(new DateTime(2026, 5, 22), oBill.DetailColl[1].HDate);
 
-            DataTable oList = Get("select * from h_v_Sc_ICMOAutoSortBillList where hmainid=60401 order by 部门代码,资源代码,优先级,日期");
+            DataTable oList = Ui.Rows("select * from h_v_Sc_ICMOAutoSortBillList where hmainid=60401 order by 部门代码,资源代码,优先级,日期");
             Assert.Equal(new[] { "B总装车间|B一号线|B产品|件|2|10|22.5", "B总装车间|B一号线|B产品|件|2|12.5|22.5" },
                 oList.Rows.Cast<DataRow>().Select(r => r["部门名称"] + "|" + r["资源名称"] + "|" + r["产品名称"] + "|" + r["计量单位"] + "|" + r["优先级"] + "|" + r["本日计划"] + "|" + r["总计划数"]).ToArray());
 
             // rescheduling the department drops the lines that are not locked, with their days
             Assert.True(oBill.DeleteBillUnlock(60401));
-            Assert.Equal(0L, Get("select count(*) from Sc_WorkBillAutoSortBillSub where HInterID=60401").Rows[0][0]);
+            Assert.Equal(0L, Ui.Rows("select count(*) from Sc_WorkBillAutoSortBillSub where HInterID=60401").Rows[0][0]);
             Assert.True(oBill.ShowBill(60400, ref sReturn), sReturn);
             Assert.Equal(new long[] { 60402 }, oBill.MainColl.Select(m => m.HInterID).ToArray());
             Assert.False(oBill.ShowBill(60409, ref sReturn));
@@ -137,14 +132,14 @@ namespace APSM.Tests
                 + oBill.omodel.HSortDate.ToString("yyyy-MM-dd") + "|" + oBill.omodel.HMaker + "|" + oBill.DetailColl.Single().HRemark);
             Assert.Equal(DateTime.Today, ClsPub.isDate(oBill.omodel.HMakeDate).Date);
             Assert.All(new[] { oBill.omodel.HChecker, oBill.omodel.HCheckDate, oBill.omodel.HCloseMan, oBill.omodel.HDeleteMan, oBill.omodel.HDeleteDate, oBill.omodel.HUpDater }, s => Assert.Equal("", s));
-            DataRow oRow = Get("select * from h_v_Sc_ICMOSortChangeBillList where hmainid=" + lID).Rows.Cast<DataRow>().Single();
+            DataRow oRow = Ui.Rows("select * from h_v_Sc_ICMOSortChangeBillList where hmainid=" + lID).Rows.Cast<DataRow>().Single();
             Assert.Equal("B3731-01|修改计划|B产品|B一号线|10|15|", oRow["单据号"] + "|" + oRow["变更类型"] + "|" + oRow["产品名称"] + "|" + oRow["资源名称"] + "|" + oRow["原计划数"] + "|" + oRow["新计划数"] + "|" + oRow["审核人"]);
 
             oBill.omodel.HChangeQty = 16;
             Assert.True(oBill.ModifyBill(lID, ref sReturn), sReturn);
             Assert.True(oBill.CheckBill(lID, ref sReturn), sReturn);
             Assert.True(oBill.UpDateICMOSortBillByID(lID, ref sReturn), sReturn);
-            Assert.Equal("2026-05-21:16|2026-05-22:8", string.Join("|", Get("select HDate,HQty from Sc_WorkBillAutoSortBillSub where HInterID=60411 order by HDate").Rows.Cast<DataRow>().Select(r => ((DateTime)r[0]).ToString("yyyy-MM-dd") + ":" + r[1])));
+            Assert.Equal("2026-05-21:16|2026-05-22:8", string.Join("|", Ui.Rows("select HDate,HQty from Sc_WorkBillAutoSortBillSub where HInterID=60411 order by HDate").Rows.Cast<DataRow>().Select(r => ((DateTime)r[0]).ToString("yyyy-MM-dd") + ":" + r[1])));
             List<string> sSteps = new List<string>();
             Func<bool, string> Step = b => b ? "ok" : sReturn;
             sSteps.Add(Step(oBill.CheckBill(lID, ref sReturn)));
@@ -161,17 +156,17 @@ namespace APSM.Tests
             sSteps.Add(Step(oBill.AbandonCancelltion(lID, ref sReturn)));
             Assert.Equal(new[] { "单据已经审核！", "单据已经审核，不能修改！", "单据已经审核，不能删除！", "单据已经审核，不能作废！", "ok",
                 "单据已经关闭，不能反审核！", "ok", "ok", "单据没有审核！", "ok", "单据已经作废，不能审核！", "ok" }, sSteps);
-            DataRow oMain = Get("select HChecker,HCheckDate,HDeleteMan,HCloseMan from Sc_ICMOSortChangeBillMain where HInterID=" + lID).Rows[0];
+            DataRow oMain = Ui.Rows("select HChecker,HCheckDate,HDeleteMan,HCloseMan from Sc_ICMOSortChangeBillMain where HInterID=" + lID).Rows[0];
             Assert.Equal(new object[] { "", DBNull.Value, "", "" }, oMain.ItemArray);
             Assert.Equal("", oBill.omodel.HChecker);
 
             // 撤销计划 takes the day off the schedule; then the unchecked bill can be deleted.
             ClsSc_ICMOSortChangeBill oCancel = NewChangeBill("B3731-02", "撤销计划", 0);
             Assert.True(oCancel.AddBill(ref sReturn) && oCancel.CheckBill(oCancel.omodel.HInterID, ref sReturn) && oCancel.UpDateICMOSortBillByID(oCancel.omodel.HInterID, ref sReturn), sReturn);
-            Assert.Equal(new object[] { 8.0 }, Get("select HQty from Sc_WorkBillAutoSortBillSub where HInterID=60411").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(new object[] { 8.0 }, Ui.Rows("select HQty from Sc_WorkBillAutoSortBillSub where HInterID=60411").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.True(oBill.DeleteBill(lID, ref sReturn), sReturn);
             Assert.False(oBill.ShowBill(lID, ref sReturn));
-            Assert.Equal(0L, Get("select count(*) from Sc_ICMOSortChangeBillSub where HInterID=" + lID).Rows[0][0]);
+            Assert.Equal(0L, Ui.Rows("select count(*) from Sc_ICMOSortChangeBillSub where HInterID=" + lID).Rows[0][0]);
         }
 
         // Lookups: a Gy_ one reads the ERP database through ClsCN, a K3_ one the K3 database through ClsCNK3.

@@ -18,27 +18,6 @@ namespace APSM.Tests
         private static bool bData;
         private static string sOffered;
 
-        private static void Sql(string sSql)
-        {
-            new SQLHelper.ClsCN().RunProc(sSql);
-        }
-
-        private static DataTable Rows(string sSql)
-        {
-            return new SQLHelper.ClsCN().RunProcReturn(sSql, "t").Tables[0];
-        }
-
-        private static void Wait(Func<bool> oDone)
-        {
-            DateTime t = DateTime.Now;
-            while (!oDone() && (DateTime.Now - t).TotalSeconds < 15)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(oDone());
-        }
-
         // Department F车间 with resource F-R1 (10 pieces an hour for both products), three K3 task orders:
         // FMO1 120 pieces due in 5 days, FMO2 60 pieces due tomorrow, FMO3 50 pieces of another department.
         private static void Data()
@@ -49,15 +28,15 @@ namespace APSM.Tests
             }
             bData = true;
             string sToday = DateTime.Today.ToString("yyyy-MM-dd");
-            Sql("insert into t_Department(FItemID,FNumber,FName) values (30001,'F01','F车间')");
-            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values (30001,'F-R1','F机台1',30001)");
-            Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values (30002,'F-R2','F机台2',30001)");
-            Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30001,'F.01','F产品甲','M1')");
-            Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30002,'F.02','F产品乙','M2')");
-            Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30011,'F.11','F材料','C1')");
+            Ui.Sql("insert into t_Department(FItemID,FNumber,FName) values (30001,'F01','F车间')");
+            Ui.Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values (30001,'F-R1','F机台1',30001)");
+            Ui.Sql("insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values (30002,'F-R2','F机台2',30001)");
+            Ui.Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30001,'F.01','F产品甲','M1')");
+            Ui.Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30002,'F.02','F产品乙','M2')");
+            Ui.Sql("insert into t_ICItem(FItemID,FNumber,FName,FModel) values (30011,'F.11','F材料','C1')");
             foreach (string s in new[] { "30001,'F-R1',30001,10,1", "30002,'F-R1',30001,10,1", "30001,'F-R2',30002,20,0", "30002,'F-R2',30002,20,0" })
             {
-                Sql("insert into h_v_Sc_GetSource2(HMaterID,HNumber,HItemID,HWorkQty,HStandard) values (" + s + ")");
+                Ui.Sql("insert into h_v_Sc_GetSource2(HMaterID,HNumber,HItemID,HWorkQty,HStandard) values (" + s + ")");
             }
             string[] sOrders = { "30001,30001,'FMO1',30001,120,5", "30002,30002,'FMO2',30002,60,1", "30003,30003,'FMO3',30001,50,2" };
             foreach (string s in sOrders)
@@ -65,8 +44,8 @@ namespace APSM.Tests
                 string[] v = s.Split(',');
                 long lDept = v[0] == "30003" ? 30009 : Dept;
                 string sEnd = DateTime.Today.AddDays(int.Parse(v[5])).ToString("yyyy-MM-dd");
-                Sql("insert into h_v_K3_ICMOBillList_add(hmainid,hsubid,HDeptID,单据号,HMaterID,任务数量) values (" + v[0] + "," + v[1] + "," + lDept + "," + v[2] + "," + v[3] + "," + v[4] + ")");
-                Sql("insert into h_v_Sc_ICMOSortBillSource(hmainid,hsubid,HDeptID,HBillNo,HBillType,HSeOrderBillNo,HCusName,HMaterID,HMaterNumber,HMaterName,HMaterModel,"
+                Ui.Sql("insert into h_v_K3_ICMOBillList_add(hmainid,hsubid,HDeptID,单据号,HMaterID,任务数量) values (" + v[0] + "," + v[1] + "," + lDept + "," + v[2] + "," + v[3] + "," + v[4] + ")");
+                Ui.Sql("insert into h_v_Sc_ICMOSortBillSource(hmainid,hsubid,HDeptID,HBillNo,HBillType,HSeOrderBillNo,HCusName,HMaterID,HMaterNumber,HMaterName,HMaterModel,"
                     + "HUnitID,HUnitNumber,HUnitName,HPlanBeginDate,HPlanEndDate,HPlanQty,HRelationQty,HSplitPlanQty,HSplitRelationQty,HRemark,HSeOrderInterID,HSeOrderEntryID) values ("
                     + v[0] + "," + v[1] + "," + lDept + "," + v[2] + ",'3710','FSO1','F客户'," + v[3] + ",'F.0','F产品','M',0,'','','" + sToday + "','" + sEnd + "',"
                     + v[4] + ",0," + v[4] + ",0,'',0,0)");
@@ -83,11 +62,11 @@ namespace APSM.Tests
         private static Sc_ICMOSortBill OpenSaved(string sSaved, params string[] sOrders)
         {
             Data();
-            Sql("delete from Sc_ICMOSortBillSub where HInterID in (select HInterID from Sc_ICMOSortBillMain where HDeptID=30001)");
-            Sql("delete from Sc_ICMOSortBillMain where HDeptID=30001");
+            Ui.Sql("delete from Sc_ICMOSortBillSub where HInterID in (select HInterID from Sc_ICMOSortBillMain where HDeptID=30001)");
+            Ui.Sql("delete from Sc_ICMOSortBillMain where HDeptID=30001");
             if (sSaved != null)
             {
-                Sql(sSaved);
+                Ui.Sql(sSaved);
             }
             Ui.Then(f =>
             {
@@ -97,7 +76,7 @@ namespace APSM.Tests
                 Ui.Click(d, "确定");
             });
             Sc_ICMOSortBill oFrm = Ui.Open<Sc_ICMOSortBill>();
-            Wait(() => Ui.Field<Label>(oFrm, "lblHDeptID").Text == "F车间");
+            Ui.Pump(() => Ui.Field<Label>(oFrm, "lblHDeptID").Text == "F车间");
             if (sOrders.Length > 0)
             {
                 Ui.Then(f =>
@@ -172,7 +151,7 @@ namespace APSM.Tests
         // The capacity of a day, as the stand-in's h_p_Sc_GetSourceWorkTimes gives it (8 hours when it has no row).
         private static double Capacity()
         {
-            DataTable t = Rows("select 工时 from h_p_Sc_GetSourceWorkTimes");
+            DataTable t = Ui.Rows("select 工时 from h_p_Sc_GetSourceWorkTimes");
             return t.Rows.Count == 0 ? 8 : Convert.ToDouble(t.Rows[0][0]);
         }
 
@@ -198,7 +177,7 @@ namespace APSM.Tests
             Assert.Equal("60", Days(g, RowOf(g, "FMO2")));
             Assert.Equal("20,80,20", Days(g, RowOf(g, "FMO1")));
 
-            DataTable t = Rows("select m.HICMOBillNo,m.HSourceID,s.HDate,s.HQty from Sc_ICMOSortBillMain m,Sc_ICMOSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=30001"
+            DataTable t = Ui.Rows("select m.HICMOBillNo,m.HSourceID,s.HDate,s.HQty from Sc_ICMOSortBillMain m,Sc_ICMOSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=30001"
                 + " and m.HRelationInterID=(select max(HRelationInterID) from Sc_ICMOSortBillMain where HDeptID=30001) order by m.HICMOBillNo,s.HDate");
             Assert.Equal(new[] { "FMO1 30001 0 20", "FMO1 30001 1 80", "FMO1 30001 2 20", "FMO2 30001 0 60" },
                 t.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + (Convert.ToDateTime(r[2]).Date - DateTime.Today).Days + " " + r[3]).ToArray());
@@ -322,7 +301,7 @@ namespace APSM.Tests
             });
             Ui.Call(oFrm, "grdMain_DblClick", g, EventArgs.Empty);
             Assert.Contains("保存成功！", Ui.Messages);
-            DataTable t = Rows("select HSourceID,HSplitNO,HDate,HRemark from Sc_ICMOSortBillRemark where HICMOInterID=30002");
+            DataTable t = Ui.Rows("select HSourceID,HSplitNO,HDate,HRemark from Sc_ICMOSortBillRemark where HICMOInterID=30002");
             Assert.Equal("30001 A 1 F换模", string.Join("|", t.Rows.Cast<DataRow>().Select(o => o[0] + " " + o[1] + " " + (Convert.ToDateTime(o[2]) - DateTime.Today).Days + " " + o[3])));
 
             string sSeen = "";
@@ -355,11 +334,11 @@ namespace APSM.Tests
         public void J14_LackMaterialMatrix()
         {
             Data();
-            Sql("insert into ICMO(FInterID,FBillNo,FItemID,FAuxQty) values (30001,'FMO1',30001,120)");
-            Sql("insert into PPBOMEntry(FInterID,FEntryID,FICMOInterID,FItemID,FAuxQtyPlan,FAuxQtyMust,FAuxQtyPick,FAuxQtySupply,FStockQty,FOrderQty) values (30001,1,30001,30011,240,240,40,0,100,10)");
+            Ui.Sql("insert into ICMO(FInterID,FBillNo,FItemID,FAuxQty) values (30001,'FMO1',30001,120)");
+            Ui.Sql("insert into PPBOMEntry(FInterID,FEntryID,FICMOInterID,FItemID,FAuxQtyPlan,FAuxQtyMust,FAuxQtyPick,FAuxQtySupply,FStockQty,FOrderQty) values (30001,1,30001,30011,240,240,40,0,100,10)");
             foreach (int d in new[] { 1, 2 })
             {
-                Sql("insert into h_p_Sc_GetICMOSortBillList(HNumber,HSourceName,HICMOBillNo,HSplitNo,HDate,HQty) values ('F-R1','F机台1','FMO1','A','"
+                Ui.Sql("insert into h_p_Sc_GetICMOSortBillList(HNumber,HSourceName,HICMOBillNo,HSplitNo,HDate,HQty) values ('F-R1','F机台1','FMO1','A','"
                     + DateTime.Today.AddDays(d).ToString("yyyy-MM-dd") + "'," + (d * 20 + 10) + ")");
             }
             Ui.Then(f =>
@@ -371,13 +350,13 @@ namespace APSM.Tests
             });
             KF_LackMaterialAnalyse oFrm = Ui.Open<KF_LackMaterialAnalyse>();
             AxVSFlexGrid g = Grid(oFrm);
-            Wait(() => oFrm.FindRow("F.11") > 0);
+            Ui.Pump(() => oFrm.FindRow("F.11") > 0);
             int r = oFrm.FindRow("F.11");
             Assert.Equal("F材料|C1|100|10|200|160", string.Join("|", Enumerable.Range(1, 6).Select(j => g.get_TextMatrix(r, j))));
             Assert.Equal(",60,100", string.Join(",", Enumerable.Range(7, 3).Select(j => g.get_TextMatrix(r, j))));
             Assert.Equal("Black,Red,Red", string.Join(",", new[] { 8, 9, 3 }.Select(j => Fore(g, r, j).Name)));
             Assert.Contains("30001,'" + DateTime.Today.ToShortDateString() + "'",
-                Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_GetICMOSortBillList'").Rows.Cast<DataRow>().Select(o => o[0].ToString()));
+                Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_GetICMOSortBillList'").Rows.Cast<DataRow>().Select(o => o[0].ToString()));
 
             string sDetail = "";
             g.Select(r, 0);
@@ -398,14 +377,14 @@ namespace APSM.Tests
         [Fact]
         public void J15_PlanReportTotalsAndPrint()
         {
-            Sql("insert into h_p_Sc_ProcPlanSortBillReport(日期,资源代码,资源名称,任务单号,产品代码,产品名称,工序,计划数量) values ('"
+            Ui.Sql("insert into h_p_Sc_ProcPlanSortBillReport(日期,资源代码,资源名称,任务单号,产品代码,产品名称,工序,计划数量) values ('"
                 + DateTime.Today.ToString("yyyy-MM-dd") + "','F-R1','F机台1','FMO1','F.01','F产品甲','F装配',30)");
-            Sql("insert into h_p_Sc_ProcPlanSortBillReport(日期,资源代码,资源名称,任务单号,产品代码,产品名称,工序,计划数量) values ('"
+            Ui.Sql("insert into h_p_Sc_ProcPlanSortBillReport(日期,资源代码,资源名称,任务单号,产品代码,产品名称,工序,计划数量) values ('"
                 + DateTime.Today.ToString("yyyy-MM-dd") + "','F-R1','F机台1','FMO2','F.02','F产品乙','F装配',12.5)");
-            double dSum = Convert.ToDouble(Rows("select sum(计划数量) from h_p_Sc_ProcPlanSortBillReport").Rows[0][0]);
+            double dSum = Convert.ToDouble(Ui.Rows("select sum(计划数量) from h_p_Sc_ProcPlanSortBillReport").Rows[0][0]);
             Sc_ProcPlanSortBillReport oFrm = Ui.Open<Sc_ProcPlanSortBillReport>();
             AxVSFlexGrid g = Grid(oFrm);
-            Wait(() => g.Rows > 2);
+            Ui.Pump(() => g.Rows > 2);
             int c = Sc_ICMOSortBillFun.Fun_GetCol("计划数量", g), b = Sc_ICMOSortBillFun.Fun_GetCol("任务单号", g);
             int r = Enumerable.Range(1, g.Rows - 1).Single(i => g.get_TextMatrix(i, b) == "FMO2");
             Assert.Equal("12.5", g.get_TextMatrix(r, c));

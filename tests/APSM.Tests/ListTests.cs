@@ -18,7 +18,7 @@ namespace APSM.Tests
             Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             if (Scalar("select count(*) from Gy_Department where HItemID=10001") == "0")
             {
-                Sql("insert into Gy_Department(HItemID,HNumber,HName) values(10001,'L01','L一车间')",
+                Ui.Sql("insert into Gy_Department(HItemID,HNumber,HName) values(10001,'L01','L一车间')",
                     "insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values(10001,'L-R1','L装配线1',10001)",
                     "insert into Gy_Source(HItemID,HNumber,HName,HDeptID) values(10002,'L-R2','L装配线2',10001)",
                     "insert into Gy_Material(HItemID,HNumber,HName,HModel) values(10001,'L-M1','L电机','LX-1')",
@@ -30,15 +30,15 @@ namespace APSM.Tests
         // one schedule line of table sTable (…Main/…Sub) with its daily quantities
         internal static void Line(string sTable, long lID, long lSource, string sICMO, params int[] iQty)
         {
-            Sql("delete from " + sTable + "Sub where HInterID=" + lID, "delete from " + sTable + "Main where HInterID=" + lID,
+            Ui.Sql("delete from " + sTable + "Sub where HInterID=" + lID, "delete from " + sTable + "Main where HInterID=" + lID,
                 "delete from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID);
             string sCols = sTable == "Sc_ICMOSortBill" ? "HSplitNo,HSplitPlanQty" : "HPlanQty";
             string sVals = sTable == "Sc_ICMOSortBill" ? "'" + sICMO + "-1',100" : "100";
-            Sql("insert into " + sTable + "Main(HInterID,HBillNo,HDate,HDeptID,HMaterID,HSourceID,HUnitID,HYX,HWorkQty,HICMOInterID,HICMOBillNo,HRelationInterID,HMaker," + sCols
+            Ui.Sql("insert into " + sTable + "Main(HInterID,HBillNo,HDate,HDeptID,HMaterID,HSourceID,HUnitID,HYX,HWorkQty,HICMOInterID,HICMOBillNo,HRelationInterID,HMaker," + sCols
                 + ") values(" + lID + ",'" + sICMO + "','2026-05-20 00:00:00',10001,10001," + lSource + ",10001,1,10," + lID + ",'" + sICMO + "',19999,'tester'," + sVals + ")");
             for (int i = 0; i < iQty.Length; i++)
             {
-                Sql("insert into " + sTable + "Sub(HInterID,HEntryID,HMasterDate,HDate,HQty) values(" + lID + "," + (i + 1) + ",'2026-05-20 00:00:00','2026-05-2" + (1 + i) + " 00:00:00'," + iQty[i] + ")");
+                Ui.Sql("insert into " + sTable + "Sub(HInterID,HEntryID,HMasterDate,HDate,HQty) values(" + lID + "," + (i + 1) + ",'2026-05-20 00:00:00','2026-05-2" + (1 + i) + " 00:00:00'," + iQty[i] + ")");
             }
         }
 
@@ -51,7 +51,7 @@ namespace APSM.Tests
             Ui.Then(Query("生产任务单号", "包含", "LWORK"));
             Sc_ICMOSortBillList frm = Ui.Open<Sc_ICMOSortBillList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            Pump(() => grd.RowCount > 0);
+            Ui.Pump(() => grd.RowCount > 0);
             Assert.Equal(new[] { "30", "20", "15" }, Col(grd, "本日计划"));
             DataGridView grdSum = Ui.Field<DataGridView>(frm, "grdSum");
             Assert.Equal("合计", grdSum.Rows[0].Cells[0].Value);
@@ -69,8 +69,7 @@ namespace APSM.Tests
             Ui.Click(frm, "执行");
             Assert.Equal("所选计划未结案，是否继续执行？", Ui.Messages.Last());
             Ui.Click(frm, "刷新");
-            Pump(() => false, 300);
-            Assert.Equal("已执行", grd.Rows[0].Cells["执行状态"].Value);
+            Ui.Pump(() => "已执行".Equals(grd.Rows[0].Cells["执行状态"].Value));
             Ui.ThenMessage();
             Ui.Field<ToolStripButton>(frm, "cxzx").PerformClick();
             Assert.Equal("0", Scalar("select HStartTag from Sc_ICMOBillStatus_Tmp where HICMOInterID=10001"));
@@ -78,7 +77,7 @@ namespace APSM.Tests
             // 变更 opens the change bill for the line
             Ui.Click(frm, "变更");
             Sc_ICMOSortChangeBill oBill = Ui.Find<Sc_ICMOSortChangeBill>();
-            Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
+            Ui.Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
             Assert.Equal("LWORK1", Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text);
             Assert.Equal("L-M1", Ui.Field<TextBox>(oBill, "txtHMaterID").Text);
             Assert.Equal("30", Ui.Field<TextBox>(oBill, "txtHOldQty").Text);
@@ -152,7 +151,7 @@ namespace APSM.Tests
             Ui.Then(Query("生产任务单号", "=", sICMO));
             T frm = Ui.Open<T>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            Pump(() => grd.RowCount > 0);
+            Ui.Pump(() => grd.RowCount > 0);
             Click(grd, 0);
             Assert.Equal(new[] { "40", "10" }, Col(grd, "本日计划"));
             Assert.Equal(50.0, Ui.Field<DataGridView>(frm, "grdSum").Rows[0].Cells[grd.Columns["本日计划"].Index].Value);
@@ -164,7 +163,7 @@ namespace APSM.Tests
             Assert.Equal("0", Scalar("select HStartTag from Sc_ICMOBillStatus_Tmp where HICMOInterID=" + lID));
             Ui.Click(frm, "变更");
             Sc_ICMOSortChangeBill oBill = Ui.Find<Sc_ICMOSortChangeBill>();
-            Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
+            Ui.Pump(() => Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text != "");
             Assert.Equal(sICMO + "|40", Ui.Field<TextBox>(oBill, "txtHSourceBillNo").Text + "|" + Ui.Field<TextBox>(oBill, "txtHOldQty").Text);
             oBill.Close();
             Form oOut = null;
@@ -191,7 +190,7 @@ namespace APSM.Tests
             Ui.Then(Query("生产任务单号", "=", "LHIS1"));
             Sc_ICMOSortBillHisList frm = Ui.Open<Sc_ICMOSortBillHisList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            Pump(() => grd.RowCount > 0);
+            Ui.Pump(() => grd.RowCount > 0);
             Assert.Equal(new[] { "7", "8" }, Col(grd, "本日计划"));
             Template("L历史");
             Ui.Then(f => PickTemplate(f, "L历史"));
@@ -212,7 +211,7 @@ namespace APSM.Tests
             Ui.Then(Query("生产任务单号", "包含", "LPAY"));
             Sc_ICMOSortBillList_Pay frm = Ui.Open<Sc_ICMOSortBillList_Pay>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            Pump(() => grd.RowCount > 1);
+            Ui.Pump(() => grd.RowCount > 1);
             grd.Rows[0].Selected = true;
             grd.Rows[1].Selected = true;
             Template("生产计划单");
@@ -232,18 +231,18 @@ namespace APSM.Tests
         [Fact]
         public void J10_ChangeBillList()
         {
-            Sql("delete from Gy_UserRight where HUserName='tester' and HRightName like 'Sc_ICMOSortChangeBill%'",
+            Ui.Sql("delete from Gy_UserRight where HUserName='tester' and HRightName like 'Sc_ICMOSortChangeBill%'",
                 "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Edit')",
                 "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Check')");
             Ui.Then(Query("备注", "=", "L-J10"));
             Sc_ICMOSortChangeBillList frm = Ui.Open<Sc_ICMOSortChangeBillList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            Pump(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal(0, grd.RowCount);
             string sNo = "";
             Ui.Then(f =>
             {
-                Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != "");
+                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != "");
                 sNo = Ui.Field<TextBox>(f, "txtHBillNo").Text;
                 Ui.Field<ComboBox>(f, "cmbHChangeType").Text = "修改计划";
                 Ui.Field<TextBox>(f, "txtHChangeQty").Text = "25";
@@ -253,11 +252,11 @@ namespace APSM.Tests
             Ui.Click(frm, "新增");
             Assert.Equal("单据存盘完毕!单据号:" + sNo, Ui.Messages.Last());
             Ui.Click(frm, "刷新");
-            Pump(() => grd.RowCount > 0);
+            Ui.Pump(() => grd.RowCount > 0);
             Assert.Equal(sNo, grd.Rows[0].Cells["单据号"].Value);
             Assert.Equal(25.0, grd.Rows[0].Cells["新计划数"].Value);
             string sShown = null;
-            Ui.Then(f => { Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != ""); sShown = Ui.Field<TextBox>(f, "txtHBillNo").Text; f.Close(); });
+            Ui.Then(f => { Ui.Pump(() => Ui.Field<TextBox>(f, "txtHBillNo").Text != ""); sShown = Ui.Field<TextBox>(f, "txtHBillNo").Text; f.Close(); });
             Ui.Click(frm, "单据");
             Assert.Equal(sNo, sShown);
 
@@ -265,7 +264,7 @@ namespace APSM.Tests
             Assert.Equal("审核成功!", Ui.Messages.Last());
             Assert.Equal("tester", Scalar("select HChecker from Sc_ICMOSortChangeBillMain where HBillNo='" + sNo + "'"));
             Ui.Click(frm, "刷新");
-            Pump(() => "tester".Equals(grd.Rows[0].Cells["审核人"].Value));
+            Ui.Pump(() => "tester".Equals(grd.Rows[0].Cells["审核人"].Value));
             Assert.Equal("tester", grd.Rows[0].Cells["审核人"].Value);
             Ui.Click(frm, "删除");
             Assert.Equal("单据已经审核,不能删除！", Ui.Messages.Last());
@@ -331,7 +330,7 @@ namespace APSM.Tests
                 Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
             Ui.Click(frm, "引出");
-            Pump(() => File.Exists(sFile));
+            Ui.Pump(() => File.Exists(sFile));
             Assert.Equal("引出成功！", Ui.Messages.Last());
             return File.ReadAllText(sFile);
         }
@@ -351,28 +350,9 @@ namespace APSM.Tests
             };
         }
 
-        internal static void Pump(Func<bool> bDone, int iMs = 5000)
-        {
-            DateTime dEnd = DateTime.Now.AddMilliseconds(iMs);
-            while (!bDone() && DateTime.Now < dEnd)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            Application.DoEvents();
-        }
-
         internal static string[] Col(DataGridView grd, string sCol)
         {
             return grd.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[sCol].Value)).ToArray();
-        }
-
-        internal static void Sql(params string[] sSqls)
-        {
-            foreach (string s in sSqls)
-            {
-                new SQLHelper.ClsCN().RunProc(s);
-            }
         }
 
         internal static string Scalar(string sSql)

@@ -23,7 +23,7 @@ namespace APSM.Tests
             Ui.Then(ListTests.Query("生产任务单号", "包含", "LQRY"));
             Sc_ICMOSortBillList frm = Ui.Open<Sc_ICMOSortBillList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
-            ListTests.Pump(() => grd.RowCount > 0);
+            Ui.Pump(() => grd.RowCount > 0);
             Assert.Equal(3, grd.RowCount);
             string[][] oCases =
             {

@@ -18,11 +18,11 @@ namespace APSM.Tests
         [Fact]
         public void SourceFreeReportShowsTotalsAndExports()
         {
-            Sql("insert into h_p_Sc_SourceFreeReport values('R-S16A','R资源A','2026-03-02 00:00:00',6.5)",
+            Ui.Sql("insert into h_p_Sc_SourceFreeReport values('R-S16A','R资源A','2026-03-02 00:00:00',6.5)",
                 "insert into h_p_Sc_SourceFreeReport values('R-S16B','R资源B','2026-03-02 00:00:00',2)");
             Sc_SourceFreeReport oFrm = Ui.Open<Sc_SourceFreeReport>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal("", LastArgs("h_p_Sc_SourceFreeReport"));
             Assert.Equal(new[] { "R资源A", "R资源B" }, Column(grd, "资源名称"));
             Assert.Equal("8.5", SumOf(oFrm, grd, "空闲工时"));
@@ -34,14 +34,14 @@ namespace APSM.Tests
         [Fact]
         public void CloseBillSavesTheDepartmentsResources()
         {
-            Sql("insert into Gy_Department(HItemID,HNumber,HName) values(40011,'R11','R车间11')",
+            Ui.Sql("insert into Gy_Department(HItemID,HNumber,HName) values(40011,'R11','R车间11')",
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName,HDeptID) values(40011,'R11.1','R中心11',40011)",
                 "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40011,'R-S11A','R机台A',40011)",
                 "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40012,'R-S11B','R机台B',40011)",
                 "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40013,'R-S11C','R机台C',0)");
             Sc_ICMOSortCloseBill oFrm = Ui.Open<Sc_ICMOSortCloseBill>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.ColumnCount == 8);
+            Ui.Pump(() => grd.ColumnCount == 8);
             Ui.Field<DateTimePicker>(oFrm, "dtpHDate").Value = new DateTime(2026, 3, 5);
             Ui.Then(f => Pick(f, "R11"));
             Ui.Field<Button>(oFrm, "cmdHDeptID").PerformClick();
@@ -56,7 +56,7 @@ namespace APSM.Tests
                 Assert.Equal(new[] { "单据存盘完毕!" }, Ui.Messages);
             }
             Assert.Equal(new[] { "40011|3733|2026-03-05 00:00:00|tester|", "40012|3733|2026-03-05 00:00:00||R待修" },
-                Lines(Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID")));
+                Lines(Ui.Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID")));
             oFrm.Close();
         }
 
@@ -65,7 +65,7 @@ namespace APSM.Tests
         [Fact]
         public void WorkCenterListSetsTheTickedTaskOrders()
         {
-            Sql("insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40021,'R-WORK21','R.21',100,40021,'R中心21')",
+            Ui.Sql("insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40021,'R-WORK21','R.21',100,40021,'R中心21')",
                 "insert into h_p_K3_ICMOSetWorkCenterList(h任务单ID,生产任务单号,产品代码,任务单数量,工作中心代码,工作中心) values(40022,'R-WORK22','R.22',250,40021,'R中心21')",
                 "insert into h_p_K3_ICMOSetWorkCenterDate values('2026-04-20 00:00:00','2026-04-10 00:00:00')",
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40022,'R22.1','R中心22')",
@@ -73,7 +73,7 @@ namespace APSM.Tests
             Ui.Then(f => Filter(f, 1, "R01", "R09", "", "", "RSO-1", "RSO-9", "R-WORK21", "R-WORK22"));
             K3_ICMOSetWorkCenterList oFrm = Ui.Open<K3_ICMOSetWorkCenterList>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", LastArgs("h_p_K3_ICMOSetWorkCenterList"));
             Assert.Equal(new[] { "R-WORK21", "R-WORK22" }, Column(grd, "生产任务单号"));
             Assert.Equal("350", SumOf(oFrm, grd, "任务单数量"));
@@ -84,11 +84,11 @@ namespace APSM.Tests
             Ui.Click(oFrm, "清除");
             Assert.Equal(new[] { "√", "" }, Column(grd, "选择", false));
             Ui.Click(oFrm, "计算");
-            string sDates = Lines(Rows("select HBeginDate,HEndDate from h_p_K3_ICMOSetWorkCenterDate"))[0];
+            string sDates = Lines(Ui.Rows("select HBeginDate,HEndDate from h_p_K3_ICMOSetWorkCenterDate"))[0];
             Assert.Equal(sDates.Substring(0, 10), ((DateTime)grd.Rows[0].Cells[Col(grd, "最迟开工日期")].Value).ToString("yyyy-MM-dd"));
             Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterDate"));
             Assert.Equal(new[] { "40021|R-WORK21|40021|R中心21|" + sDates },
-                Lines(Rows("select HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate from Sc_ICMOBillMain_Extend where HInterID in (40021,40022)")));
+                Lines(Ui.Rows("select HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate from Sc_ICMOBillMain_Extend where HInterID in (40021,40022)")));
             Ui.Messages.Clear();
             Ui.Click(oFrm, "设置");
             Assert.Equal(new[] { "设置工作中心完毕！" }, Ui.Messages);
@@ -97,7 +97,7 @@ namespace APSM.Tests
             Ui.Click(oFrm, "选中");
             Ui.Then(f => Pick(f, "R22.1"));
             Ui.Click(oFrm, "中心");
-            Assert.Equal("40022", Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40021").Rows[0][0].ToString());
+            Assert.Equal("40022", Ui.Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40021").Rows[0][0].ToString());
             Select(grd, 1);
             Ui.Click(oFrm, "选中");
             Ui.Then(f => f.BeginInvoke(new Action(() => { Ui.Field<Button>(f, "cmdHOrderLevID").PerformClick(); Ui.Click(f, "确认"); })));
@@ -114,7 +114,7 @@ namespace APSM.Tests
         [Fact]
         public void MaterialReadinessRecalculatesTheTickedTaskOrders()
         {
-            Sql("insert into h_p_Sc_PlanMaterReadyAnalyse(h任务单ID,生产任务单号,任务单数量,工作中心代码,工作中心,齐套状态) values(40031,'R-WORK31',40,'40031','R中心31','缺料')",
+            Ui.Sql("insert into h_p_Sc_PlanMaterReadyAnalyse(h任务单ID,生产任务单号,任务单数量,工作中心代码,工作中心,齐套状态) values(40031,'R-WORK31',40,'40031','R中心31','缺料')",
                 "insert into h_p_Sc_PlanMaterReadyAnalyse(h任务单ID,生产任务单号,任务单数量,工作中心代码,工作中心,齐套状态) values(40032,'R-WORK32',60,'40031','R中心31','齐套')",
                 "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40031,40031,'R.31B',5)",
                 "insert into h_v_Sc_PlanMaterReadyAnalyseMX(HICMOInterID,HMaterID,物料代码,欠料数量) values(40031,40032,'R.31A',0)",
@@ -124,16 +124,16 @@ namespace APSM.Tests
             Ui.Then(f => Filter(f, 2, "R02", "R02", "R.1", "R.9", "", "", "R-WORK31", "R-WORK32"));
             Sc_PlanMaterReadyAnalyse oFrm = Ui.Open<Sc_PlanMaterReadyAnalyse>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal(Dates(2) + ",'R02','R02','R.1','R.9','','','R-WORK31','R-WORK32'", LastArgs("h_p_Sc_PlanMaterReadyAnalyse"));
             Assert.Equal(new[] { "R-WORK31", "R-WORK32" }, Column(grd, "生产任务单号"));
             Assert.Equal("100", SumOf(oFrm, grd, "任务单数量"));
             Select(grd, 0);
             Ui.Click(oFrm, "选中");
-            int iRuns = Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count;
+            int iRuns = Ui.Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count;
             Ui.Click(oFrm, "齐套");
             Assert.Equal("40031", LastArgs("h_p_Sc_PlanMaterReadyAnalyseJS"));
-            Assert.Equal(iRuns + 1, Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count);
+            Assert.Equal(iRuns + 1, Ui.Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count);
             string[] sMx = null;
             Ui.Then(f =>
             {
@@ -152,7 +152,7 @@ namespace APSM.Tests
             Ui.Click(oFrm, "选中");
             Ui.Then(f => Pick(f, "R32.1"));
             Ui.Click(oFrm, "中心");
-            Assert.Equal("40032", Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40032").Rows[0][0].ToString());
+            Assert.Equal("40032", Ui.Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40032").Rows[0][0].ToString());
             Assert.Contains("R-WORK31", Export(oFrm, "引出"));
             oFrm.Close();
         }
@@ -162,11 +162,11 @@ namespace APSM.Tests
         [Fact]
         public void WorkProgressReportPrintsTheFilteredRows()
         {
-            Sql("insert into h_p_Sc_WorkProcReport_New(销售订单号,任务单号,产品代码,任务数量,工序,完工数量) values('RSO-17','R-WORK171','R.171',30,'R装配',12)",
+            Ui.Sql("insert into h_p_Sc_WorkProcReport_New(销售订单号,任务单号,产品代码,任务数量,工序,完工数量) values('RSO-17','R-WORK171','R.171',30,'R装配',12)",
                 "insert into h_p_Sc_WorkProcReport_New(销售订单号,任务单号,产品代码,任务数量,工序,完工数量) values('RSO-17','R-WORK172','R.172',20,'R包装',20)");
             Ui.Then(f =>
             {
-                Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+                Ui.Pump(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
                 Ui.Field<TextBox>(f, "txtHSeOrderBillNo").Text = "RSO-17";
                 Ui.Field<TextBox>(f, "txtHBMaterID").Text = "R.171";
                 Ui.Field<TextBox>(f, "txtHEMaterID").Text = "R.179";
@@ -174,7 +174,7 @@ namespace APSM.Tests
             });
             Sc_WorkProcReport_New oFrm = Ui.Open<Sc_WorkProcReport_New>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal("'RSO-17','R.171','R.179'", LastArgs("h_p_Sc_WorkProcReport_New"));
             Assert.Equal(new[] { "R-WORK171", "R-WORK172" }, Column(grd, "任务单号"));
             Assert.Equal("32", SumOf(oFrm, grd, "完工数量"));
@@ -197,7 +197,7 @@ namespace APSM.Tests
         [Fact]
         public void WagesReportsQueryTheChosenPeriod()
         {
-            Sql("insert into h_p_Sc_WorkValuePayMentMaterReport(产品代码,产量,产值,工资) values('R.181',10,1000,120)",
+            Ui.Sql("insert into h_p_Sc_WorkValuePayMentMaterReport(产品代码,产量,产值,工资) values('R.181',10,1000,120)",
                 "insert into h_p_Sc_WorkValuePayMentMaterReport(产品代码,产量,产值,工资) values('R.182',5,500,80)",
                 "insert into h_p_Sc_WorkValuePayMentDeptReport(部门代码,产量,产值,工资) values('R19',15,1500,200)");
             foreach (Form oFrm in new Form[] { Ui.Open<Sc_WorkValuePayMentMaterReport>(), Ui.Open<Sc_WorkValuePayMentDeptReport>() })
@@ -217,10 +217,10 @@ namespace APSM.Tests
         [Fact]
         public void OutsourcingSummaryQueriesTheFilter()
         {
-            Sql("insert into h_p_Kf_MateOutInReport_WW(供应商代码,物料代码,期初数量,发出数量,收回数量,期末数量) values('R-SUP1','R.201',5,10,8,7)");
+            Ui.Sql("insert into h_p_Kf_MateOutInReport_WW(供应商代码,物料代码,期初数量,发出数量,收回数量,期末数量) values('R-SUP1','R.201',5,10,8,7)");
             Ui.Then(f =>
             {
-                Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+                Ui.Pump(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
                 Ui.Field<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, 1, 1);
                 Ui.Field<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, 1, 31);
                 Ui.Field<TextBox>(f, "txtHBMaterID").Text = "R.201";
@@ -231,7 +231,7 @@ namespace APSM.Tests
             });
             Kf_MateOutInReport_WW oFrm = Ui.Open<Kf_MateOutInReport_WW>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             Assert.Equal("'" + new DateTime(2026, 1, 1).ToShortDateString() + "','" + new DateTime(2026, 1, 31).ToShortDateString()
                 + "','R.201','R.209','R-SUP1','R-SUP9'", LastArgs("h_p_Kf_MateOutInReport_WW"));
             Assert.Equal(new[] { "R-SUP1" }, Column(grd, "供应商代码"));
@@ -245,7 +245,7 @@ namespace APSM.Tests
         [Fact]
         public void StockMonthEndReportOpensTheMonthsDetail()
         {
-            Sql("insert into h_p_KF_StockMonthEndReport(HWhID,仓库代码,仓库名称,\"3月\") values(40041,'R-WH1','R仓一',12.5)",
+            Ui.Sql("insert into h_p_KF_StockMonthEndReport(HWhID,仓库代码,仓库名称,\"3月\") values(40041,'R-WH1','R仓一',12.5)",
                 "insert into h_p_KF_StockMonthEndReport(HWhID,仓库代码,仓库名称,\"3月\") values(40042,'R-WH2','R仓二',7.5)",
                 "insert into h_p_KF_StockMonthEndReport_Mx(物料代码,期末数量) values('R.211',7.5)");
             KF_StockMonthEndReport oFrm = Ui.Open<KF_StockMonthEndReport>();
@@ -265,7 +265,7 @@ namespace APSM.Tests
             Ui.Then(f =>
             {
                 DataGridView grdMx = Ui.Field<DataGridView>(f, "grdMain");
-                Wait(() => grdMx.DataSource != null);
+                Ui.Pump(() => grdMx.DataSource != null);
                 sMx = Column(grdMx, "物料代码");
                 f.Close();
             });
@@ -280,10 +280,10 @@ namespace APSM.Tests
         [Fact]
         public void FeedingListSumsTheExpectedReceipts()
         {
-            Sql("insert into h_p_K3_Sc_PPBOMInStockList(物料代码,计划投料数量,采购在途,生产在制,委外在途) values('R.241',40,10,5,2.5)");
+            Ui.Sql("insert into h_p_K3_Sc_PPBOMInStockList(物料代码,计划投料数量,采购在途,生产在制,委外在途) values('R.241',40,10,5,2.5)");
             Sc_PPBOMInStockList oFrm = Ui.Open<Sc_PPBOMInStockList>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             oFrm.HICMOInterID = 40051;
             Query(oFrm, "h_p_K3_Sc_PPBOMInStockList", "查询");
             Assert.Equal("40051", LastArgs("h_p_K3_Sc_PPBOMInStockList"));
@@ -297,11 +297,11 @@ namespace APSM.Tests
         [Fact]
         public void ProcessPlanReportQueriesTheTaskOrder()
         {
-            Sql("insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(10,'R下料',50,50)",
+            Ui.Sql("insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(10,'R下料',50,50)",
                 "insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(20,'R焊接',50,20)");
             Sc_ICMOProcessPlanReport oFrm = Ui.Open<Sc_ICMOProcessPlanReport>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             oFrm.HICMOInterID = 40052;
             Query(oFrm, "h_p_Sc_ICMOProcessPlanReport", "查询");
             Assert.Equal("40052", LastArgs("h_p_Sc_ICMOProcessPlanReport"));
@@ -314,31 +314,16 @@ namespace APSM.Tests
         [Fact]
         public void ShortageDetailQueriesTheTaskOrder()
         {
-            Sql("insert into h_p_Sc_GetNeedMaterialQty_New(任务单号,物料代码,需求数量,库存数量,缺料数量) values('R-WORK26','R.261',30,10,20)");
+            Ui.Sql("insert into h_p_Sc_GetNeedMaterialQty_New(任务单号,物料代码,需求数量,库存数量,缺料数量) values('R-WORK26','R.261',30,10,20)");
             Sc_ICMOAutoSortBillQL oFrm = Ui.Open<Sc_ICMOAutoSortBillQL>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Wait(() => grd.DataSource != null);
+            Ui.Pump(() => grd.DataSource != null);
             oFrm.HDeptID = 40053;
             oFrm.HICMOInterID = 40054;
             Query(oFrm, "h_p_Sc_GetNeedMaterialQty_New", "查询");
             Assert.Equal("40053,40054", LastArgs("h_p_Sc_GetNeedMaterialQty_New"));
             Assert.Equal(new[] { "R.261" }, Column(grd, "物料代码"));
             oFrm.Close();
-        }
-
-        // ---- helpers ----
-        private static void Sql(params string[] sSqls)
-        {
-            foreach (string s in sSqls)
-            {
-                string sErr = "";
-                Assert.True(new ClsCN().RunProcReturn(s, "t", ref sErr) != null, sErr);
-            }
-        }
-
-        private static DataTable Rows(string sSql)
-        {
-            return new ClsCN().RunProcReturn(sSql, "t").Tables[0];
         }
 
         private static string[] Lines(DataTable t)
@@ -349,7 +334,7 @@ namespace APSM.Tests
 
         private static string LastArgs(string sProc)
         {
-            DataTable t = Rows("select HArgs from h_ExecLog where HProc='" + sProc + "' order by HID desc");
+            DataTable t = Ui.Rows("select HArgs from h_ExecLog where HProc='" + sProc + "' order by HID desc");
             return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
         }
 
@@ -357,21 +342,10 @@ namespace APSM.Tests
         private static void Query(Form oFrm, string sProc, string sButton)
         {
             string sCount = "select count(*) from h_ExecLog where HProc='" + sProc + "'";
-            string sBefore = Rows(sCount).Rows[0][0].ToString();
+            string sBefore = Ui.Rows(sCount).Rows[0][0].ToString();
             Ui.Click(oFrm, sButton);
-            Wait(() => Rows(sCount).Rows[0][0].ToString() != sBefore);
+            Ui.Pump(() => Ui.Rows(sCount).Rows[0][0].ToString() != sBefore);
             Application.DoEvents();
-        }
-
-        private static void Wait(Func<bool> bDone)
-        {
-            DateTime dEnd = DateTime.Now.AddSeconds(10);
-            while (!bDone() && DateTime.Now < dEnd)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(bDone(), "timed out");
         }
 
         // The column's values (by default only the test's own rows, whose text starts with "R").
@@ -396,7 +370,7 @@ namespace APSM.Tests
         // Fills the filter dialog K3_ICMOSetWorkCenterListDlg (dates from the 1st of the month iMonth of 2026 to its end) and closes it.
         private static void Filter(Form f, int iMonth, params string[] sTexts)
         {
-            Wait(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
+            Ui.Pump(() => !Ui.Field<System.Windows.Forms.Timer>(f, "timer1").Enabled);
             Ui.Field<DateTimePicker>(f, "dtpHBDate").Value = new DateTime(2026, iMonth, 1);
             Ui.Field<DateTimePicker>(f, "dtpHEDate").Value = new DateTime(2026, iMonth, 1).AddMonths(1).AddDays(-1);
             string[] sNames = { "txtHBDeptID", "txtHEDeptID", "txtHBMaterID", "txtHEMaterID", "txtHBSellNo", "txtHESellNo", "txtHBICMONo", "txtHEICMONo" };
@@ -434,7 +408,7 @@ namespace APSM.Tests
             {
                 File.Delete(sOut);
                 Ui.Click(oFrm, sButton);
-                Wait(() => File.Exists(sOut));
+                Ui.Pump(() => File.Exists(sOut));
             }
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("打印预览")).ToArray())
             {
@@ -461,7 +435,7 @@ namespace APSM.Tests
                 Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
             Ui.Click(oFrm, sButton);
-            Wait(() => File.Exists(sFile));
+            Ui.Pump(() => File.Exists(sFile));
             string sText = File.ReadAllText(sFile);
             File.Delete(sFile);
             return sText;

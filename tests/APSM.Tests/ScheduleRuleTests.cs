@@ -24,7 +24,7 @@ namespace APSM.Tests
         {
             foreach (string s in oPut)
             {
-                A.Sql(s);
+                Ui.Sql(s);
             }
         }
 
@@ -58,7 +58,7 @@ namespace APSM.Tests
             Assert.Equal(At(sEnd), dEnd);
             Assert.Equal(50f, fQty, 3);
             Assert.Equal("'" + At(sBegin).ToString("yyyy-MM-dd HH:mm:ss") + "',50,10,20011",
-                A.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_GetProcPlanAutoEndTime_new' order by HID desc").Rows[0][0]);
+                Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_GetProcPlanAutoEndTime_new' order by HID desc").Rows[0][0]);
         }
 
         private static DataGridView DayGrid(int iFix)
@@ -134,10 +134,10 @@ namespace APSM.Tests
         public void ChoiceOfResource(double dLeft1, double dMax1, double dLeft2, double dMax2, string sSource, double[] dDays)
         {
             A.BaseData();
-            A.Sql("delete from h_v_Sc_ICMOBillList where hmainid=20201");
-            A.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20002)");
-            A.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20002");
-            A.Sql("insert into h_v_Sc_ICMOBillList values(20201,1,20002,'AWO-R','ASO-R',20022,'A.M2','A产品二','AM-2',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",100,0,0,0,'',0,0,'否')");
+            Ui.Sql("delete from h_v_Sc_ICMOBillList where hmainid=20201");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20002)");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20002");
+            Ui.Sql("insert into h_v_Sc_ICMOBillList values(20201,1,20002,'AWO-R','ASO-R',20022,'A.M2','A产品二','AM-2',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",100,0,0,0,'',0,0,'否')");
             A.Put(oPut, "h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + A.Day(2) + "," + A.Day(6) + ",20200," + A.Day(8));
             A.Put(oPut, "h_p_Sc_ICMOGetWorkSource", "20011,'A-R1','A机台一'," + dLeft1 + "," + dMax1);
             A.Put(oPut, "h_p_Sc_ICMOGetWorkSource", "20012,'A-R2','A机台二'," + dLeft2 + "," + dMax2);
@@ -145,10 +145,10 @@ namespace APSM.Tests
             A.Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime", A.Day(1) + ",8,10");
 
             Sc_ICMOAutoSortBillList oList = Ui.Open<Sc_ICMOAutoSortBillList>();
-            A.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
             A.Inside(() => Ui.Click(oList, "新增"), f =>
             {
-                A.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
+                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
                 A.ThenPick("AWO-R");
                 Ui.Click(f, "源单");
                 Ui.Click(f, "准备");
@@ -158,7 +158,7 @@ namespace APSM.Tests
                 Assert.Equal(sSource, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HSourceNumberCol].Value);
             }, () => A.ThenDept(20002, "A注塑车间"));
             oList.Close();
-            DataTable oSaved = A.Rows("select r.HNumber,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s,Gy_Source r where s.HInterID=m.HInterID and r.HItemID=m.HSourceID and m.HDeptID=20002 order by s.HDate");
+            DataTable oSaved = Ui.Rows("select r.HNumber,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s,Gy_Source r where s.HInterID=m.HInterID and r.HItemID=m.HSourceID and m.HDeptID=20002 order by s.HDate");
             Assert.Equal(dDays, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
             Assert.All(oSaved.Rows.Cast<DataRow>(), r => Assert.Equal(sSource, r["HNumber"]));
         }

@@ -15,14 +15,6 @@ namespace APSM.Tests
     public class StandInTests
     {
 
-        private static DataTable Get(string sSql)
-        {
-            string sErr = "";
-            DataSet ds = new ClsCN().RunProcReturn(sSql, "t", ref sErr);
-            Assert.True(ds != null, sErr);
-            return ds.Tables[0];
-        }
-
         // A list view read with a where clause as the list screens build it: Chinese column names, a "like",
         // and dates written by the user's culture (DateTimePicker.Value.ToShortDateString()).
         [Fact]
@@ -43,7 +35,7 @@ namespace APSM.Tests
                     DateTime dB = new DateTime(2026, 5, 21), dE = new DateTime(2026, 5, 21);
                     string sSql = "select * from h_v_Sc_ICMOAutoSortBillList where 1=1 and 部门名称 like '%装配%' and hmainid=60301"
                         + " and 日期>='" + dB.ToShortDateString() + "' and 日期<'" + dE.AddDays(1).ToShortDateString() + "' order by 部门代码,资源代码,优先级,日期";
-                    DataTable oTable = Get(sSql);
+                    DataTable oTable = Ui.Rows(sSql);
                     Assert.Equal(1, oTable.Rows.Count);
                     Assert.Equal(new DateTime(2026, 5, 21, 8, 0, 0), oTable.Rows[0]["日期"]);
                     Assert.Equal(12.5, oTable.Rows[0]["本日计划"]);
@@ -62,11 +54,11 @@ namespace APSM.Tests
         {
             ClsCN oCn = new ClsCN();
             oCn.RunProc("insert into h_p_K3_ICMOSetWorkCenterDate(HBeginDate,HEndDate) values('2026/6/1','2026/6/30')");
-            DataTable oTable = Get("exec h_p_K3_ICMOSetWorkCenterDate 60302,'B302'");
+            DataTable oTable = Ui.Rows("exec h_p_K3_ICMOSetWorkCenterDate 60302,'B302'");
             Assert.Contains(oTable.Rows.Cast<DataRow>(), r => (DateTime)r["HBeginDate"] == new DateTime(2026, 6, 1));
             oCn.RunProc("exec h_p_Sc_PlanMaterReadyAnalyseJS 60302");
-            Assert.Equal("60302", Get("select HArgs from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyseJS' order by HID desc").Rows[0][0]);
-            Assert.Equal(1L, Get("select count(*) from h_ExecLog where HProc='h_p_K3_ICMOSetWorkCenterDate' and HArgs='60302,''B302'''").Rows[0][0]);
+            Assert.Equal("60302", Ui.Rows("select HArgs from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyseJS' order by HID desc").Rows[0][0]);
+            Assert.Equal(1L, Ui.Rows("select count(*) from h_ExecLog where HProc='h_p_K3_ICMOSetWorkCenterDate' and HArgs='60302,''B302'''").Rows[0][0]);
         }
 
         // insert then update, read back with the types the converters get (float, bit, datetime, NULL).
@@ -78,7 +70,7 @@ namespace APSM.Tests
             string sErr = "";
             DataSet ds = oCn.RunProcReturn("update Sc_WorkBillAutoSortBillMain set HPlanQty=isnull(HPlanQty,0)+1,HLocked=1,HRemark=null,HPlanEndDate=getdate() where HInterID=60303", "t", ref sErr);
             Assert.NotNull(ds);
-            DataRow oRow = Get("select HBillNo,HDate,HPlanQty,HLocked,HRemark,HPlanEndDate from Sc_WorkBillAutoSortBillMain where HInterID=60303").Rows[0];
+            DataRow oRow = Ui.Rows("select HBillNo,HDate,HPlanQty,HLocked,HRemark,HPlanEndDate from Sc_WorkBillAutoSortBillMain where HInterID=60303").Rows[0];
             Assert.Equal(11.25, oRow["HPlanQty"]);
             Assert.Equal(true, oRow["HLocked"]);
             Assert.Equal(DBNull.Value, oRow["HRemark"]);
@@ -107,7 +99,7 @@ namespace APSM.Tests
             Assert.Equal(1L, oK3.RunProcReturn("select count(*) from POrequest where FInterID=60304", "t").Tables[0].Rows[0][0]);
             Assert.Throws<SqlException>(() => oK3.RunProc("insert into POrequest(FInterID,FBillNo) values(60304,'B-304')"));
             oK3.RollBack();
-            Assert.Equal(0L, Get("select count(*) from POrequest where FInterID=60304").Rows[0][0]);
+            Assert.Equal(0L, Ui.Rows("select count(*) from POrequest where FInterID=60304").Rows[0][0]);
         }
 
         // A failing statement reaches the caller: null DataSet with the server's message, in sErr or ClsPub.sExeReturnInfo.

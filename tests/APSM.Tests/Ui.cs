@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace APSM.Tests
 {
@@ -163,6 +165,35 @@ namespace APSM.Tests
         public static object Call(object o, string sName, params object[] oArgs)
         {
             return o.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, oArgs);
+        }
+
+        // Runs statements on the stand-in, as a test puts its rows there.
+        public static void Sql(params string[] sSqls)
+        {
+            foreach (string s in sSqls)
+            {
+                new SQLHelper.ClsCN().RunProc(s);
+            }
+        }
+
+        public static DataTable Rows(string sSql)
+        {
+            string sErr = "";
+            DataSet ds = new SQLHelper.ClsCN().RunProcReturn(sSql, "t", ref sErr);
+            Assert.True(ds != null, sSql + ": " + sErr);
+            return ds.Tables[0];
+        }
+
+        // Lets the screens work until the condition holds (at most 20 seconds).
+        public static void Pump(Func<bool> oDone)
+        {
+            DateTime dEnd = DateTime.Now.AddSeconds(20);
+            while (!oDone() && DateTime.Now < dEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(oDone(), "timed out");
         }
     }
 }
