@@ -59,9 +59,15 @@ namespace APSM
             DBUtility.Gy_BaseFun.GetControlInfo(this.groupBox2, this.Name);
         }
 
+        //部门取自本系统的部门资料
+        protected virtual DAL.ClsBaseView<Model.ClsGy_Base_Model> NewDepartmentView()
+        {
+            return new DAL.ClsGy_Department_View();
+        }
+
         private void cmdHBDeptID_Click(object sender, System.EventArgs e)
         {
-            DAL.ClsGy_Department_View o = new DAL.ClsGy_Department_View();
+            DAL.ClsBaseView<Model.ClsGy_Base_Model> o = NewDepartmentView();
             o.WherePart = "";
             if (o.RefreshView())
             {
