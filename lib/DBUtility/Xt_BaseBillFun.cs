@@ -386,12 +386,12 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// K3 单据号: 70 采购申请单 POREQ, 500 计划订单 PL; 流水号取自 K3 的 GetICMaxNum
+        /// K3 单据号: 70 采购申请单 POREQ, 85 生产任务单 WORK, 500 计划订单 PL; 流水号取自 K3 的 GetICMaxNum
         /// </summary>
         public static string get_MaxBillNo_K3(string sBillType, SQLHelper.ClsCNK3 oCnK3)
         {
-            string sTable = sBillType == "70" ? "POrequest" : "ICMrpResult";
-            string sPre = sBillType == "70" ? "POREQ" : "PL";
+            string sTable = sBillType == "70" ? "POrequest" : sBillType == "85" ? "ICMO" : "ICMrpResult";
+            string sPre = sBillType == "70" ? "POREQ" : sBillType == "85" ? "WORK" : "PL";
             DataSet Ds = oCnK3.RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum '" + sTable + "', @InterID output select ltrim(@InterID)", "GetICMaxNum", ref ClsPub.sExeReturnInfo);
             if (Ds == null || Ds.Tables[0].Rows.Count == 0)
             {

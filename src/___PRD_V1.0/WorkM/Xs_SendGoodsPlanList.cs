@@ -631,7 +631,7 @@ namespace WorkM
                 frmMPS.txtHModel.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("规格型号")].Value);
                 frmMPS.txtHQty.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("数量")].Value);
                 frmMPS.txtHUnitID.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("单位名称")].Value);
-                frmMPS.dtpHDate.Text = ClsPub.isStrNull(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("发货日期")].Value);
+                frmMPS.dtpHDate.Value = ClsPub.isDate(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("发货日期")].Value);
                 frmMPS.ShowDialog();
 
                 Sub_FastQuery();
