@@ -41,7 +41,7 @@ namespace APSM.Tests
             Ui.Then(Filter("计划订单号", "W-PL-5"));
             Sc_MpsResultBill oFrm = Ui.Open<Sc_MpsResultBill>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Pump(() => grd.Rows.Count == 2);
+            Ui.Pump(() => grd.Rows.Count == 2);
             Assert.Equal("W-PL-50002", grd.Rows[0].Cells["计划订单号"].Value);
             Assert.Equal(15.0, Convert.ToDouble(Ui.Field<DataGridView>(oFrm, "grdSum").Rows[0].Cells[grd.Columns["计划订单量"].Index].Value));
 
@@ -135,7 +135,7 @@ namespace APSM.Tests
             Assert.Equal("数量必须大于0！", Ui.Messages.Last());
             // the head (POrequest) fails on an existing id: the entry written before it is rolled back
             SetMaxNum("POrequest", 50150);
-            Sql("insert into POrequest(FInterID,FBillNo) values(50151,'W-BLOCK')");
+            Ui.Sql("insert into POrequest(FInterID,FBillNo) values(50151,'W-BLOCK')");
             oCg.txtHQty.Text = "3";
             Press(oCg, "cmdOK");
             Assert.StartsWith("保存失败！原因:", Ui.Messages.Last());
@@ -144,7 +144,7 @@ namespace APSM.Tests
 
             // 自制件 with two ticked children, the second of which fails: neither task order stays
             SetMaxNum("ICMO", 50350);
-            Sql("insert into ICMO(FInterID,FBillNo) values(50353,'W-BLOCK')");
+            Ui.Sql("insert into ICMO(FInterID,FBillNo) values(50353,'W-BLOCK')");
             Sc_MpsResultBill_ICMOSub oSub = new Sc_MpsResultBill_ICMOSub() { HMPSInterID = 50001, HMaterID = 50001, HQty = 10 };
             oSub.Show();
             DataGridView g = Ui.All<DataGridView>(oSub).First();
@@ -167,22 +167,19 @@ namespace APSM.Tests
         [Fact]
         public void SeOrderBillMulLevBOMQuery_PurchaseAndLackAnalysis()
         {
-            Sql("delete from h_v_Xs_SeOrderBillMulLevBOMQuery where hmainid between 50000 and 59999");
-            Sql("delete from h_p_Xs_SeOrderBillMulLevBOMQuery where hmaterid between 50000 and 59999");
-            Sql("delete from h_p_Sc_OrderLackMaterialAnalyse where hmainid between 50000 and 59999");
-            Sql("insert into h_v_Xs_SeOrderBillMulLevBOMQuery(hmainid,hsubid,单据号,交货日期,hmaterid,产品代码,产品名称,规格型号,数量,HDeptID,HEmpID) values"
+            Ui.Sql("insert into h_v_Xs_SeOrderBillMulLevBOMQuery(hmainid,hsubid,单据号,交货日期,hmaterid,产品代码,产品名称,规格型号,数量,HDeptID,HEmpID) values"
                 + "(50011,1,'W-SO-50011','2026-06-10 00:00:00',50001,'W-P-1','W产品一','M1',10,50061,50071),"
                 + "(50012,2,'W-SO-50012','2026-07-10 00:00:00',50004,'W-P-4','W产品四','M4',4,50061,50071)");
-            Sql("insert into h_p_Xs_SeOrderBillMulLevBOMQuery(hmaterid,物料代码,物料名称,规格型号,HUnitID,herpclsid,未申请数量,申请数量,IsChecked) values"
+            Ui.Sql("insert into h_p_Xs_SeOrderBillMulLevBOMQuery(hmaterid,物料代码,物料名称,规格型号,HUnitID,herpclsid,未申请数量,申请数量,IsChecked) values"
                 + "(50002,'W-M-50002','W料二','',50012,1,20,20,0),(50003,'W-M-50003','W料三','',50013,2,30,30,0)");
-            Sql("insert into h_p_Sc_OrderLackMaterialAnalyse(hmainid,hsubid,物料代码,物料名称,规格型号,需求数量,库存数量,缺料数量) values(50011,1,'W-M-50002','W料二','',20,5,15)");
+            Ui.Sql("insert into h_p_Sc_OrderLackMaterialAnalyse(hmainid,hsubid,物料代码,物料名称,规格型号,需求数量,库存数量,缺料数量) values(50011,1,'W-M-50002','W料二','',20,5,15)");
             WorkUser();
             SetMaxNum("POrequest", 50120);
             Ui.Then(Filter("单据号", "W-SO-5"));
             Xs_SeOrderBillMulLevBOMQuery oFrm = Ui.Open<Xs_SeOrderBillMulLevBOMQuery>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             DataGridView sub = Ui.Field<DataGridView>(oFrm, "grdSub");
-            Pump(() => grd.Rows.Count == 2);
+            Ui.Pump(() => grd.Rows.Count == 2);
             Ui.Field<TextBox>(oFrm, "txtHMaterNumber").Text = "W-P-1";
             Ui.Click(oFrm, "刷新");
             Assert.Equal(new[] { "W-SO-50011" }, Col(grd, "单据号"));
@@ -216,7 +213,7 @@ namespace APSM.Tests
             Ui.Then(f =>
             {
                 oLack = (Sc_OrderLackMaterialAnalyse)f;
-                Pump(() => Ui.Field<DataGridView>(f, "grdMain").Rows.Count > 0);
+                Ui.Pump(() => Ui.Field<DataGridView>(f, "grdMain").Rows.Count > 0);
                 Assert.Equal(new[] { "W-M-50002" }, Col(Ui.Field<DataGridView>(f, "grdMain"), "物料代码"));
                 f.Close();
             });
@@ -230,18 +227,16 @@ namespace APSM.Tests
         public void SendGoodsPlan_SourceSplitSave()
         {
             DateTime d0 = DateTime.Today;
-            Sql("delete from h_v_Xs_SendGoodsPlanView where 销售订单主内码 between 50000 and 59999");
-            Sql("delete from h_v_K3_SEOrder_PD where hmainid between 50000 and 59999");
-            Sql("insert into h_v_Xs_SendGoodsPlanView(销售订单主内码,销售订单子内码,状态,销售订单号,HMaterID,产品代码,产品名称,规格型号,HUnitID,单位代码,单位名称,订单数量,发货日期,数量) values"
+            Ui.Sql("insert into h_v_Xs_SendGoodsPlanView(销售订单主内码,销售订单子内码,状态,销售订单号,HMaterID,产品代码,产品名称,规格型号,HUnitID,单位代码,单位名称,订单数量,发货日期,数量) values"
                 + "(50031,1,'已保存','W-SO-50031',50001,'W-P-1','W产品一','M1',50011,'W-U','个',10,'" + Iso(d0.AddDays(1)) + "',4),"
                 + "(50031,1,'已保存','W-SO-50031',50001,'W-P-1','W产品一','M1',50011,'W-U','个',10,'" + Iso(d0.AddDays(2)) + "',6),"
                 + "(50032,1,'已下推','W-SO-50032',50002,'W-P-2','W产品二','M2',50011,'W-U','个',3,'" + Iso(d0.AddDays(3)) + "',3)");
-            Sql("insert into h_v_K3_SEOrder_PD(hmainid,hsubid,单据号,HMaterID,产品代码,产品名称,规格型号,HUnitID,单位代码,单位名称,数量,交货日期) values"
+            Ui.Sql("insert into h_v_K3_SEOrder_PD(hmainid,hsubid,单据号,HMaterID,产品代码,产品名称,规格型号,HUnitID,单位代码,单位名称,数量,交货日期) values"
                 + "(50031,1,'W-SO-50031',50001,'W-P-1','W产品一','M1',50011,'W-U','个',10,'" + Iso(d0) + "'),"
                 + "(50033,1,'W-SO-50033',50003,'W-P-3','W产品三','M3',50011,'W-U','个',8,'" + Iso(d0) + "')");
             Xs_SendGoodsPlan oFrm = Ui.Open<Xs_SendGoodsPlan>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdmain");
-            Pump(() => grd.Rows.Count >= 2);
+            Ui.Pump(() => grd.Rows.Count >= 2);
             Assert.Equal(72, grd.ColumnCount);
             int r1 = RowOf(grd, "W-SO-50031"), r2 = RowOf(grd, "W-SO-50032");
             Assert.Equal(4.0, grd.Rows[r1].Cells[13].Value);
@@ -269,7 +264,7 @@ namespace APSM.Tests
             Ui.Then(f =>
             {
                 Xs_SendGoodsPlan_CF d = (Xs_SendGoodsPlan_CF)f;
-                Pump(() => d.grdMain.Rows.Count >= 50);
+                Ui.Pump(() => d.grdMain.Rows.Count >= 50);
                 Assert.Equal(d0.AddDays(1).ToString("yyyy/M/d"), d.grdMain.Rows[0].Cells[2].Value);
                 Assert.Equal("6", d.grdMain.Rows[1].Cells[3].Value);
                 d.grdMain.Rows[0].Cells[2].Value = d0.AddDays(3).ToString("yyyy-M-d");
@@ -290,7 +285,7 @@ namespace APSM.Tests
                 "h_p_Xs_SendGoodsPlanBill_Del:50031,1,'tester'",
                 "h_p_Xs_SendGoodsPlanBill_AddNew:50031,1,50001,50011,7,'" + d0.AddDays(3) + "','tester'",
                 "h_p_Xs_SendGoodsPlanBill_AddNew:50031,1,50001,50011,3,'" + d0.AddDays(5) + "','tester'" },
-                Rows("select HProc||':'||HArgs from h_ExecLog where HProc like 'h_p_Xs_SendGoodsPlanBill%' and HID>=(select max(HID) from h_ExecLog where HProc='h_p_Xs_SendGoodsPlanBill_DropDel') order by HID"));
+                Lines("select HProc||':'||HArgs from h_ExecLog where HProc like 'h_p_Xs_SendGoodsPlanBill%' and HID>=(select max(HID) from h_ExecLog where HProc='h_p_Xs_SendGoodsPlanBill_DropDel') order by HID"));
         }
 
         // Xs_SendGoodsPlan_CF: the dates must be days 0–59 from today, each once, in a date format, and the parts
@@ -309,7 +304,7 @@ namespace APSM.Tests
             Xs_SendGoodsPlan_CF d = new Xs_SendGoodsPlan_CF();
             d.txtHQty.Text = "10";
             d.Show();
-            Pump(() => d.grdMain.Rows.Count >= 50);
+            Ui.Pump(() => d.grdMain.Rows.Count >= 50);
             d.grdMain.Rows[0].Cells[2].Value = sBadDate != "" ? sBadDate : d0.AddDays(iDay1).ToString("yyyy-M-d");
             d.grdMain.Rows[0].Cells[3].Value = sQty1;
             d.grdMain.Rows[1].Cells[2].Value = d0.AddDays(iDay2).ToString("yyyy/M/d");
@@ -331,8 +326,7 @@ namespace APSM.Tests
         [Fact]
         public void SendGoodsPlanList_QueryMpsPrintExport()
         {
-            Sql("delete from h_v_Xs_SendGoodsPlanList where hmainid between 50000 and 59999");
-            Sql("insert into h_v_Xs_SendGoodsPlanList(hmainid,hsubid,hitemid,状态,销售订单号,产品代码,产品名称,规格型号,数量,单位名称,发货日期) values"
+            Ui.Sql("insert into h_v_Xs_SendGoodsPlanList(hmainid,hsubid,hitemid,状态,销售订单号,产品代码,产品名称,规格型号,数量,单位名称,发货日期) values"
                 + "(50041,1,50045,'','W-SO-50041','W-P-1','W产品一','M1',12.5,'个','2026-06-10 00:00:00'),"
                 + "(50042,1,50046,'已下推','W-SO-50042','W-P-2','W产品二','M2',3,'个','2026-06-20 00:00:00')");
             WorkUser();
@@ -341,7 +335,7 @@ namespace APSM.Tests
             Ui.Then(Filter("销售订单号", "W-SO-5004"));
             Xs_SendGoodsPlanList oFrm = Ui.Open<Xs_SendGoodsPlanList>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Pump(() => grd.Rows.Count == 2);
+            Ui.Pump(() => grd.Rows.Count == 2);
             DateTimePicker dtpE = Ui.Field<DateTimePicker>(oFrm, "dtpHEDate");
             dtpE.Value = new DateTime(2026, 6, 10);
             dtpE.Checked = true;
@@ -389,7 +383,7 @@ namespace APSM.Tests
             bool bCancelled = false;
             Ui.Then(f => { Later(f, "cmdCancel"); bCancelled = true; });
             T oFrm = Ui.Open<T>();
-            Pump(() => bCancelled && !Application.OpenForms.OfType<DBUtility.frmBillQueryCondition_New>().Any());
+            Ui.Pump(() => bCancelled && !Application.OpenForms.OfType<DBUtility.frmBillQueryCondition_New>().Any());
             Ui.Messages.Clear();
             Ui.Field<TextBox>(oFrm, "txtHBillNo").Text = "W-";
             Ui.Click(oFrm, "刷新");
@@ -399,50 +393,40 @@ namespace APSM.Tests
 
         private static void MpsRows()
         {
-            Sql("delete from h_v_Sc_MpsResultBillList where hmainid between 50000 and 59999");
-            Sql("delete from ICMrpResult where FInterID between 50000 and 59999");
-            Sql("delete from t_ICItem where FItemID between 50000 and 59999");
-            Sql("delete from ICBOM where FInterID between 50000 and 59999");
-            Sql("delete from ICBOMChild where FInterID between 50000 and 59999");
-            Sql("insert into h_v_Sc_MpsResultBillList(hmainid,hsubid,计划订单号,需要日期,源销售订单号,源单行号,HSeHInterID,HMaterID,产品代码,产品名称,规格型号,单位,计划订单量,HDeptID,生产部门,HEmpID,业务员) values"
+            foreach (string t in new[] { "h_v_Sc_MpsResultBillList where hmainid", "ICMrpResult where FInterID", "t_ICItem where FItemID", "ICBOM where FInterID", "ICBOMChild where FInterID" })
+            {
+                Ui.Sql("delete from " + t + " between 50000 and 59999");
+            }
+            Ui.Sql("insert into h_v_Sc_MpsResultBillList(hmainid,hsubid,计划订单号,需要日期,源销售订单号,源单行号,HSeHInterID,HMaterID,产品代码,产品名称,规格型号,单位,计划订单量,HDeptID,生产部门,HEmpID,业务员) values"
                 + "(50001,1,'W-PL-50001','2026-06-10 00:00:00','W-SO-50001',2,50051,50001,'W-P-1','W产品一','M1','个',10,50061,'W车间',50071,'W张三'),"
                 + "(50002,1,'W-PL-50002','2026-06-20 00:00:00','W-SO-50002',1,50052,50004,'W-P-4','W产品二','M2','个',5,50061,'W车间',50071,'W张三')");
-            Sql("insert into ICMrpResult(FInterID,FBillNo,FCloseType) values(50001,'W-PL-50001',-1),(50002,'W-PL-50002',1)");
-            Sql("insert into t_ICItem(FItemID,FNumber,FName,FUnitID) values(50001,'W-P-1','W产品一',50011),(50002,'W-M-50002','W料二',50012),(50003,'W-M-50003','W料三',50013)");
-            Sql("insert into ICBOM(FInterID,FBOMNumber,FItemID,FQty,FUseStatus) values(50001,'W-BOM-1',50001,2,1072),(50002,'W-BOM-OLD',50001,1,1073)");
-            Sql("insert into ICBOMChild(FInterID,FEntryID,FItemID,FQty) values(50001,1,50002,6),(50001,2,50003,4),(50002,1,50003,9)");
+            Ui.Sql("insert into ICMrpResult(FInterID,FBillNo,FCloseType) values(50001,'W-PL-50001',-1),(50002,'W-PL-50002',1)");
+            Ui.Sql("insert into t_ICItem(FItemID,FNumber,FName,FUnitID) values(50001,'W-P-1','W产品一',50011),(50002,'W-M-50002','W料二',50012),(50003,'W-M-50003','W料三',50013)");
+            Ui.Sql("insert into ICBOM(FInterID,FBOMNumber,FItemID,FQty,FUseStatus) values(50001,'W-BOM-1',50001,2,1072),(50002,'W-BOM-OLD',50001,1,1073)");
+            Ui.Sql("insert into ICBOMChild(FInterID,FEntryID,FItemID,FQty) values(50001,1,50002,6),(50001,2,50003,4),(50002,1,50003,9)");
             WorkUser();
         }
 
         private static void WorkUser()
         {
-            Sql("delete from t_User where FUserID=50099");
-            Sql("insert into t_User(FUserID,FName) values(50099,'tester')");
+            Ui.Sql("delete from t_User where FUserID=50099", "insert into t_User(FUserID,FName) values(50099,'tester')");
         }
 
         // K3 GetICMaxNum counters of the WorkM push-downs, set into this class's id range
         private static void SetMaxNum(string sTable, long lNum)
         {
-            Sql("delete from h_ICMaxNum where FTableName='" + sTable + "'");
-            Sql("insert into h_ICMaxNum(FTableName,FMaxNum) values('" + sTable + "'," + lNum + ")");
+            Ui.Sql("delete from h_ICMaxNum where FTableName='" + sTable + "'", "insert into h_ICMaxNum(FTableName,FMaxNum) values('" + sTable + "'," + lNum + ")");
         }
 
-        private static void Sql(string s)
-        {
-            new SQLHelper.ClsCN().RunProc(s);
-        }
 
-        private static string[] Rows(string s)
+        private static string[] Lines(string s)
         {
-            string sErr = "";
-            DataSet ds = new SQLHelper.ClsCN().RunProcReturn(s, "t", ref sErr);
-            Assert.True(ds != null, sErr);
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : v is decimal ? ((double)(decimal)v).ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture)))).ToArray();
+            return Ui.Rows(s).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : v is decimal ? ((double)(decimal)v).ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture)))).ToArray();
         }
 
         private static string Row(string s)
         {
-            return Rows(s).Single();
+            return Lines(s).Single();
         }
 
         private static string LastArgs(string sProc)
@@ -455,16 +439,6 @@ namespace APSM.Tests
             return d.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
-        private static void Pump(Func<bool> fDone)
-        {
-            DateTime dEnd = DateTime.Now.AddSeconds(15);
-            while (!fDone() && DateTime.Now < dEnd)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(fDone(), "timed out");
-        }
 
         // the query-condition dialog: one row "field 包含 value", the other rows empty, then 确定
         private static Action<Form> Filter(string sField, string sValue)
