@@ -105,6 +105,7 @@ namespace DBUtility
         public static void DisplayGrid(DataGridView grd, string sKey, string sComplete, int iFrozenCol)
         {
             oMarks.GetOrCreateValue(grd).sComplete = ClsPub.isStrNull(sComplete).Trim();
+            grd.AutoResizeColumns();
             ClsPub.GetGridView(grd, sKey, ClsPub.AppPath);
             CancelFrozenCol(grd);
             List<DataGridViewColumn> oCols = VisibleColumns(grd);

@@ -49,6 +49,14 @@ namespace APSM.Tests
                 oConfigSystem.SetValue(null, Activator.CreateInstance(oConfigSystem.GetValue(null).GetType(), true));
             }
             Pub_Class.ClsPub.AppPath = sBin.TrimEnd('/', '\\');
+            // A run starts with no saved grid layouts and no remembered dialog values.
+            foreach (string sDir in new[] { "GridView", "ControlInfo" })
+            {
+                if (Directory.Exists(Path.Combine(sBin, sDir)))
+                {
+                    Directory.Delete(Path.Combine(sBin, sDir), true);
+                }
+            }
             Pub_Class.ClsPub.CurUserName = "tester";
         }
 
