@@ -112,7 +112,7 @@ namespace APSM.Tests
             Assert.Contains("LWORK1", Report("生产计划单"));
 
             // 引出, 保存列宽/默认列宽
-            Assert.Contains("LWORK2", Export(frm));
+            Assert.Contains("LWORK2", Ui.Export(frm));
             grd.Columns["产品名称"].Width = 222;
             Ui.Click(frm, "保存列宽");
             string sLayout = Path.Combine(Pub_Class.ClsPub.AppPath, "GridView/tester/Sc_ICMOSortBillList.txt");
@@ -178,7 +178,7 @@ namespace APSM.Tests
             Ui.Then(f => PickTemplate(f, "生产计划单"));
             Ui.Click(frm, "预览");
             Assert.Contains(sICMO, Report("生产计划单"));
-            Assert.Contains(sICMO, Export(frm));
+            Assert.Contains(sICMO, Ui.Export(frm));
             frm.Close();
         }
 
@@ -198,7 +198,7 @@ namespace APSM.Tests
             string sRpt = Report("L历史");
             Assert.Contains("LHIS1", sRpt);
             Assert.Contains("L装配线2", sRpt);
-            Assert.Contains("LHIS1", Export(frm));
+            Assert.Contains("LHIS1", Ui.Export(frm));
             frm.Close();
         }
 
@@ -223,7 +223,7 @@ namespace APSM.Tests
             Assert.Contains("LPAY1", sRpt);
             Assert.Contains("LPAY2", sRpt);
             Assert.Contains("L电机", sRpt);
-            Assert.Contains("LPAY2", Export(frm));
+            Assert.Contains("LPAY2", Ui.Export(frm));
             frm.Close();
         }
 
@@ -317,22 +317,6 @@ namespace APSM.Tests
                 f.Close();
             }
             return File.ReadAllText(ReportFile(sName));
-        }
-
-        // 引出 through the save dialog into a file of the test folder; returns the file's text
-        private static string Export(Form frm)
-        {
-            string sFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lists-" + frm.Name + ".csv");
-            File.Delete(sFile);
-            Ui.Then(f =>
-            {
-                Ui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-                Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            });
-            Ui.Click(frm, "引出");
-            Ui.Pump(() => File.Exists(sFile));
-            Assert.Equal("引出成功！", Ui.Messages.Last());
-            return File.ReadAllText(sFile);
         }
 
         // answer to the condition dialog: every row cleared, then the given (field, compare, value) triples

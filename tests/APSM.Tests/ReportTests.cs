@@ -23,10 +23,10 @@ namespace APSM.Tests
             Sc_SourceFreeReport oFrm = Ui.Open<Sc_SourceFreeReport>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.DataSource != null);
-            Assert.Equal("", LastArgs("h_p_Sc_SourceFreeReport"));
+            Assert.Equal("", Ui.LastArgs("h_p_Sc_SourceFreeReport"));
             Assert.Equal(new[] { "R资源A", "R资源B" }, Column(grd, "资源名称"));
             Assert.Equal("8.5", SumOf(oFrm, grd, "空闲工时"));
-            Assert.Contains("R-S16A,R资源A,2026-03-02 00:00:00,6.5", Export(oFrm, "引出"));
+            Assert.Contains("R-S16A,R资源A,2026-03-02 00:00:00,6.5", Ui.Export(oFrm));
             oFrm.Close();
         }
 
@@ -74,7 +74,7 @@ namespace APSM.Tests
             K3_ICMOSetWorkCenterList oFrm = Ui.Open<K3_ICMOSetWorkCenterList>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.DataSource != null);
-            Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", LastArgs("h_p_K3_ICMOSetWorkCenterList"));
+            Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", Ui.LastArgs("h_p_K3_ICMOSetWorkCenterList"));
             Assert.Equal(new[] { "R-WORK21", "R-WORK22" }, Column(grd, "生产任务单号"));
             Assert.Equal("350", SumOf(oFrm, grd, "任务单数量"));
             Assert.Equal("", SumOf(oFrm, grd, "工作中心代码"));
@@ -86,13 +86,13 @@ namespace APSM.Tests
             Ui.Click(oFrm, "计算");
             string sDates = Lines(Ui.Rows("select HBeginDate,HEndDate from h_p_K3_ICMOSetWorkCenterDate"))[0];
             Assert.Equal(sDates.Substring(0, 10), ((DateTime)grd.Rows[0].Cells[Col(grd, "最迟开工日期")].Value).ToString("yyyy-MM-dd"));
-            Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterDate"));
+            Assert.Equal("40021", Ui.LastArgs("h_p_K3_ICMOSetWorkCenterDate"));
             Assert.Equal(new[] { "40021|R-WORK21|40021|R中心21|" + sDates },
                 Lines(Ui.Rows("select HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate from Sc_ICMOBillMain_Extend where HInterID in (40021,40022)")));
             Ui.Messages.Clear();
             Ui.Click(oFrm, "设置");
             Assert.Equal(new[] { "设置工作中心完毕！" }, Ui.Messages);
-            Assert.Equal("40021", LastArgs("h_p_K3_ICMOSetWorkCenterID"));
+            Assert.Equal("40021", Ui.LastArgs("h_p_K3_ICMOSetWorkCenterID"));
             Select(grd, 0);
             Ui.Click(oFrm, "选中");
             Ui.Then(f => Pick(f, "R22.1"));
@@ -103,8 +103,8 @@ namespace APSM.Tests
             Ui.Then(f => f.BeginInvoke(new Action(() => { Ui.Field<Button>(f, "cmdHOrderLevID").PerformClick(); Ui.Click(f, "确认"); })));
             Ui.Then(f => Pick(f, "R-LEV1"));
             Ui.Click(oFrm, "等级");
-            Assert.Equal("40022,40021", LastArgs("h_p_K3_ICMOSetOrderLev"));
-            Assert.Contains("R-WORK22", Export(oFrm, "引出"));
+            Assert.Equal("40022,40021", Ui.LastArgs("h_p_K3_ICMOSetOrderLev"));
+            Assert.Contains("R-WORK22", Ui.Export(oFrm));
             Assert.StartsWith("模板\tR-J12", Report(oFrm, "K3_ICMOSetWorkCenterList", "R-J12", "打印", "预览"));
             oFrm.Close();
         }
@@ -125,14 +125,14 @@ namespace APSM.Tests
             Sc_PlanMaterReadyAnalyse oFrm = Ui.Open<Sc_PlanMaterReadyAnalyse>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.DataSource != null);
-            Assert.Equal(Dates(2) + ",'R02','R02','R.1','R.9','','','R-WORK31','R-WORK32'", LastArgs("h_p_Sc_PlanMaterReadyAnalyse"));
+            Assert.Equal(Dates(2) + ",'R02','R02','R.1','R.9','','','R-WORK31','R-WORK32'", Ui.LastArgs("h_p_Sc_PlanMaterReadyAnalyse"));
             Assert.Equal(new[] { "R-WORK31", "R-WORK32" }, Column(grd, "生产任务单号"));
             Assert.Equal("100", SumOf(oFrm, grd, "任务单数量"));
             Select(grd, 0);
             Ui.Click(oFrm, "选中");
             int iRuns = Ui.Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count;
             Ui.Click(oFrm, "齐套");
-            Assert.Equal("40031", LastArgs("h_p_Sc_PlanMaterReadyAnalyseJS"));
+            Assert.Equal("40031", Ui.LastArgs("h_p_Sc_PlanMaterReadyAnalyseJS"));
             Assert.Equal(iRuns + 1, Ui.Rows("select HID from h_ExecLog where HProc='h_p_Sc_PlanMaterReadyAnalyse'").Rows.Count);
             string[] sMx = null;
             Ui.Then(f =>
@@ -147,13 +147,13 @@ namespace APSM.Tests
             Ui.Messages.Clear();
             Ui.Click(oFrm, "设置");
             Assert.Equal(new[] { "设置工作中心完毕！" }, Ui.Messages);
-            Assert.Equal("40032", LastArgs("h_p_K3_ICMOSetWorkCenterID"));
+            Assert.Equal("40032", Ui.LastArgs("h_p_K3_ICMOSetWorkCenterID"));
             Select(grd, 1);
             Ui.Click(oFrm, "选中");
             Ui.Then(f => Pick(f, "R32.1"));
             Ui.Click(oFrm, "中心");
             Assert.Equal("40032", Ui.Rows("select HCenterID from Sc_ICMOBillMain_Extend where HInterID=40032").Rows[0][0].ToString());
-            Assert.Contains("R-WORK31", Export(oFrm, "引出"));
+            Assert.Contains("R-WORK31", Ui.Export(oFrm));
             oFrm.Close();
         }
 
@@ -175,7 +175,7 @@ namespace APSM.Tests
             Sc_WorkProcReport_New oFrm = Ui.Open<Sc_WorkProcReport_New>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.DataSource != null);
-            Assert.Equal("'RSO-17','R.171','R.179'", LastArgs("h_p_Sc_WorkProcReport_New"));
+            Assert.Equal("'RSO-17','R.171','R.179'", Ui.LastArgs("h_p_Sc_WorkProcReport_New"));
             Assert.Equal(new[] { "R-WORK171", "R-WORK172" }, Column(grd, "任务单号"));
             Assert.Equal("32", SumOf(oFrm, grd, "完工数量"));
             for (int i = 0; i < 2; i++)
@@ -189,7 +189,7 @@ namespace APSM.Tests
             }
             string sOut = Report(oFrm, "R-J17", "R-J17", "打印", "预览");
             Assert.Contains("R-WORK172\tR.172", sOut);
-            Assert.Contains("R装配", Export(oFrm, "引出"));
+            Assert.Contains("R装配", Ui.Export(oFrm));
             oFrm.Close();
         }
 
@@ -207,7 +207,7 @@ namespace APSM.Tests
                 Ui.Field<ComboBox>(oFrm, "cmbYear").SelectedIndex = 2;
                 Ui.Field<ComboBox>(oFrm, "cmbHPeriod").Text = "3";
                 Query(oFrm, sProc, "查询");
-                Assert.Equal((DateTime.Today.Year - 1) + ",3", LastArgs(sProc));
+                Assert.Equal((DateTime.Today.Year - 1) + ",3", Ui.LastArgs(sProc));
                 Assert.Equal("200", SumOf(oFrm, grd, "工资"));
                 oFrm.Close();
             }
@@ -233,7 +233,7 @@ namespace APSM.Tests
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.DataSource != null);
             Assert.Equal("'" + new DateTime(2026, 1, 1).ToShortDateString() + "','" + new DateTime(2026, 1, 31).ToShortDateString()
-                + "','R.201','R.209','R-SUP1','R-SUP9'", LastArgs("h_p_Kf_MateOutInReport_WW"));
+                + "','R.201','R.209','R-SUP1','R-SUP9'", Ui.LastArgs("h_p_Kf_MateOutInReport_WW"));
             Assert.Equal(new[] { "R-SUP1" }, Column(grd, "供应商代码"));
             Application.RaiseIdle(EventArgs.Empty);
             Assert.True(oFrm.Enabled, "the screen takes input again once its filter dialog is hidden");
@@ -256,10 +256,10 @@ namespace APSM.Tests
             oFrm.txtHBWhID.Text = "R-WH1";
             oFrm.txtHEWhID.Text = "R-WH9";
             Query(oFrm, "h_p_KF_StockMonthEndReport", "查询");
-            Assert.Equal((DateTime.Today.Year - 1) + ",'R.211','R.219','R-WH1','R-WH9'", LastArgs("h_p_KF_StockMonthEndReport"));
+            Assert.Equal((DateTime.Today.Year - 1) + ",'R.211','R.219','R-WH1','R-WH9'", Ui.LastArgs("h_p_KF_StockMonthEndReport"));
             Assert.Equal(new[] { "R-WH1", "R-WH2" }, Column(grd, "仓库代码"));
             Assert.Equal("20", SumOf(oFrm, grd, "3月"));
-            Assert.Contains("R-WH2,R仓二", Export(oFrm, "引出"));
+            Assert.Contains("R-WH2,R仓二", Ui.Export(oFrm));
             grd.CurrentCell = grd.Rows[Array.IndexOf(Column(grd, "仓库代码", false), "R-WH2")].Cells[Col(grd, "3月")];
             string[] sMx = null;
             Ui.Then(f =>
@@ -271,7 +271,7 @@ namespace APSM.Tests
             });
             Ui.Call(oFrm, "grdMain_DoubleClick", grd, EventArgs.Empty);
             Assert.Equal(new[] { "R.211" }, sMx);
-            Assert.Equal((DateTime.Today.Year - 1) + ",3,40042", LastArgs("h_p_KF_StockMonthEndReport_Mx"));
+            Assert.Equal((DateTime.Today.Year - 1) + ",3,40042", Ui.LastArgs("h_p_KF_StockMonthEndReport_Mx"));
             oFrm.Close();
         }
 
@@ -286,7 +286,7 @@ namespace APSM.Tests
             Ui.Pump(() => grd.DataSource != null);
             oFrm.HICMOInterID = 40051;
             Query(oFrm, "h_p_K3_Sc_PPBOMInStockList", "查询");
-            Assert.Equal("40051", LastArgs("h_p_K3_Sc_PPBOMInStockList"));
+            Assert.Equal("40051", Ui.LastArgs("h_p_K3_Sc_PPBOMInStockList"));
             int iRow = Array.IndexOf(Column(grd, "物料代码", false), "R.241");
             Assert.Equal("17.5", Convert.ToString(grd.Rows[iRow].Cells[Col(grd, "预计入库")].Value));
             Assert.Equal("17.5", SumOf(oFrm, grd, "预计入库"));
@@ -304,7 +304,7 @@ namespace APSM.Tests
             Ui.Pump(() => grd.DataSource != null);
             oFrm.HICMOInterID = 40052;
             Query(oFrm, "h_p_Sc_ICMOProcessPlanReport", "查询");
-            Assert.Equal("40052", LastArgs("h_p_Sc_ICMOProcessPlanReport"));
+            Assert.Equal("40052", Ui.LastArgs("h_p_Sc_ICMOProcessPlanReport"));
             Assert.Equal(new[] { "R下料", "R焊接" }, Column(grd, "工序"));
             Assert.Equal("70", SumOf(oFrm, grd, "完工数量"));
             oFrm.Close();
@@ -321,7 +321,7 @@ namespace APSM.Tests
             oFrm.HDeptID = 40053;
             oFrm.HICMOInterID = 40054;
             Query(oFrm, "h_p_Sc_GetNeedMaterialQty_New", "查询");
-            Assert.Equal("40053,40054", LastArgs("h_p_Sc_GetNeedMaterialQty_New"));
+            Assert.Equal("40053,40054", Ui.LastArgs("h_p_Sc_GetNeedMaterialQty_New"));
             Assert.Equal(new[] { "R.261" }, Column(grd, "物料代码"));
             oFrm.Close();
         }
@@ -330,12 +330,6 @@ namespace APSM.Tests
         {
             return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(o =>
                 o is DateTime ? ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(o)))).ToArray();
-        }
-
-        private static string LastArgs(string sProc)
-        {
-            DataTable t = Ui.Rows("select HArgs from h_ExecLog where HProc='" + sProc + "' order by HID desc");
-            return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
         }
 
         // Clicks the button and waits until the screen has run its procedure again.
@@ -423,22 +417,6 @@ namespace APSM.Tests
             DataGridView grd = Ui.All<DataGridView>(f).First();
             grd.CurrentCell = grd.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == sNumber)).Cells[0];
             Ui.Click(f, "确定");
-        }
-
-        // Clicks the button, answers the save dialog with a fresh file and returns what was written.
-        private static string Export(Form oFrm, string sButton)
-        {
-            string sFile = Path.Combine(Path.GetTempPath(), "R" + Guid.NewGuid().ToString("N") + ".csv");
-            Ui.Then(f =>
-            {
-                Ui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-                Ui.All<Button>(f).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            });
-            Ui.Click(oFrm, sButton);
-            Ui.Pump(() => File.Exists(sFile));
-            string sText = File.ReadAllText(sFile);
-            File.Delete(sFile);
-            return sText;
         }
     }
 }

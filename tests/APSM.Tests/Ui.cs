@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -194,6 +195,30 @@ namespace APSM.Tests
                 System.Threading.Thread.Sleep(10);
             }
             Assert.True(oDone(), "timed out");
+        }
+
+        // 引出: answers the save dialog with a new file, and returns what the screen wrote into it.
+        public static string Export(Form oFrm)
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), "apsm-" + Guid.NewGuid().ToString("N") + ".csv");
+            Then(f =>
+            {
+                All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+                All<Button>(f).First(b => new[] { "Save", "保存", "OK" }.Contains(b.Text.Replace("&", ""))).PerformClick();
+            });
+            Click(oFrm, "引出");
+            Pump(() => File.Exists(sFile));
+            Assert.Equal("引出成功！", Messages.Last());
+            string sText = File.ReadAllText(sFile);
+            File.Delete(sFile);
+            return sText;
+        }
+
+        // The arguments of the last exec of this procedure, from the stand-in's log.
+        public static string LastArgs(string sProc)
+        {
+            DataTable t = Rows("select HArgs from h_ExecLog where HProc='" + sProc + "' order by HID desc");
+            return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
         }
     }
 }

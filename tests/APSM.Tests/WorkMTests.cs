@@ -118,7 +118,7 @@ namespace APSM.Tests
             string sPrinted = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "W_MpsResult.txt"));
             Assert.Contains("W-PL-50001", sPrinted);
             Assert.Contains("W-PL-50002", sPrinted);
-            string sCsv = Export(oFrm);
+            string sCsv = Ui.Export(oFrm);
             Assert.Contains("W-PL-50001", sCsv);
             Assert.Contains("W产品二", sCsv);
         }
@@ -191,7 +191,7 @@ namespace APSM.Tests
             Ui.Call(oFrm, "grdMain_CellMouseDown", grd, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Pick(grd, 1);
             Ui.Call(oFrm, "grdMain_CellClick", grd, new DataGridViewCellEventArgs(grd.CurrentCell.ColumnIndex, 1));
-            Assert.Equal("50001,10,50011,1", LastArgs("h_p_Xs_SeOrderBillMulLevBOMQuery"));
+            Assert.Equal("50001,10,50011,1", Ui.LastArgs("h_p_Xs_SeOrderBillMulLevBOMQuery"));
             Assert.Equal(new[] { "W-M-50002", "W-M-50003" }, Col(sub, "物料代码"));
             Ui.Click(oFrm, "采购");
             Assert.Equal("没有选择需要采购的物料！", Ui.Messages.Last());
@@ -219,7 +219,7 @@ namespace APSM.Tests
             });
             Ui.Click(oFrm, "足缺料");
             Assert.NotNull(oLack);
-            Assert.Equal("50001,10,50011,1", LastArgs("h_p_Sc_OrderLackMaterialAnalyse"));
+            Assert.Equal("50001,10,50011,1", Ui.LastArgs("h_p_Sc_OrderLackMaterialAnalyse"));
         }
 
         // J30: the plans, 源单, 拆分 and 保存.
@@ -358,7 +358,7 @@ namespace APSM.Tests
             });
             Ui.Click(oFrm, "MPS");
             Assert.Equal("生成成功！", Ui.Messages.Last());
-            Assert.Equal("50045,50501,'PL050502',11,50099,50601", LastArgs("h_p_Xs_SendGoodsPlan_MPS"));
+            Assert.Equal("50045,50501,'PL050502',11,50099,50601", Ui.LastArgs("h_p_Xs_SendGoodsPlan_MPS"));
 
             Directory.CreateDirectory(Path.Combine(Pub_Class.ClsPub.AppPath, "Report"));
             File.WriteAllText(Path.Combine(Pub_Class.ClsPub.AppPath, "Report", "W_SendGoodsPlanList.grf"), "W_SendGoodsPlanList\n");
@@ -366,7 +366,7 @@ namespace APSM.Tests
             Ui.Click(oFrm, "打印");
             string sPrinted = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "W_SendGoodsPlanList.txt"));
             Assert.Contains("W-SO-50041", sPrinted);
-            Assert.Contains("W-SO-50042", Export(oFrm));
+            Assert.Contains("W-SO-50042", Ui.Export(oFrm));
         }
 
         // The list screens' quick filter without a query first: the statement fails, and the screen says so.
@@ -429,11 +429,6 @@ namespace APSM.Tests
             return Lines(s).Single();
         }
 
-        private static string LastArgs(string sProc)
-        {
-            return Row("select HArgs from h_ExecLog where HID=(select max(HID) from h_ExecLog where HProc='" + sProc + "')");
-        }
-
         private static string Iso(DateTime d)
         {
             return d.ToString("yyyy-MM-dd HH:mm:ss");
@@ -488,20 +483,6 @@ namespace APSM.Tests
         private static int RowOf(DataGridView g, string sBillNo)
         {
             return g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[3].Value) == sBillNo).Index;
-        }
-
-        // 引出: answers the save dialog with a file in the temp folder and returns what was written
-        private static string Export(Form oFrm)
-        {
-            string sFile = Path.Combine(Path.GetTempPath(), "w-export-" + Guid.NewGuid().ToString("N") + ".csv");
-            Ui.Then(f =>
-            {
-                Ui.All<ComboBox>(f).First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = sFile;
-                Ui.All<Button>(f).First(b => new[] { "Save", "保存", "OK" }.Contains(b.Text.Replace("&", ""))).PerformClick();
-            });
-            Ui.Click(oFrm, "引出");
-            Assert.Equal("引出成功！", Ui.Messages.Last());
-            return File.ReadAllText(sFile);
         }
     }
 }
