@@ -418,7 +418,6 @@ namespace APSM.Tests
             Ui.Sql("delete from h_ICMaxNum where FTableName='" + sTable + "'", "insert into h_ICMaxNum(FTableName,FMaxNum) values('" + sTable + "'," + lNum + ")");
         }
 
-
         private static string[] Lines(string s)
         {
             return Ui.Rows(s).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : v is decimal ? ((double)(decimal)v).ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture)))).ToArray();
@@ -433,7 +432,6 @@ namespace APSM.Tests
         {
             return d.ToString("yyyy-MM-dd HH:mm:ss");
         }
-
 
         // the query-condition dialog: one row "field 包含 value", the other rows empty, then 确定
         private static Action<Form> Filter(string sField, string sValue)
