@@ -21,10 +21,16 @@ namespace APSM
             InitializeComponent();
         }
 
+        //排程行的每日明细
+        protected virtual string DetailSql()
+        {
+            return "select * from h_v_Sc_ICMOSortBillList where hmainid=" + HInterID.ToString() + " order by 日期";
+        }
+
         private void Sc_ICMOSortBillListDlg_Load(object sender, EventArgs e)
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
-            DataSet oDs = oCn.RunProcReturn("select * from h_v_Sc_ICMOSortBillList where hmainid=" + HInterID.ToString() + " order by 日期", "h_v_Sc_ICMOSortBillList", ref ClsPub.sExeReturnInfo);
+            DataSet oDs = oCn.RunProcReturn(DetailSql(), "Detail", ref ClsPub.sExeReturnInfo);
             if (oDs == null)
             {
                 MessageBox.Show("查询失败！原因:" + ClsPub.sExeReturnInfo, "提示");
