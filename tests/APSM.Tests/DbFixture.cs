@@ -2,10 +2,12 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 
 namespace APSM.Tests
@@ -62,6 +64,14 @@ namespace APSM.Tests
 
         public void Dispose()
         {
+            // Mono finalizes every object, in any order, when the test domain unloads, and libgdiplus can then free a
+            // font twice (the process aborts and hangs): the windows go, and their fonts are finalized, before that.
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Dispose();
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             try
             {
                 oServer.Kill();
