@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -64,14 +63,16 @@ namespace APSM.Tests
 
         public void Dispose()
         {
-            // Mono finalizes every object, in any order, when the test domain unloads, and libgdiplus can then free a
-            // font twice (the process aborts and hangs): the windows go, and their fonts are finalized, before that.
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            // Mono finalizes every object of the test domain, in any order, when it unloads, and libgdiplus can then free
+            // a font twice (the test host aborts, and hangs): the fonts of the open windows are left to the process's end.
+            foreach (Form f in Application.OpenForms)
             {
-                f.Dispose();
+                GC.SuppressFinalize(f.Font);
+                foreach (Control c in Ui.All<Control>(f))
+                {
+                    GC.SuppressFinalize(c.Font);
+                }
             }
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             try
             {
                 oServer.Kill();
