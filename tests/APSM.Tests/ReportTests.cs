@@ -21,8 +21,7 @@ namespace APSM.Tests
             Ui.Sql("insert into h_p_Sc_SourceFreeReport values('R-S16A','R资源A','2026-03-02 00:00:00',6.5)",
                 "insert into h_p_Sc_SourceFreeReport values('R-S16B','R资源B','2026-03-02 00:00:00',2)");
             Sc_SourceFreeReport oFrm = Ui.Open<Sc_SourceFreeReport>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             Assert.Equal("", Ui.LastArgs("h_p_Sc_SourceFreeReport"));
             Assert.Equal(new[] { "R资源A", "R资源B" }, Column(grd, "资源名称"));
             Assert.Equal("8.5", SumOf(oFrm, grd, "空闲工时"));
@@ -72,8 +71,7 @@ namespace APSM.Tests
                 "insert into Gy_OrderLev(HItemID,HNumber,HName) values(40021,'R-LEV1','R加急')");
             Ui.Then(f => Filter(f, 1, "R01", "R09", "", "", "RSO-1", "RSO-9", "R-WORK21", "R-WORK22"));
             K3_ICMOSetWorkCenterList oFrm = Ui.Open<K3_ICMOSetWorkCenterList>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             Assert.Equal(Dates(1) + ",'R01','R09','','','RSO-1','RSO-9','R-WORK21','R-WORK22','下达'", Ui.LastArgs("h_p_K3_ICMOSetWorkCenterList"));
             Assert.Equal(new[] { "R-WORK21", "R-WORK22" }, Column(grd, "生产任务单号"));
             Assert.Equal("350", SumOf(oFrm, grd, "任务单数量"));
@@ -123,8 +121,7 @@ namespace APSM.Tests
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName) values(40032,'R32.1','R中心32')");
             Ui.Then(f => Filter(f, 2, "R02", "R02", "R.1", "R.9", "", "", "R-WORK31", "R-WORK32"));
             Sc_PlanMaterReadyAnalyse oFrm = Ui.Open<Sc_PlanMaterReadyAnalyse>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             Assert.Equal(Dates(2) + ",'R02','R02','R.1','R.9','','','R-WORK31','R-WORK32'", Ui.LastArgs("h_p_Sc_PlanMaterReadyAnalyse"));
             Assert.Equal(new[] { "R-WORK31", "R-WORK32" }, Column(grd, "生产任务单号"));
             Assert.Equal("100", SumOf(oFrm, grd, "任务单数量"));
@@ -173,8 +170,7 @@ namespace APSM.Tests
                 Ui.Click(f, "确 定");
             });
             Sc_WorkProcReport_New oFrm = Ui.Open<Sc_WorkProcReport_New>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             Assert.Equal("'RSO-17','R.171','R.179'", Ui.LastArgs("h_p_Sc_WorkProcReport_New"));
             Assert.Equal(new[] { "R-WORK171", "R-WORK172" }, Column(grd, "任务单号"));
             Assert.Equal("32", SumOf(oFrm, grd, "完工数量"));
@@ -230,8 +226,7 @@ namespace APSM.Tests
                 Ui.Click(f, "确 定");
             });
             Kf_MateOutInReport_WW oFrm = Ui.Open<Kf_MateOutInReport_WW>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             Assert.Equal("'" + new DateTime(2026, 1, 1).ToShortDateString() + "','" + new DateTime(2026, 1, 31).ToShortDateString()
                 + "','R.201','R.209','R-SUP1','R-SUP9'", Ui.LastArgs("h_p_Kf_MateOutInReport_WW"));
             Assert.Equal(new[] { "R-SUP1" }, Column(grd, "供应商代码"));
@@ -264,8 +259,7 @@ namespace APSM.Tests
             string[] sMx = null;
             Ui.Then(f =>
             {
-                DataGridView grdMx = Ui.Field<DataGridView>(f, "grdMain");
-                Ui.Pump(() => grdMx.DataSource != null);
+                DataGridView grdMx = Grid(f);
                 sMx = Column(grdMx, "物料代码");
                 f.Close();
             });
@@ -282,8 +276,7 @@ namespace APSM.Tests
         {
             Ui.Sql("insert into h_p_K3_Sc_PPBOMInStockList(物料代码,计划投料数量,采购在途,生产在制,委外在途) values('R.241',40,10,5,2.5)");
             Sc_PPBOMInStockList oFrm = Ui.Open<Sc_PPBOMInStockList>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             oFrm.HICMOInterID = 40051;
             Query(oFrm, "h_p_K3_Sc_PPBOMInStockList", "查询");
             Assert.Equal("40051", Ui.LastArgs("h_p_K3_Sc_PPBOMInStockList"));
@@ -300,8 +293,7 @@ namespace APSM.Tests
             Ui.Sql("insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(10,'R下料',50,50)",
                 "insert into h_p_Sc_ICMOProcessPlanReport(工序号,工序,计划数量,完工数量) values(20,'R焊接',50,20)");
             Sc_ICMOProcessPlanReport oFrm = Ui.Open<Sc_ICMOProcessPlanReport>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             oFrm.HICMOInterID = 40052;
             Query(oFrm, "h_p_Sc_ICMOProcessPlanReport", "查询");
             Assert.Equal("40052", Ui.LastArgs("h_p_Sc_ICMOProcessPlanReport"));
@@ -316,14 +308,21 @@ namespace APSM.Tests
         {
             Ui.Sql("insert into h_p_Sc_GetNeedMaterialQty_New(任务单号,物料代码,需求数量,库存数量,缺料数量) values('R-WORK26','R.261',30,10,20)");
             Sc_ICMOAutoSortBillQL oFrm = Ui.Open<Sc_ICMOAutoSortBillQL>();
-            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
-            Ui.Pump(() => grd.DataSource != null);
+            DataGridView grd = Grid(oFrm);
             oFrm.HDeptID = 40053;
             oFrm.HICMOInterID = 40054;
             Query(oFrm, "h_p_Sc_GetNeedMaterialQty_New", "查询");
             Assert.Equal("40053,40054", Ui.LastArgs("h_p_Sc_GetNeedMaterialQty_New"));
             Assert.Equal(new[] { "R.261" }, Column(grd, "物料代码"));
             oFrm.Close();
+        }
+
+        // The screen's grid, once its first query has bound it.
+        private static DataGridView Grid(Form oFrm)
+        {
+            DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
+            Ui.Pump(() => grd.DataSource != null);
+            return grd;
         }
 
         private static string[] Lines(DataTable t)
