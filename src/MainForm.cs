@@ -50,19 +50,21 @@ namespace APSM
         }
 
         // Mono enables the windows that ShowDialog disabled only when the dialog closes, not when it hides itself (as the
-        // filter dialogs do, to be shown again): enable them once no modal window is shown.
+        // filter dialogs do, to be shown again): enable the top modal window that is shown, and the windows opened after
+        // it; the windows under it stay disabled until it closes.
         private void Application_Idle(object sender, EventArgs e)
         {
-            foreach (Form f in Application.OpenForms)
+            int iTop = 0;
+            for (int i = 0; i < Application.OpenForms.Count; i++)
             {
-                if (f.Modal && f.Visible)
+                if (Application.OpenForms[i].Modal && Application.OpenForms[i].Visible)
                 {
-                    return;
+                    iTop = i;
                 }
             }
-            foreach (Form f in Application.OpenForms)
+            for (int i = iTop; i < Application.OpenForms.Count; i++)
             {
-                f.Enabled = true;
+                Application.OpenForms[i].Enabled = true;
             }
         }
 

@@ -374,7 +374,7 @@ namespace WorkM
             }
         }
 
-        private void grdMain_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void grdMain_CellMouseDown(object sender, MouseEventArgs e)
         {
             if (this.grdMain.CurrentRow != null)
             {
@@ -739,7 +739,7 @@ namespace WorkM
             this.grdMain.Size = new Size(0x4a9, 0xcf);
             this.grdMain.TabIndex = 0x13;
             this.grdMain.TabStop = false;
-            this.grdMain.CellMouseDown += new DataGridViewCellMouseEventHandler(this.grdMain_CellMouseDown);
+            this.grdMain.MouseDown += new MouseEventHandler(this.grdMain_CellMouseDown);
             this.grdMain.CellMouseUp += new DataGridViewCellMouseEventHandler(this.grdMain_CellMouseUp);
             this.grdMain.CellClick += new DataGridViewCellEventHandler(this.grdMain_CellClick);
             this.grdMain.ColumnWidthChanged += new DataGridViewColumnEventHandler(this.grdMain_ColumnWidthChanged);

@@ -115,14 +115,30 @@ namespace APSM.Tests
         {
             ToolStripItem oItem = All<ToolStrip>(oParent).SelectMany(s => Items(s.Items))
                 .FirstOrDefault(i => i.Text.Replace("&", "") == sText);
+            Button oButton = oItem != null ? null : All<Button>(oParent).First(b => b.Text.Replace("&", "") == sText);
+            // as a user: the click comes when the program is idle, and a window that a dialog has disabled answers none
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.True(oItem != null ? oItem.Enabled : oButton.Enabled, sText + ": disabled");
             if (oItem != null)
             {
                 oItem.PerformClick();
             }
             else
             {
-                All<Button>(oParent).First(b => b.Text.Replace("&", "") == sText).PerformClick();
+                oButton.PerformClick();
             }
+            Application.DoEvents();
+        }
+
+        // A click of the mouse on a cell: the button's down and up messages, as the window system hands them to the grid.
+        public static void MouseClick(DataGridView grd, int iRow, int iCol)
+        {
+            System.Drawing.Rectangle r = grd.GetCellDisplayRectangle(iCol, iRow, false);
+            IntPtr lPoint = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + r.Width / 2));
+            MethodInfo oWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            Application.RaiseIdle(EventArgs.Empty);
+            oWndProc.Invoke(grd, new object[] { Message.Create(grd.Handle, 0x0201, (IntPtr)1, lPoint) });
+            oWndProc.Invoke(grd, new object[] { Message.Create(grd.Handle, 0x0202, IntPtr.Zero, lPoint) });
             Application.DoEvents();
         }
 

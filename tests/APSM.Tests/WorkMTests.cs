@@ -187,10 +187,8 @@ namespace APSM.Tests
             Ui.Click(oFrm, "刷新");
             Assert.Equal(new[] { "W-SO-50012", "W-SO-50011" }, Col(grd, "单据号"));
 
-            // the user clicks the second line: mouse down on the current line, then the click on the new one
-            Ui.Call(oFrm, "grdMain_CellMouseDown", grd, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-            Pick(grd, 1);
-            Ui.Call(oFrm, "grdMain_CellClick", grd, new DataGridViewCellEventArgs(grd.CurrentCell.ColumnIndex, 1));
+            // the user clicks the second line
+            Ui.MouseClick(grd, 1, grd.Columns["单据号"].Index);
             Assert.Equal("50001,10,50011,1", Ui.LastArgs("h_p_Xs_SeOrderBillMulLevBOMQuery"));
             Assert.Equal(new[] { "W-M-50002", "W-M-50003" }, Col(sub, "物料代码"));
             Ui.Click(oFrm, "采购");
@@ -267,7 +265,12 @@ namespace APSM.Tests
                 Ui.Pump(() => d.grdMain.Rows.Count >= 50);
                 Assert.Equal(d0.AddDays(1).ToString("yyyy/M/d"), d.grdMain.Rows[0].Cells[2].Value);
                 Assert.Equal("6", d.grdMain.Rows[1].Cells[3].Value);
-                d.grdMain.Rows[0].Cells[2].Value = d0.AddDays(3).ToString("yyyy-M-d");
+                // a click on the first 日期 shows the date picker, and the picked date lands in the cell
+                Ui.MouseClick(d.grdMain, 0, 2);
+                DateTimePicker dtp = Ui.Field<DateTimePicker>(d, "dtp");
+                Assert.True(dtp.Visible);
+                dtp.Value = d0.AddDays(3);
+                Assert.Equal(d0.AddDays(3).ToString("yyyy/M/d"), d.grdMain.Rows[0].Cells[2].Value);
                 d.grdMain.Rows[0].Cells[3].Value = "7";
                 d.grdMain.Rows[1].Cells[2].Value = d0.AddDays(5).ToString("yyyy/M/d");
                 d.grdMain.Rows[1].Cells[3].Value = "3";

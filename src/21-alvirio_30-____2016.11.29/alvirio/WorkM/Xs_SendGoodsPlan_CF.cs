@@ -52,8 +52,8 @@ namespace WorkM
             grdMain.Columns[HQtyCol].HeaderText = "数量";
             grdMain.Controls.Add(this.dtp);
             dtp.Visible = false;
-            dtp.Format = DateTimePickerFormat.Custom;
-            dtp.TextChanged += new EventHandler(dtp_TextChange);
+            dtp.Format = DateTimePickerFormat.Short;
+            dtp.ValueChanged += new EventHandler(dtp_TextChange);
 
 
             grdMain.Columns[HTagCol].Visible = false;
