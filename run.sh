@@ -4,8 +4,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 db="${1:-aps.db}"; shift || true
-dotnet build stubs/SqlServer -v q -nologo >/dev/null
-dotnet build APSM.csproj -v q -nologo >/dev/null
+dotnet build stubs/SqlServer -v q -nologo
+dotnet build APSM.csproj -v q -nologo
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 "$db" "$@" > /tmp/apsm-sqlserver.log 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT

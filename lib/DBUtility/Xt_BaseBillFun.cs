@@ -74,7 +74,6 @@ namespace DBUtility
             grd.ReadOnly = false;
             grd.AllowUserToAddRows = false;
             grd.AllowUserToDeleteRows = false;
-            grd.SelectionMode = DataGridViewSelectionMode.CellSelect;
             grd.MultiSelect = false;
             grd.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             grd.RowHeadersWidth = 25;

@@ -93,7 +93,7 @@ namespace Pub_Class
             }
             foreach (int iCol in oTotalCols)
             {
-                if (iCol < 0 || iCol >= ogrdMain.ColumnCount || iCol >= oGridsum.ColumnCount)
+                if (iCol < 0 || iCol >= ogrdMain.ColumnCount || iCol >= oGridsum.ColumnCount || Equals(oGridsum.Rows[0].Cells[iCol].Value, "合计"))
                 {
                     continue;
                 }

@@ -276,11 +276,11 @@ namespace Pub_Class
         #endregion
 
         #region 表格列宽(文件 AppPath/GridView/<用户>/<关键字>.txt, 每列一行: 列名 宽度 可见 显示顺序, 以Tab分隔)
-        private static string GridViewFile(string sKey, string sAppPath)
+        public static string GridViewFile(string sKey, string sAppPath)
         {
             char[] cBad = Path.GetInvalidFileNameChars();
             string sUser = string.Join("_", isStrNull(CurUserName).Split(cBad));
-            return Path.Combine(Path.Combine(Path.Combine(isStrNull(sAppPath), "GridView"), sUser), string.Join("_", isStrNull(sKey).Split(cBad)) + ".txt");
+            return Path.Combine(Path.Combine(Path.Combine(isStrNull(sAppPath) == "" ? AppPath : sAppPath, "GridView"), sUser), string.Join("_", isStrNull(sKey).Split(cBad)) + ".txt");
         }
 
         public static void SaveGridView(DataGridView grdView, string sKey, string sAppPath)

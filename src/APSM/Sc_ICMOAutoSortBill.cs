@@ -818,8 +818,6 @@ namespace APSM
                             {
                                 if (leftQty > 0)//确实有待排数量
                                 {
-                                    //单据列表
-                                    this.grdMain.RowCount = this.grdMain.RowCount + 1;
                                     HSourceID = Pub_Class.ClsPub.isLong(dtSource.Tables[0].Rows[k]["HitemID"]);
                                     HSource = Pub_Class.ClsPub.isStrNull(dtSource.Tables[0].Rows[k]["资源名称"]);
                                     tempranswer = Pub_Class.ClsPub.isStrNull(dtSource.Tables[0].Rows[k]["资源代码"]);
@@ -1501,7 +1499,7 @@ namespace APSM
                 {
                     if (Pub_Class.ClsPub.isStrNull(this.grdMain.Rows[i].Cells[j].Value)!="")
                     {
-                        dHEndDate = Pub_Class.ClsPub.isDate(grdMain.Columns[j].HeaderText);
+                        dHEndDate = Pub_Class.ClsPub.isDate(grdMain.Columns[j].Tag);
                         dHComDate = Pub_Class.ClsPub.isDate(grdMain.Rows[i].Cells[HSecPlanEndDateCol].Value);
                         if (dHEndDate <= dHComDate)
                         {

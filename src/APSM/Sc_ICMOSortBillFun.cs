@@ -219,7 +219,7 @@ namespace APSM
 
                     oSub.HEntryID = j;
                     oSub.HMasterDate = sDate;
-                    oSub.HDate = Pub_Class.ClsPub.isDate(grdMain.Columns[j].HeaderText);
+                    oSub.HDate = Pub_Class.ClsPub.isDate(grdMain.Columns[j].Tag);
                     oSub.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[j].Value);
                     oSub.HTimes = 0;
                     if (dWorkQty != 0)
@@ -274,7 +274,7 @@ namespace APSM
 
                     oSub.HEntryID = j;
                     oSub.HMasterDate = sDate;
-                    oSub.HDate = Pub_Class.ClsPub.isDate(grdMain.Columns[j].HeaderText);
+                    oSub.HDate = sDate.AddDays(j - FixCols);
                     oSub.HQty = Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[j].Value);
                     oSub.HTimes = 0;
                     if (dWorkQty != 0)
@@ -996,7 +996,7 @@ namespace APSM
                     {
                         if (sLeftQty > 0)
                         {
-                            if (Pub_Class.ClsPub.isDate(ds.Tables[0].Rows[i]["日期"]) == Pub_Class.ClsPub.isDate(grd.Columns[j].HeaderText))
+                            if (Pub_Class.ClsPub.isDate(ds.Tables[0].Rows[i]["日期"]) == Pub_Class.ClsPub.isDate(grd.Columns[j].Tag))
                             {
                                 bUseFlag = false;
                                 if (dsPre != null && dsPre.Tables[0].Rows.Count > 0)
@@ -2532,19 +2532,10 @@ namespace APSM
             return -1;
         }
 
-        //列宽文件: AppPath/GridView/<用户>/<关键字><表格名>.flx
-        private static string FlexGridFile(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath)
-        {
-            char[] cBad = System.IO.Path.GetInvalidFileNameChars();
-            string sDir = System.IO.Path.Combine(System.IO.Path.Combine(string.IsNullOrEmpty(sAppPath) ? Pub_Class.ClsPub.AppPath : sAppPath, "GridView"),
-                string.Join("_", Pub_Class.ClsPub.isStrNull(Pub_Class.ClsPub.CurUserName).Split(cBad)));
-            return System.IO.Path.Combine(sDir, string.Join("_", (sKey + grdMain.Name).Split(cBad)) + ".flx");
-        }
-
         //保存列宽和隐藏列(每列一行: 列号, 宽度, 隐藏, 标题)
         public static void SaveGrid(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath = "")
         {
-            string sFile = FlexGridFile(grdMain, sKey, sAppPath);
+            string sFile = Pub_Class.ClsPub.GridViewFile(sKey + grdMain.Name, sAppPath);
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             for (int j = 0; j < grdMain.Cols; j++)
             {
@@ -2564,7 +2555,7 @@ namespace APSM
         //载入保存的列宽(列号和标题都相同的列)
         public static void GetGrid(AxVSFlex7.AxVSFlexGrid grdMain, string sKey, string sAppPath = "")
         {
-            string sFile = FlexGridFile(grdMain, sKey, sAppPath);
+            string sFile = Pub_Class.ClsPub.GridViewFile(sKey + grdMain.Name, sAppPath);
             if (!System.IO.File.Exists(sFile))
             {
                 return;
@@ -2586,7 +2577,7 @@ namespace APSM
         {
             try
             {
-                System.IO.File.Delete(FlexGridFile(grdMain, sKey, ""));
+                System.IO.File.Delete(Pub_Class.ClsPub.GridViewFile(sKey + grdMain.Name, ""));
             }
             catch (Exception)
             {
@@ -2611,21 +2602,17 @@ namespace APSM
             grdMain.set_FixedAlignment(-1, VSFlex7.AlignmentSettings.flexAlignCenterCenter);
         }
 
-        private static bool IsSumType(Type oType)
-        {
-            return oType == typeof(double) || oType == typeof(float) || oType == typeof(decimal);
-        }
-
         //把结果集显示到表格: 列标题为字段名, 日期显示 yyyy-MM-dd(有时间加 HH:mm), 数量右对齐
         public static void DisplayGrid(AxVSFlex7.AxVSFlexGrid grdMain, System.Data.DataSet res)
         {
             System.Data.DataTable oTable = res.Tables[0];
+            string sSumCols = "," + DBUtility.Gy_BaseFun.GetTotalCols(res) + ",";
             grdMain.Cols = Math.Max(oTable.Columns.Count, 1);
             grdMain.Rows = grdMain.FixedRows + oTable.Rows.Count;
             for (int j = 0; j < oTable.Columns.Count; j++)
             {
                 grdMain.set_TextMatrix(0, j, oTable.Columns[j].ColumnName);
-                grdMain.set_ColAlignment(j, IsSumType(oTable.Columns[j].DataType) ? VSFlex7.AlignmentSettings.flexAlignRightCenter : VSFlex7.AlignmentSettings.flexAlignLeftCenter);
+                grdMain.set_ColAlignment(j, sSumCols.Contains("," + j + ",") ? VSFlex7.AlignmentSettings.flexAlignRightCenter : VSFlex7.AlignmentSettings.flexAlignLeftCenter);
                 for (int i = 0; i < oTable.Rows.Count; i++)
                 {
                     object oValue = oTable.Rows[i][j];
@@ -2639,16 +2626,17 @@ namespace APSM
             }
         }
 
-        //合计行: 第一列写"合计", 数量列(float/decimal)求和
+        //合计行: 第一列写"合计", 合计列(Gy_BaseFun.GetTotalCols)求和
         public static void GridTotal(AxVSFlex7.AxVSFlexGrid grdMain, System.Data.DataSet res)
         {
             System.Data.DataTable oTable = res.Tables[0];
+            string sSumCols = "," + DBUtility.Gy_BaseFun.GetTotalCols(res) + ",";
             grdMain.Rows = grdMain.Rows + 1;
             int iRow = grdMain.Rows - 1;
             grdMain.set_TextMatrix(iRow, 0, "合计");
             for (int j = 1; j < oTable.Columns.Count && j < grdMain.Cols; j++)
             {
-                if (IsSumType(oTable.Columns[j].DataType))
+                if (sSumCols.Contains("," + j + ","))
                 {
                     double dSum = 0;
                     foreach (System.Data.DataRow oRow in oTable.Rows)

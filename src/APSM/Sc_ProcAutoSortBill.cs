@@ -653,7 +653,7 @@ namespace APSM
                     HEntryID = ClsPub.isLong(grdProcBill.Rows[i].Cells[39].Value);
                     
                     sICMOBillNo = ClsPub.isStrNull(grdProcBill.Rows[i].Cells[1].Value);
-                    aPlanEndDate = ClsPub.isDate(grdProcBill.Rows[i].Cells[20].Value);
+                    aPlanEndDate = ClsPub.isDate(grdProcBill.Rows[i].Cells[HProPlanEndDateCol].Value);
 
                     HPlanQty = ClsPub.isSingle(grdProcBill.Rows[i].Cells[HProPlanQtyCol].Value); 
                     HMaterialID = ClsPub.isLong(grdProcBill.Rows[i].Cells[HProMaterIDCol].Value);
@@ -757,7 +757,6 @@ namespace APSM
 
                                     if (HCanWorkQty > 0)
                                     {
-                                        grdMain.RowCount = grdMain.RowCount + 1;
                                         HSourceID = ClsPub.isLong(iDbSet.Tables[0].Rows[k]["HitemID"]);
                                         sResourceName = ClsPub.isStrNull(iDbSet.Tables[0].Rows[k]["资源名称"]);
                                         sResourceNumber = ClsPub.isStrNull(iDbSet.Tables[0].Rows[k]["资源代码"]);
@@ -1505,7 +1504,7 @@ namespace APSM
                 {
                     if (ClsPub.isStrNull(grdMain.Rows[i].Cells[j].Value) != "")
                     {
-                        ptime = ClsPub.isDate(grdMain.Columns[j].HeaderText);
+                        ptime = ClsPub.isDate(grdMain.Columns[j].Tag);
                         pcomtime = ClsPub.isDate(grdMain.Rows[i].Cells[11].Value);
 
                         if (ptime <= pcomtime)

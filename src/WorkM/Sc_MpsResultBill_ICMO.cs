@@ -43,13 +43,14 @@ namespace WorkM
             InitializeComponent();
         }
 
-        //生成一张生产任务单
+        //生成一张生产任务单, 失败返回""(原因在 ClsPub.sExeReturnInfo)
         protected string SaveICMO(ClsCNK3 oCnK3, long lUserID, long lItemID, double dQty, long lDeptID, long lSeInterID, long lSeEntryID)
         {
             long lInterID = Sc_MpsResultBill_CG.GetK3InterID(oCnK3, "ICMO", lUserID);
             if (lInterID == 0)
             {
-                throw new Exception("生成HInterID失败！");
+                ClsPub.sExeReturnInfo = "生成HInterID失败！";
+                return "";
             }
             string sBillNo = Xt_BaseBillFun.get_MaxBillNo_K3("85", oCnK3);
             oCnK3.RunProc("INSERT INTO ICMO (FInterID,FBillNo,FBrNo,FTranType,FStatus,FCancellation,FType,FItemID,FQty,FAuxQty,FUnitID,FWorkShop,FPlanCommitDate,FPlanFinishDate,FBillerID,FCheckDate,FOrderInterID,FSourceEntryID,FPlanOrderInterID,FMTONo) Values ("
@@ -92,6 +93,12 @@ namespace WorkM
             {
                 oCnK3.BeginTran();
                 sBillNo = SaveICMO(oCnK3, lUserID, ClsPub.isLong(oRow["HMaterID"]), dQty, ClsPub.isLong(oRow["HDeptID"]), ClsPub.isLong(oRow["HSeHInterID"]), ClsPub.isLong(oRow["源单行号"]));
+                if (sBillNo == "")
+                {
+                    oCnK3.RollBack();
+                    MessageBox.Show("保存失败！原因:" + ClsPub.sExeReturnInfo, "提示");
+                    return;
+                }
                 oCnK3.Commit();
             }
             catch (Exception e1)

@@ -67,7 +67,14 @@ namespace WorkM
                 {
                     if (ClsPub.isBool(grdSub.Rows[i].Cells["选择"].Value) && ClsPub.isDoule(grdSub.Rows[i].Cells["数量"].Value) > 0)
                     {
-                        sBillNo = sBillNo + " " + SaveICMO(oCnK3, lUserID, ClsPub.isLong(grdSub.Rows[i].Cells["HItemID"].Value), ClsPub.isDoule(grdSub.Rows[i].Cells["数量"].Value), ClsPub.isLong(oRow["HDeptID"]), ClsPub.isLong(oRow["HSeHInterID"]), ClsPub.isLong(oRow["源单行号"]));
+                        string sNo = SaveICMO(oCnK3, lUserID, ClsPub.isLong(grdSub.Rows[i].Cells["HItemID"].Value), ClsPub.isDoule(grdSub.Rows[i].Cells["数量"].Value), ClsPub.isLong(oRow["HDeptID"]), ClsPub.isLong(oRow["HSeHInterID"]), ClsPub.isLong(oRow["源单行号"]));
+                        if (sNo == "")
+                        {
+                            oCnK3.RollBack();
+                            MessageBox.Show("保存失败！原因:" + ClsPub.sExeReturnInfo, "提示");
+                            return;
+                        }
+                        sBillNo = sBillNo + " " + sNo;
                     }
                 }
                 oCnK3.Commit();

@@ -53,6 +53,7 @@ namespace APSM
         public static extern int GetWindowThreadProcessId(IntPtr hwnd, out int ID);
         private void initGrid()
         {
+            this.grdMain.DataSource = null;
             this.grdMain.ColumnCount = 2;
             Xt_BaseBillFun.initGridFst(this.grdMain, this.Name);
             this.grdMain.BackgroundColor = Color.Lavender;

@@ -22,7 +22,6 @@ namespace GridppReportStandIn
             public object Value { get { return owner.GetValue(Name); } set { owner.SetValue(Name, value); } }
             public string AsString { get { return Convert.ToString(Value) ?? ""; } set { Value = value; } }
             public int AsInteger { get { int i; int.TryParse(AsString, out i); return i; } set { Value = value; } }
-            public double AsFloat { get { double d; double.TryParse(AsString, out d); return d; } set { Value = value; } }
         }
 
         private class Records : IGRDetailGrid, IGRRecordset
@@ -46,7 +45,6 @@ namespace GridppReportStandIn
         private Dictionary<string, object> current;
         private string templateName = "GridppReport";
 
-        protected abstract void RaiseInitialize();
         protected abstract void RaiseFetchRecord();
         protected abstract void RaiseBeforePostRecord();
 
@@ -108,7 +106,7 @@ namespace GridppReportStandIn
                 txt.Text = sb.ToString();
                 frm.Controls.Add(txt);
             }
-            if (ShowModal && Environment.GetEnvironmentVariable("APSM_NOMODAL") != "1") frm.ShowDialog(); else frm.Show();
+            if (ShowModal) frm.ShowDialog(); else frm.Show();
         }
 
         private object GetValue(string name)
@@ -131,13 +129,12 @@ namespace GridppReportStandIn
             return (Convert.ToString(v) ?? "").Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
         }
 
-        // fetches the records again (Initialize, then FetchRecord, whose handler fills them) and writes the text
+        // fetches the records again (FetchRecord, whose handler fills them) and writes the text
         // file: the template, the fields set outside the records, then a tab-separated table of the records
         private List<string> Generate()
         {
             records.Clear();
             current = null;
-            RaiseInitialize();
             RaiseFetchRecord();
             current = null;
             List<string> detail = names.FindAll(n => records.Exists(r => r.ContainsKey(n)));

@@ -4,7 +4,6 @@ using GridppReportStandIn;
 
 namespace gregn6Lib
 {
-    public delegate void _IGridppReportEvents_InitializeEventHandler();
     public delegate void _IGridppReportEvents_FetchRecordEventHandler();
     public delegate void _IGridppReportEvents_BeforePostRecordEventHandler();
 
@@ -14,7 +13,6 @@ namespace gregn6Lib
         object Value { get; set; }
         string AsString { get; set; }
         int AsInteger { get; set; }
-        double AsFloat { get; set; }
     }
 
     public interface IGRRecordset
@@ -39,11 +37,9 @@ namespace gregn6Lib
 
     public class GridppReport : ReportEngine, IGridppReport
     {
-        public event _IGridppReportEvents_InitializeEventHandler Initialize;
         public event _IGridppReportEvents_FetchRecordEventHandler FetchRecord;
         public event _IGridppReportEvents_BeforePostRecordEventHandler BeforePostRecord;
 
-        protected override void RaiseInitialize() { if (Initialize != null) Initialize(); }
         protected override void RaiseFetchRecord() { if (FetchRecord != null) FetchRecord(); }
         protected override void RaiseBeforePostRecord() { if (BeforePostRecord != null) BeforePostRecord(); }
     }

@@ -4,17 +4,14 @@ using GridppReportStandIn;
 
 namespace grproLib
 {
-    public delegate void _IGridppReportEvents_InitializeEventHandler();
     public delegate void _IGridppReportEvents_FetchRecordEventHandler();
     public delegate void _IGridppReportEvents_BeforePostRecordEventHandler();
 
     public class GridppReport : ReportEngine
     {
-        public event _IGridppReportEvents_InitializeEventHandler Initialize;
         public event _IGridppReportEvents_FetchRecordEventHandler FetchRecord;
         public event _IGridppReportEvents_BeforePostRecordEventHandler BeforePostRecord;
 
-        protected override void RaiseInitialize() { if (Initialize != null) Initialize(); }
         protected override void RaiseFetchRecord() { if (FetchRecord != null) FetchRecord(); }
         protected override void RaiseBeforePostRecord() { if (BeforePostRecord != null) BeforePostRecord(); }
     }

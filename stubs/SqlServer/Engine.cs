@@ -53,9 +53,11 @@ sealed class Engine : IDisposable
 
     public bool InTran => raw.sqlite3_get_autocommit(db) == 0;
 
-    // Runs SQL as SQLite has it (schema files, transaction control).
+    // Runs SQL as SQLite has it (schema files, transaction control). A decimal column is declared `decimal real(p,s)`:
+    // SQLite then keeps its values as reals, so that they divide with their fraction, as SQL Server's decimals do.
     public void Script(string sql)
     {
+        sql = Regex.Replace(sql, @"\b(decimal|numeric)\s*\(", "$1 real(", IC);
         if (raw.sqlite3_exec(db, sql) != 0)
         {
             throw new InvalidOperationException(raw.sqlite3_errmsg(db).utf8_to_string());
@@ -184,7 +186,7 @@ sealed class Engine : IDisposable
         for (int i = 0; i < n; i++)
         {
             var c = cols[i] = new Column { Name = raw.sqlite3_column_name(st, i).utf8_to_string() ?? "" };
-            var d = Regex.Match((raw.sqlite3_column_decltype(st, i).utf8_to_string() ?? "").ToLowerInvariant(), @"^\s*(\w+)\s*(?:\(\s*(\d+)\s*(?:,\s*(\d+))?)?");
+            var d = Regex.Match((raw.sqlite3_column_decltype(st, i).utf8_to_string() ?? "").ToLowerInvariant(), @"^\s*(\w+)[\s\w]*(?:\(\s*(\d+)\s*(?:,\s*(\d+))?)?");
             switch (d.Groups[1].Value)
             {
                 case "int": case "smallint": case "tinyint": c.Kind = Kind.I4; break;

@@ -221,7 +221,8 @@ namespace APSM.Tests
                 Ui.Call(oWb, "grdSourceBill_CellClick", grdSourceBill, new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal("A装配", Convert.ToString(Ui.Field<DataGridView>(oWb, "grdProcFlow").Rows[0].Cells[2].Value));
 
-                // 设备/产品 open the two analyses for the department
+                // 设备/产品 open the two analyses for the department; 设备's 查询 runs again on the shown result, and 产品
+                // passes over a day whose plan is 0
                 Put("h_p_Sc_WorkBillSortSumBySource", "'A.R1','A设备一',16");
                 Inside(() => Ui.Click(oWb, "设备"), r =>
                 {
@@ -229,12 +230,17 @@ namespace APSM.Tests
                     Ui.Pump(() => Ui.Rows("select count(*) from h_ExecLog where HProc='h_p_Sc_WorkBillSortSumBySource' and HArgs='20001'").Rows[0][0].ToString() != "0");
                     DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
                     Ui.Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells["资源名称"].Value) == "A设备一"));
+                    Put("h_p_Sc_WorkBillSortSumBySource", "'A.R2','A设备二',8");
+                    Ui.Click(r, "查询");
+                    Ui.Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells["资源名称"].Value) == "A设备二"));
                 });
-                Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.ToString("MM-dd") + "',80");
+                Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.ToString("MM-dd") + "',0");
+                Put("h_p_Sc_WorkBillSortSumByMaterial", "20021,'A.M1','A产品一','AM-1','" + DateTime.Today.AddDays(1).ToString("MM-dd") + "',80");
                 Inside(() => Ui.Click(oWb, "产品"), r =>
                 {
                     DataGridView grd = Ui.Field<DataGridView>(r, "grdMain");
                     Ui.Pump(() => grd.Rows.Cast<DataGridViewRow>().Any(x => Convert.ToString(x.Cells[2].Value) == "A产品一"));
+                    Assert.Equal(new[] { "", "80" }, new[] { 4, 5 }.Select(j => Convert.ToString(grd.Rows[0].Cells[j].Value)));
                 });
 
                 // 删除 the selected task order
@@ -263,28 +269,11 @@ namespace APSM.Tests
         }
 
         // J5: by process plan, on the menu: filter dialog, 源单, 准备, 优先 (process plans written, 工序计划 loaded), 排程 (each
-        // process line saved; 刷新 shows it), 时间 (the time view and its dates), 锁定.
+        // process line saved, with the order's plan end date; 刷新 shows it), 时间 (the time view and its dates), 锁定, 删除.
         [Fact]
         public void J5_ProcessPlanWorkbench()
         {
-            BaseData();
-            Ui.Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20000 and 29999");
-            Ui.Sql("delete from h_v_Sc_ProcessPlanList where hicmointerid between 20000 and 29999");
-            Ui.Sql("delete from h_v_Sc_GetSource2 where HMaterID between 20000 and 29999");
-            Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
-            Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
-            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20301,1,20001,'AWO-P1','ASO-P1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
-            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20302,1,20001,'AWO-P2','ASO-P2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
-            Ui.Sql("insert into h_v_Sc_ProcessPlanList values(20311,1,20301,'AWO-P1',20021,'A.M1','A产品一','AM-1',20031,'APCS','个',20041,10,'A装配',20301,1,'3710','AWO-P1',0,0)");
-            Ui.Sql("insert into h_v_Sc_GetSource2 values(20021,20011,'A-R1','A机台一','机台',10,1,'')");
-            Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20300," + Day(8));
-            Put("h_p_Sc_ProcGetWorkSource", "20011,'A-R1','A机台一',100,100");
-            Put("h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(0) + ",8,8");
-            Put("h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(1) + ",8,8");
-
-            ThenDept(20001, "A装配车间");
-            Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
-            Ui.Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+            Sc_ProcAutoSortBill oWb = ProcessPlans(oPut, "20011,'A-R1','A机台一',100,100");
             DataGridView grdSourceBill = Ui.Field<DataGridView>(oWb, "grdSourceBill");
             DataGridView grdProcBill = Ui.Field<DataGridView>(oWb, "grdProcBill");
             DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
@@ -307,6 +296,7 @@ namespace APSM.Tests
             Ui.Click(oWb, "排程");
             DataGridViewRow oLine = grdMain.Rows[grdMain.RowCount - 1];
             Assert.Equal("A机台一", oLine.Cells[Sc_ProcAutoSortBill.HSecSourceNameCol].Value);
+            Assert.Equal(DateTime.Today.AddDays(5), Pub_Class.ClsPub.isDate(oLine.Cells[Sc_ProcAutoSortBill.HSecPlanEndDateCol].Value));
             Assert.Equal(new[] { "80", "20" }, new[] { oLine.Cells[Sc_ProcAutoSortBill.FixCols], oLine.Cells[Sc_ProcAutoSortBill.FixCols + 1] }.Select(c => Convert.ToString(c.Value)));
             DataTable oSaved = Ui.Rows("select m.HProcPlanInterID,m.HSourceID,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
             Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
@@ -324,7 +314,37 @@ namespace APSM.Tests
 
             Ui.Click(oWb, "刷新");
             Assert.Equal(new[] { "AWO-P1" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+
+            // 删除 the task order whose row header the user clicked
+            Ui.MouseClick(grdSourceBill, 0, -1);
+            Ui.ThenMessage();
+            Ui.Click(oWb, "删除");
+            Assert.Equal(0, grdSourceBill.RowCount);
             oWb.Close();
+        }
+
+        // The task orders AWO-P1 (100, with the process plan A装配) and AWO-P2 (40) of department A01, the resource sWorkSource
+        // (id, code, name, 剩余工时, 最大剩余工时) with 8 hours today and tomorrow; J5 opened from the menu with A01 filtered.
+        internal static Sc_ProcAutoSortBill ProcessPlans(List<string> oPut, string sWorkSource)
+        {
+            BaseData();
+            Ui.Sql("delete from h_v_K3_ICMOBillList_add where hmainid between 20000 and 29999");
+            Ui.Sql("delete from h_v_Sc_ProcessPlanList where hicmointerid between 20000 and 29999");
+            Ui.Sql("delete from h_v_Sc_GetSource2 where HMaterID between 20000 and 29999");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20001)");
+            Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20001");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20301,1,20001,'AWO-P1','ASO-P1',20021,'A.M1','A产品一','AM-1',20031,'个'," + Day(0) + "," + Day(5) + ",100,0,0,'','否',0,0)");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20302,1,20001,'AWO-P2','ASO-P2',20022,'A.M2','A产品二','AM-2',20031,'个'," + Day(0) + "," + Day(5) + ",40,0,0,'','否',0,0)");
+            Ui.Sql("insert into h_v_Sc_ProcessPlanList values(20311,1,20301,'AWO-P1',20021,'A.M1','A产品一','AM-1',20031,'APCS','个',20041,10,'A装配',20301,1,'3710','AWO-P1',0,0)");
+            Ui.Sql("insert into h_v_Sc_GetSource2 values(20021,20011,'A-R1','A机台一','机台',10,1,'')");
+            Put(oPut, "h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20300," + Day(8));
+            Put(oPut, "h_p_Sc_ProcGetWorkSource", sWorkSource);
+            Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(0) + ",8,8");
+            Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime_Proc", Day(1) + ",8,8");
+            ThenDept(20001, "A装配车间");
+            Sc_ProcAutoSortBill oWb = Ui.Open<Sc_ProcAutoSortBill>();
+            Ui.Pump(() => Ui.Field<TextBox>(oWb, "txtHDeptID").Text == "A装配车间");
+            return oWb;
         }
 
         // J7: 新增 in the month plan list: filter dialog, 源单, 准备, 优先, 预测 by the day's capacity (each line saved), 保存,

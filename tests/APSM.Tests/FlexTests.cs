@@ -392,7 +392,6 @@ namespace APSM.Tests
             Assert.Equal("合计", g.get_TextMatrix(g.Rows - 1, 0));
             Assert.Equal(dSum.ToString(), g.get_TextMatrix(g.Rows - 1, c));
 
-            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             Directory.CreateDirectory(Path.Combine(Pub_Class.ClsPub.AppPath, "Report"));
             File.WriteAllText(Path.Combine(Pub_Class.ClsPub.AppPath, "Report", oFrm.Name + ".grf"), "FlexPlanReport\n");
             string sOut = Path.Combine(Pub_Class.ClsPub.AppPath, "FlexPlanReport.txt");
@@ -400,11 +399,11 @@ namespace APSM.Tests
             Ui.Click(oFrm, "打印");
             Assert.StartsWith("模板\tFlexPlanReport", File.ReadAllText(sOut));
             File.Delete(sOut);
+            string sPreview = null;
+            Ui.Then(f => { sPreview = f.Text; f.Close(); });
             Ui.Click(oFrm, "预览");
             Assert.True(File.Exists(sOut));
-            Form oPreview = Application.OpenForms.Cast<Form>().Last();
-            Assert.Equal("打印预览 - FlexPlanReport", oPreview.Text);
-            oPreview.Close();
+            Assert.Equal("打印预览 - FlexPlanReport", sPreview);
 
             // the data rows and the totals row are drawn: dark text pixels below the header line
             using (System.Drawing.Bitmap oBmp = new System.Drawing.Bitmap(g.Width, g.Height))

@@ -15,7 +15,12 @@ namespace APSM.Tests
     {
         public ListTests()
         {
-            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
+            BaseData();
+        }
+
+        // the department, resources, material, unit and employee of the lines
+        internal static void BaseData()
+        {
             if (Scalar("select count(*) from Gy_Department where HItemID=10001") == "0")
             {
                 Ui.Sql("insert into Gy_Department(HItemID,HNumber,HName) values(10001,'L01','L一车间')",
@@ -227,13 +232,13 @@ namespace APSM.Tests
             frm.Close();
         }
 
-        // J10: 新增 → fill → 保存 in the change bill, then the list shows it; 单据, 审核/反审 and 删除
+        // J10: 新增 → fill → 保存 in the change bill, then the list shows it; 单据, 审核/反审 (refused and logged without the
+        // right, done with it) and 删除
         [Fact]
         public void J10_ChangeBillList()
         {
             Ui.Sql("delete from Gy_UserRight where HUserName='tester' and HRightName like 'Sc_ICMOSortChangeBill%'",
-                "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Edit')",
-                "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Check')");
+                "insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Edit')");
             Ui.Then(Query("备注", "=", "L-J10"));
             Sc_ICMOSortChangeBillList frm = Ui.Open<Sc_ICMOSortChangeBillList>();
             DataGridView grd = Ui.Field<DataGridView>(frm, "grdMain");
@@ -260,6 +265,11 @@ namespace APSM.Tests
             Ui.Click(frm, "单据");
             Assert.Equal(sNo, sShown);
 
+            Ui.Click(frm, "审核");
+            Assert.Equal("您没有[Sc_ICMOSortChangeBill_Check]的权限!", Ui.Messages.Last());
+            Assert.Equal("", Scalar("select ifnull(HChecker,'') from Sc_ICMOSortChangeBillMain where HBillNo='" + sNo + "'"));
+            Assert.Equal("False", Scalar("select HSuccess from Gy_SecurityLog where HUserName='tester' and HRightName='Sc_ICMOSortChangeBill_Check' order by HID desc"));
+            Ui.Sql("insert into Gy_UserRight(HUserName,HRightName) values('tester','Sc_ICMOSortChangeBill_Check')");
             Ui.Click(frm, "审核");
             Assert.Equal("审核成功!", Ui.Messages.Last());
             Assert.Equal("tester", Scalar("select HChecker from Sc_ICMOSortChangeBillMain where HBillNo='" + sNo + "'"));
@@ -312,10 +322,6 @@ namespace APSM.Tests
 
         private static string Report(string sName)
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("打印预览")).ToList())
-            {
-                f.Close();
-            }
             return File.ReadAllText(ReportFile(sName));
         }
 

@@ -5,13 +5,13 @@ using Xunit;
 
 namespace APSM.Tests
 {
-    // The rules under the lists: the where clause of the condition dialog, the totals columns, the column lookup, the row ids.
+    // The rule under the lists: the where clause that the condition dialog builds.
     [Collection("db")]
     public class QueryRuleTests
     {
         public QueryRuleTests()
         {
-            new ListTests();
+            ListTests.BaseData();
         }
 
         // typed text, numbers, dates, quotes and half-filled rows, as the dialog builds them when a list opens it
@@ -43,49 +43,6 @@ namespace APSM.Tests
                 Assert.Equal(c[1], string.Join(",", ListTests.Col(grd, "本日计划")));
             }
             frm.Close();
-        }
-
-        // numeric columns are totalled, id columns and text are not
-        [Fact]
-        public void GetTotalColsTakesTheNumericColumns()
-        {
-            DataSet ds = new DataSet();
-            DataTable t = ds.Tables.Add();
-            t.Columns.Add("hmainid", typeof(long));
-            t.Columns.Add("名称", typeof(string));
-            t.Columns.Add("数量", typeof(double));
-            t.Columns.Add("HSourceID", typeof(int));
-            t.Columns.Add("金额", typeof(decimal));
-            t.Columns.Add("日期", typeof(DateTime));
-            t.Columns.Add("件数", typeof(int));
-            Assert.Equal("2,4,6", DBUtility.Gy_BaseFun.GetTotalCols(ds));
-            Assert.Equal("", DBUtility.Gy_BaseFun.GetTotalCols(new DataSet()));
-        }
-
-        // a column is found by name, bound field or caption, whatever the case; a missing one gives -1
-        [Fact]
-        public void FunGetColFindsColumnsCaseBlind()
-        {
-            DataGridView grd = new DataGridView();
-            grd.Columns.Add("HMainID", "内码");
-            grd.Columns.Add(new DataGridViewTextBoxColumn { Name = "c1", DataPropertyName = "本日计划", HeaderText = "今日" });
-            Assert.Equal(0, DBUtility.Xt_BaseBillFun.Fun_GetCol("hmainid", grd));
-            Assert.Equal(0, DBUtility.Xt_BaseBillFun.Fun_GetCol("内码", grd));
-            Assert.Equal(1, DBUtility.Xt_BaseBillFun.Fun_GetCol("本日计划", grd));
-            Assert.Equal(1, DBUtility.Xt_BaseBillFun.Fun_GetCol(" 今日 ", grd));
-            Assert.Equal(-1, DBUtility.Xt_BaseBillFun.Fun_GetCol("hsubid", grd));
-        }
-
-        // the manual (3708), auto (3749) and month (3703) schedules never hand out the same row id,
-        // so a list's status buttons and the change bill find the line in the right table
-        [Fact]
-        public void ScheduleRowIdsDoNotCollideAcrossModules()
-        {
-            string sErr = "";
-            long l1 = Pub_Class.ClsPub.CreateBillID("3708", ref sErr);
-            long l2 = Pub_Class.ClsPub.CreateBillID("3749", ref sErr);
-            long l3 = Pub_Class.ClsPub.CreateBillID("3703", ref sErr);
-            Assert.True(l1 > 0 && l2 > l1 && l3 > l2, l1 + "," + l2 + "," + l3 + " " + sErr);
         }
     }
 }

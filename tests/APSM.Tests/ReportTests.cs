@@ -29,7 +29,8 @@ namespace APSM.Tests
             oFrm.Close();
         }
 
-        // J11: 部门 and 日期 list the department's resources; 保存 writes one close line per resource, stamped where confirmed.
+        // J11: 部门 and 日期 list the department's resources (a department picked after another lists only its own); 保存
+        // writes one close line per resource, stamped where confirmed.
         [Fact]
         public void CloseBillSavesTheDepartmentsResources()
         {
@@ -37,11 +38,19 @@ namespace APSM.Tests
                 "insert into Gy_WorkCenter(HItemID,HNumber,HName,HDeptID) values(40011,'R11.1','R中心11',40011)",
                 "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40011,'R-S11A','R机台A',40011)",
                 "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40012,'R-S11B','R机台B',40011)",
-                "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40013,'R-S11C','R机台C',0)");
+                "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40013,'R-S11C','R机台C',0)",
+                "insert into Gy_Department(HItemID,HNumber,HName) values(40014,'R14','R车间14')",
+                "insert into Gy_WorkCenter(HItemID,HNumber,HName,HDeptID) values(40014,'R14.1','R中心14',40014)",
+                "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40014,'R-S14A','R机台D',40014)",
+                "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40015,'R-S14B','R机台E',40014)",
+                "insert into Gy_Source(HItemID,HNumber,HName,HCenterID) values(40016,'R-S14C','R机台F',40014)");
             Sc_ICMOSortCloseBill oFrm = Ui.Open<Sc_ICMOSortCloseBill>();
             DataGridView grd = Ui.Field<DataGridView>(oFrm, "grdMain");
             Ui.Pump(() => grd.ColumnCount == 8);
             Ui.Field<DateTimePicker>(oFrm, "dtpHDate").Value = new DateTime(2026, 3, 5);
+            Ui.Then(f => Pick(f, "R14"));
+            Ui.Field<Button>(oFrm, "cmdHDeptID").PerformClick();
+            Assert.Equal(new[] { "R机台D", "R机台E", "R机台F" }, Column(grd, "生产资源名称"));
             Ui.Then(f => Pick(f, "R11"));
             Ui.Field<Button>(oFrm, "cmdHDeptID").PerformClick();
             Assert.Equal("R车间11", Ui.Field<TextBox>(oFrm, "txtHDeptID").Text);
@@ -55,7 +64,7 @@ namespace APSM.Tests
                 Assert.Equal(new[] { "单据存盘完毕!" }, Ui.Messages);
             }
             Assert.Equal(new[] { "40011|3733|2026-03-05 00:00:00|tester|", "40012|3733|2026-03-05 00:00:00||R待修" },
-                Lines(Ui.Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID=40011 order by HSourceID")));
+                Lines(Ui.Rows("select HSourceID,HBillType,HDate,HMaker,HRemark from Sc_ICMOSortCloseBillMain where HDeptID in (40011,40014) order by HSourceID")));
             oFrm.Close();
         }
 
@@ -286,7 +295,7 @@ namespace APSM.Tests
             oFrm.Close();
         }
 
-        // J25: the process progress of the task order.
+        // J25: the process progress of the task order; the totals row keeps its caption over the numeric first column.
         [Fact]
         public void ProcessPlanReportQueriesTheTaskOrder()
         {
@@ -299,6 +308,7 @@ namespace APSM.Tests
             Assert.Equal("40052", Ui.LastArgs("h_p_Sc_ICMOProcessPlanReport"));
             Assert.Equal(new[] { "R下料", "R焊接" }, Column(grd, "工序"));
             Assert.Equal("70", SumOf(oFrm, grd, "完工数量"));
+            Assert.Equal("合计", SumOf(oFrm, grd, "工序号"));
             oFrm.Close();
         }
 
@@ -393,7 +403,6 @@ namespace APSM.Tests
         // Prints through the template sTmp.grf (first line sName) with each button, and returns the stand-in's output.
         private static string Report(Form oFrm, string sTmp, string sName, params string[] sButtons)
         {
-            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             Directory.CreateDirectory(Path.Combine(ClsPub.AppPath, "Report"));
             File.WriteAllText(Path.Combine(ClsPub.AppPath, "Report", sTmp + ".grf"), sName + "\n");
             string sOut = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sName + ".txt");
@@ -402,10 +411,6 @@ namespace APSM.Tests
                 File.Delete(sOut);
                 Ui.Click(oFrm, sButton);
                 Ui.Pump(() => File.Exists(sOut));
-            }
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("打印预览")).ToArray())
-            {
-                f.Close();
             }
             return File.ReadAllText(sOut);
         }

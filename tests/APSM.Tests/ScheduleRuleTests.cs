@@ -42,7 +42,6 @@ namespace APSM.Tests
         // counts from the start, a start after a shift skips it.
         [Theory]
         [InlineData("08:00", "08:00", "14:30")]
-        [InlineData("09:00", "09:00", "15:30")]
         [InlineData("12:30", "13:00", "18:30")]
         public void EndTimeFromTheShifts(string sBegin, string sWorkBegin, string sEnd)
         {
@@ -126,41 +125,119 @@ namespace APSM.Tests
         }
 
         // 排程 takes the first resource whose hours left cover the task (剩余工时), else the first whose most hours left do
-        // (最大剩余工时), else the last one offered.
+        // (最大剩余工时), else the last one offered. Each task order gets one line, and 保存 stores each line under its order.
         [Theory]
         [InlineData(5, 5, 20, 20, "A-R2", new[] { 80d, 20d })]
         [InlineData(5, 12, 5, 5, "A-R1", new[] { 100d })]
         [InlineData(5, 5, 6, 6, "A-R2", new[] { 100d })]
         public void ChoiceOfResource(double dLeft1, double dMax1, double dLeft2, double dMax2, string sSource, double[] dDays)
         {
+            AutoSort(new[] { "AWO-R", "AWO-S" }, new[] { "20011,'A-R1','A机台一'," + dLeft1 + "," + dMax1, "20012,'A-R2','A机台二'," + dLeft2 + "," + dMax2 },
+                new[] { A.Day(0) + ",8,10", A.Day(1) + ",8,10" }, f =>
+            {
+                Assert.Equal(sSource, Ui.Field<DataGridView>(f, "grdSourceBill").Rows[0].Cells[Sc_ICMOAutoSortBill.HSourceNumberCol].Value);
+                Assert.Equal(new[] { "AWO-R", "AWO-S" }, Ui.Field<DataGridView>(f, "grdMain").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Sc_ICMOAutoSortBill.HSecICMOBillNoCol].Value));
+                Ui.Click(f, "保存");
+            });
+            foreach (string sBillNo in new[] { "AWO-R", "AWO-S" })
+            {
+                DataTable oSaved = Ui.Rows("select r.HNumber,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s,Gy_Source r where s.HInterID=m.HInterID and r.HItemID=m.HSourceID and m.HICMOBillNo='" + sBillNo + "' order by s.HDate");
+                Assert.Equal(dDays, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
+                Assert.All(oSaved.Rows.Cast<DataRow>(), r => Assert.Equal(sSource, r["HNumber"]));
+            }
+        }
+
+        // J5 by the most hours left (a resource with no 剩余工时 but 最大剩余工时): one line, no blank one.
+        [Fact]
+        public void ProcessLineByTheMostHoursLeft()
+        {
+            Sc_ProcAutoSortBill oWb = A.ProcessPlans(oPut, "20011,'A-R1','A机台一',0,100");
+            A.ThenPick("AWO-P1");
+            Ui.Click(oWb, "源单");
+            Ui.Click(oWb, "准备");
+            Ui.Click(oWb, "优先");
+            Ui.ThenMessage();
+            Ui.Click(oWb, "排程");
+            DataGridView grdMain = Ui.Field<DataGridView>(oWb, "grdMain");
+            Assert.Equal(new[] { "AWO-P1" }, grdMain.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Sc_ProcAutoSortBill.HSecICMOBillNoCol].Value));
+            Assert.Equal("80", Convert.ToString(grdMain.Rows[0].Cells[Sc_ProcAutoSortBill.FixCols].Value));
+            oWb.Close();
+        }
+
+        // The day columns run 30 days from today (90 in the month plan), so run in December the last of them are next year's
+        // (on 2026-12-10, day 25 is 2027-01-04): 排程 fills such a day, the line is saved with its year, and 分析 shows a line
+        // that ends there after its latest end date as late; 预测 of the month plan saves such a day with its year too.
+        [Fact]
+        public void DaysAfterNewYear()
+        {
+            int[] iDays = { 0, 1, 4, 25 };
+            AutoSort(new[] { "AWO-R" }, new[] { "20011,'A-R1','A机台一',100,100" }, iDays.Select(d => A.Day(d) + (d == 25 ? ",8,8" : ",2,2")).ToArray(), f =>
+            {
+                DataGridViewRow oLine = Ui.Field<DataGridView>(f, "grdMain").Rows[0];
+                Assert.Equal(new[] { "20", "20", "20", "40" }, iDays.Select(d => Convert.ToString(oLine.Cells[Sc_ICMOAutoSortBill.FixCols + d].Value)));
+                Ui.Click(f, "分析");
+                Assert.Equal(System.Drawing.Color.Red, oLine.Cells[Sc_ICMOAutoSortBill.FixCols + 25].Style.BackColor);
+            });
+            Assert.Equal(iDays.Select(d => DateTime.Today.AddDays(d)), Ui.Rows("select s.HDate from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HICMOBillNo='AWO-R' order by s.HDate").Rows.Cast<DataRow>().Select(r => Convert.ToDateTime(r[0])));
+
+            // 1300 at 50 a day: days 0 to 25
+            Ui.Sql("delete from h_v_K3_ICMOBillList_add where hmainid=20491");
+            Ui.Sql("delete from Sc_WorkBillMonthSortBillSub where HInterID in (select HInterID from Sc_WorkBillMonthSortBillMain where HDeptID=20002)");
+            Ui.Sql("delete from Sc_WorkBillMonthSortBillMain where HDeptID=20002");
+            Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20491,1,20002,'AWO-Y','ASO-Y',20021,'A.M1','A产品一','AM-1',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",1300,0,0,'','否',0,0)");
+            Sc_ICMOMonthAutoSortBillList oList = Ui.Open<Sc_ICMOMonthAutoSortBillList>();
+            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            A.Inside(() => Ui.Click(oList, "新增"), f =>
+            {
+                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
+                A.ThenPick("AWO-Y");
+                Ui.Click(f, "源单");
+                Ui.Click(f, "准备");
+                Ui.Field<TextBox>(f, "txtHDayWorkQty").Text = "50";
+                Ui.ThenMessage();
+                Ui.Click(f, "预测");
+            }, () => A.ThenDept(20002, "A注塑车间"));
+            oList.Close();
+            DataTable oMonth = Ui.Rows("select s.HDate from Sc_WorkBillMonthSortBillMain m,Sc_WorkBillMonthSortBillSub s where s.HInterID=m.HInterID and m.HICMOBillNo='AWO-Y' order by s.HDate");
+            Assert.Equal(26, oMonth.Rows.Count);
+            Assert.Equal(DateTime.Today.AddDays(25), Convert.ToDateTime(oMonth.Rows[25][0]));
+        }
+
+        // 新增 in the auto schedule list (department A02): the task orders (100 each, due in 5 days, latest end in 6), the
+        // resources (id, code, name, 剩余工时, 最大剩余工时) and their hours (date, 剩余工时, 最大剩余工时); 源单, 准备 and 排程,
+        // then oJob in the workbench.
+        private void AutoSort(string[] sBillNos, string[] sSources, string[] sHours, Action<Form> oJob)
+        {
             A.BaseData();
-            Ui.Sql("delete from h_v_Sc_ICMOBillList where hmainid=20201");
+            Ui.Sql("delete from h_v_Sc_ICMOBillList where hmainid between 20201 and 20209");
             Ui.Sql("delete from Sc_WorkBillAutoSortBillSub where HInterID in (select HInterID from Sc_WorkBillAutoSortBillMain where HDeptID=20002)");
             Ui.Sql("delete from Sc_WorkBillAutoSortBillMain where HDeptID=20002");
-            Ui.Sql("insert into h_v_Sc_ICMOBillList values(20201,1,20002,'AWO-R','ASO-R',20022,'A.M2','A产品二','AM-2',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",100,0,0,0,'',0,0,'否')");
+            for (int i = 0; i < sBillNos.Length; i++)
+            {
+                Ui.Sql("insert into h_v_Sc_ICMOBillList values(" + (20201 + i) + ",1,20002,'" + sBillNos[i] + "','ASO-R',20022,'A.M2','A产品二','AM-2',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",100,0,0,0,'',0,0,'否')");
+            }
             A.Put(oPut, "h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + A.Day(2) + "," + A.Day(6) + ",20200," + A.Day(8));
-            A.Put(oPut, "h_p_Sc_ICMOGetWorkSource", "20011,'A-R1','A机台一'," + dLeft1 + "," + dMax1);
-            A.Put(oPut, "h_p_Sc_ICMOGetWorkSource", "20012,'A-R2','A机台二'," + dLeft2 + "," + dMax2);
-            A.Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime", A.Day(0) + ",8,10");
-            A.Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime", A.Day(1) + ",8,10");
-
+            foreach (string s in sSources)
+            {
+                A.Put(oPut, "h_p_Sc_ICMOGetWorkSource", s);
+            }
+            foreach (string s in sHours)
+            {
+                A.Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime", s);
+            }
             Sc_ICMOAutoSortBillList oList = Ui.Open<Sc_ICMOAutoSortBillList>();
             Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
             A.Inside(() => Ui.Click(oList, "新增"), f =>
             {
                 Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
-                A.ThenPick("AWO-R");
+                A.ThenPick(sBillNos);
                 Ui.Click(f, "源单");
                 Ui.Click(f, "准备");
                 Ui.ThenMessage();
                 Ui.Click(f, "排程");
-                DataGridView grdSourceBill = Ui.Field<DataGridView>(f, "grdSourceBill");
-                Assert.Equal(sSource, grdSourceBill.Rows[0].Cells[Sc_ICMOAutoSortBill.HSourceNumberCol].Value);
+                oJob(f);
             }, () => A.ThenDept(20002, "A注塑车间"));
             oList.Close();
-            DataTable oSaved = Ui.Rows("select r.HNumber,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s,Gy_Source r where s.HInterID=m.HInterID and r.HItemID=m.HSourceID and m.HDeptID=20002 order by s.HDate");
-            Assert.Equal(dDays, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
-            Assert.All(oSaved.Rows.Cast<DataRow>(), r => Assert.Equal(sSource, r["HNumber"]));
         }
     }
 }

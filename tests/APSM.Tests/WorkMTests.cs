@@ -19,7 +19,6 @@ namespace APSM.Tests
         public WorkMTests()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
-            Environment.SetEnvironmentVariable("APSM_NOMODAL", "1");
             Ui.Messages.Clear();
             Ui.Start();
         }
@@ -80,18 +79,19 @@ namespace APSM.Tests
             Assert.Equal("50301|WORK050302|50001|10|50011|50061|2026-06-01 00:00:00|2026-06-08 00:00:00|50051|2|50001|W-SO-50001",
                 Row("select FInterID,FBillNo,FItemID,FQty,FUnitID,FWorkShop,FPlanCommitDate,FPlanFinishDate,FOrderInterID,FSourceEntryID,FPlanOrderInterID,FMTONo from ICMO where FInterID=50301"));
 
-            // 自制件: the BOM children, quantity = child/BOM * order quantity; only the ticked one becomes a task order
+            // 自制件: the BOM children, quantity = child/BOM * order quantity (2/4 and 6/4 of 10, divided as decimals); only
+            // the ticked one becomes a task order
             Ui.Then(f =>
             {
                 DataGridView g = Ui.All<DataGridView>(f).First();
                 Assert.Equal(new[] { "W-M-50002", "W-M-50003" }, Col(g, "物料代码"));
-                Assert.Equal(new[] { 30.0, 20.0 }, g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["数量"].Value)));
+                Assert.Equal(new[] { 5.0, 15.0 }, g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["数量"].Value)));
                 g.Rows[1].Cells["选择"].Value = true;
                 Later(f, "cmdOK");
             });
             Ui.Click(oFrm, "自制件");
             Assert.Equal("任务单号：WORK050304，保存完毕！", Ui.Messages.Last());
-            Assert.Equal("50003|20|50001|50051", Row("select FItemID,FQty,FPlanOrderInterID,FOrderInterID from ICMO where FInterID=50303"));
+            Assert.Equal("50003|15|50001|50051", Row("select FItemID,FQty,FPlanOrderInterID,FOrderInterID from ICMO where FInterID=50303"));
 
             // 采购 and 委外: a purchase requisition, business type 12510 / 12511
             Ui.Then(f =>
@@ -405,8 +405,8 @@ namespace APSM.Tests
                 + "(50002,1,'W-PL-50002','2026-06-20 00:00:00','W-SO-50002',1,50052,50004,'W-P-4','W产品二','M2','个',5,50061,'W车间',50071,'W张三')");
             Ui.Sql("insert into ICMrpResult(FInterID,FBillNo,FCloseType) values(50001,'W-PL-50001',-1),(50002,'W-PL-50002',1)");
             Ui.Sql("insert into t_ICItem(FItemID,FNumber,FName,FUnitID) values(50001,'W-P-1','W产品一',50011),(50002,'W-M-50002','W料二',50012),(50003,'W-M-50003','W料三',50013)");
-            Ui.Sql("insert into ICBOM(FInterID,FBOMNumber,FItemID,FQty,FUseStatus) values(50001,'W-BOM-1',50001,2,1072),(50002,'W-BOM-OLD',50001,1,1073)");
-            Ui.Sql("insert into ICBOMChild(FInterID,FEntryID,FItemID,FQty) values(50001,1,50002,6),(50001,2,50003,4),(50002,1,50003,9)");
+            Ui.Sql("insert into ICBOM(FInterID,FBOMNumber,FItemID,FQty,FUseStatus) values(50001,'W-BOM-1',50001,4,1072),(50002,'W-BOM-OLD',50001,1,1073)");
+            Ui.Sql("insert into ICBOMChild(FInterID,FEntryID,FItemID,FQty) values(50001,1,50002,2),(50001,2,50003,6),(50002,1,50003,9)");
             WorkUser();
         }
 

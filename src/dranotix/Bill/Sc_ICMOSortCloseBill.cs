@@ -107,6 +107,7 @@ namespace APSM
 
         private void initGrid()
         {           
+            grdMain.Rows.Clear();
             grdMain.ColumnCount = 7;
             this.Text = this.ModCaption;
 

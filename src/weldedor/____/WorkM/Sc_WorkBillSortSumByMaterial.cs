@@ -205,9 +205,9 @@ namespace APSM
                             }
                             
                         }
-                        else
+                        else if (iHMat == ClsPub.isLong(ds.Tables[0].Rows[iRec]["HMaterID"]))
                         {
-                            grdMain.Rows[iRec].Cells[k].Value = "";
+                            grdMain.Rows[iRow].Cells[k].Value = "";
                         }
                         break;
                     }
