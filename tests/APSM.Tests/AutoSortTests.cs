@@ -361,11 +361,8 @@ namespace APSM.Tests
             Put("h_p_Sc_GetInfoByICMOBillNo", "10,3,1," + Day(2) + "," + Day(6) + ",20400," + Day(8));
             string sSaved = "select m.HICMOBillNo,s.HQty from Sc_WorkBillMonthSortBillMain m,Sc_WorkBillMonthSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20002 order by m.HICMOBillNo,s.HDate";
 
-            Sc_ICMOMonthAutoSortBillList oList = Ui.Open<Sc_ICMOMonthAutoSortBillList>();
-            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
-            Inside(() => Ui.Click(oList, "新增"), f =>
+            NewForA02<Sc_ICMOMonthAutoSortBillList>(f =>
             {
-                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
                 DataGridView grdSourceBill = Ui.Field<DataGridView>(f, "grdSourceBill");
                 DataGridView grdMain = Ui.Field<DataGridView>(f, "grdMain");
                 ThenPick("AWO-M1", "AWO-M2");
@@ -408,6 +405,18 @@ namespace APSM.Tests
                 Ui.ThenMessage();
                 Ui.Click(f, "删除");
                 Assert.Equal(new[] { "AWO-M1" }, Col(grdSourceBill, Sc_ICMOMonthAutoSortBill.HICMOBillNoCol));
+            });
+        }
+
+        // 新增 in a schedule list (J3 or J6) opens its workbench; its filter dialog gets department A02, then oJob runs there.
+        internal static void NewForA02<TList>(Action<Form> oJob) where TList : Form
+        {
+            TList oList = Ui.Open<TList>();
+            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
+            Inside(() => Ui.Click(oList, "新增"), f =>
+            {
+                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
+                oJob(f);
             }, () => ThenDept(20002, "A注塑车间"));
             oList.Close();
         }

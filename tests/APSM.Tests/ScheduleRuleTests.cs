@@ -185,19 +185,15 @@ namespace APSM.Tests
             Ui.Sql("delete from Sc_WorkBillMonthSortBillSub where HInterID in (select HInterID from Sc_WorkBillMonthSortBillMain where HDeptID=20002)");
             Ui.Sql("delete from Sc_WorkBillMonthSortBillMain where HDeptID=20002");
             Ui.Sql("insert into h_v_K3_ICMOBillList_add values(20491,1,20002,'AWO-Y','ASO-Y',20021,'A.M1','A产品一','AM-1',20031,'个'," + A.Day(0) + "," + A.Day(5) + ",1300,0,0,'','否',0,0)");
-            Sc_ICMOMonthAutoSortBillList oList = Ui.Open<Sc_ICMOMonthAutoSortBillList>();
-            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
-            A.Inside(() => Ui.Click(oList, "新增"), f =>
+            A.NewForA02<Sc_ICMOMonthAutoSortBillList>(f =>
             {
-                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
                 A.ThenPick("AWO-Y");
                 Ui.Click(f, "源单");
                 Ui.Click(f, "准备");
                 Ui.Field<TextBox>(f, "txtHDayWorkQty").Text = "50";
                 Ui.ThenMessage();
                 Ui.Click(f, "预测");
-            }, () => A.ThenDept(20002, "A注塑车间"));
-            oList.Close();
+            });
             DataTable oMonth = Ui.Rows("select s.HDate from Sc_WorkBillMonthSortBillMain m,Sc_WorkBillMonthSortBillSub s where s.HInterID=m.HInterID and m.HICMOBillNo='AWO-Y' order by s.HDate");
             Assert.Equal(26, oMonth.Rows.Count);
             Assert.Equal(DateTime.Today.AddDays(25), Convert.ToDateTime(oMonth.Rows[25][0]));
@@ -225,19 +221,15 @@ namespace APSM.Tests
             {
                 A.Put(oPut, "h_p_Sc_ICMOGetWorkSourceTime", s);
             }
-            Sc_ICMOAutoSortBillList oList = Ui.Open<Sc_ICMOAutoSortBillList>();
-            Ui.Pump(() => !Ui.Field<Timer>(oList, "timer2").Enabled);
-            A.Inside(() => Ui.Click(oList, "新增"), f =>
+            A.NewForA02<Sc_ICMOAutoSortBillList>(f =>
             {
-                Ui.Pump(() => Ui.Field<TextBox>(f, "txtHDeptID").Text == "A注塑车间");
                 A.ThenPick(sBillNos);
                 Ui.Click(f, "源单");
                 Ui.Click(f, "准备");
                 Ui.ThenMessage();
                 Ui.Click(f, "排程");
                 oJob(f);
-            }, () => A.ThenDept(20002, "A注塑车间"));
-            oList.Close();
+            });
         }
     }
 }
