@@ -10,6 +10,7 @@ dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 "$db" "$@" > /tmp/a
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 until grep -q listening /tmp/apsm-sqlserver.log; do kill -0 $server || { cat /tmp/apsm-sqlserver.log; exit 1; }; sleep 0.2; done
+export LANG=zh_CN.UTF-8   # the culture that the screens are written for (short dates yyyy/M/d)
 if [ -z "${DISPLAY:-}" ]; then
     xvfb-run -a -s "-screen 0 1280x800x24" mono bin/Debug/net48/APSM.exe
 else

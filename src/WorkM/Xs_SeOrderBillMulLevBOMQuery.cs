@@ -460,6 +460,7 @@ namespace WorkM
             column.TrueValue = true;
             column.FalseValue = false;
             column.DataPropertyName = "IsChecked";
+            column.ReadOnly = true;
             this.grdSub.Columns.Add(column);
             this.HQtyCol = this.Fun_GetColSub("申请数量");
             this.HCheckCol = this.grdSub.ColumnCount - 1;

@@ -448,12 +448,23 @@ namespace APSM.Tests
                 Assert.Equal("10", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day].Value));
                 Assert.Equal("0", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day - 1].Value));
 
-                grd.Rows[iRow].Cells[dMonday.Day].Value = "6";
-                Ui.Call(f, "grd_CellEndEdit", grd, new DataGridViewCellEventArgs(dMonday.Day, iRow));
+                Ui.Type(grd, iRow, dMonday.Day, "6");
                 DataTable oShift = Ui.Rows("select HDate,HOverTimes from Gy_PlanShifts where HSourceID=20012");
                 Assert.Equal(dMonday, Convert.ToDateTime(oShift.Rows[0]["HDate"]));
                 Assert.Equal(6d, Convert.ToDouble(oShift.Rows[0]["HOverTimes"]));
                 Assert.Equal("6", Convert.ToString(grd.Rows[iRow].Cells[dMonday.Day].Value));
+                // the day numbers, the month column and February's 30th take no typing: no crash, no day saved
+                Ui.Type(grd, 0, 5, "5");
+                Ui.Type(grd, iRow, 0, "5");
+                Ui.Type(grd, 3, 30, "5");
+                Assert.Equal(1, Ui.Rows("select * from Gy_PlanShifts where HSourceID=20012").Rows.Count);
+                // the next year shows its own days: Sundays 0, the other days the resource's 10 hours
+                ComboBox cmbYear = Ui.Field<ComboBox>(f, "cmbYear");
+                cmbYear.SelectedIndex = 4;
+                for (DateTime d = new DateTime(DateTime.Today.Year + 1, 3, 1); d.Month == 3; d = d.AddDays(1))
+                {
+                    Assert.Equal(d.DayOfWeek == DayOfWeek.Sunday ? "0" : "10", Convert.ToString(grd.Rows[iRow].Cells[d.Day].Value));
+                }
 
                 Inside(() => Ui.Click(f, "修改"), d =>
                 {

@@ -142,6 +142,17 @@ namespace APSM.Tests
             Application.DoEvents();
         }
 
+        // Typing into a cell: the grid edits it unless it is read-only, takes the text and ends the edit.
+        public static void Type(DataGridView grd, int iRow, int iCol, string sText)
+        {
+            grd.CurrentCell = grd.Rows[iRow].Cells[iCol];
+            if (grd.BeginEdit(true))
+            {
+                grd.EditingControl.Text = sText;
+                grd.EndEdit();
+            }
+        }
+
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection oItems)
         {
             foreach (ToolStripItem i in oItems)

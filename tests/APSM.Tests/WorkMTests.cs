@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -194,10 +195,12 @@ namespace APSM.Tests
             Ui.Click(oFrm, "采购");
             Assert.Equal("没有选择需要采购的物料！", Ui.Messages.Last());
             // only a purchased part (herpclsid 1) can be ticked
-            Tick(oFrm, sub, 0);
-            Tick(oFrm, sub, 1);
+            Ui.MouseClick(sub, 0, sub.Columns["cb_check"].Index);
+            Ui.MouseClick(sub, 1, sub.Columns["cb_check"].Index);
             Assert.Equal(true, sub.Rows[0].Cells["cb_check"].Value);
             Assert.NotEqual(true, sub.Rows[1].Cells["cb_check"].Value);
+            // each box shows what 采购 will write
+            Assert.Equal(new[] { true, false }, new[] { 0, 1 }.Select(i => Ticked(sub, i, sub.Columns["cb_check"].Index)));
             sub.Rows[0].Cells["申请数量"].Value = 25;
             Ui.Click(oFrm, "采购");
             Assert.Equal("物料代码：W-M-50002申请数量不能大于未申请数量！", Ui.Messages.Last());
@@ -469,11 +472,17 @@ namespace APSM.Tests
             g.CurrentCell = g.Rows[iRow].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
         }
 
-        private static void Tick(Form oFrm, DataGridView g, int iRow)
+        // Whether the grid paints this cell's box ticked: black pixels in the middle of the box.
+        private static bool Ticked(DataGridView g, int iRow, int iCol)
         {
-            int iCol = g.Columns["cb_check"].Index;
-            g.CurrentCell = g.Rows[iRow].Cells[iCol];
-            Ui.Call(oFrm, "grdSub_CellClick", g, new DataGridViewCellEventArgs(iCol, iRow));
+            Rectangle r = g.GetCellDisplayRectangle(iCol, iRow, false);
+            using (Bitmap b = new Bitmap(g.Width, g.Height))
+            {
+                g.DrawToBitmap(b, new Rectangle(0, 0, g.Width, g.Height));
+                Point c = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+                return Enumerable.Range(0, 49).Select(k => b.GetPixel(c.X + k % 7 - 3, c.Y + k / 7 - 3))
+                    .Any(p => p.R + p.G + p.B < 150);
+            }
         }
 
         private static string[] Col(DataGridView g, string sCol)

@@ -272,13 +272,30 @@ namespace APSM
             grd.AllowUserToAddRows = false;
             grd.ColumnCount = 32;
             grd.RowCount = 24;
+            grd.Columns[0].Width = 60;
+            grd.Columns[0].ReadOnly = true;
+            for (int col = 1; col <= 31; col++)
+            {
+                grd.Columns[col].Width = 30;
+                grd.Columns[col].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
             for (int index = 0; index <= 22; index += 2)
             {
+                int iDays = DateTime.DaysInMonth(iYear, index / 2 + 1);
+                grd.Rows[index].ReadOnly = true;
+                grd.Rows[index].DefaultCellStyle.BackColor = Color.LightGray;
                 grd.Rows[index].Cells[0].Value = Convert.ToString(index / 2 + 1) + "月";
+                grd.Rows[index + 1].Cells[0].Value = "工时";
                 for (int col = 1; col <= 31; col++)
                 {
-                    grd.Rows[index].Cells[col].Value = col <= DateTime.DaysInMonth(iYear, index / 2 + 1) ? col.ToString() : "";
+                    grd.Rows[index].Cells[col].Value = col <= iDays ? col.ToString() : "";
+                    grd.Rows[index + 1].Cells[col].Value = "";
+                    grd.Rows[index + 1].Cells[col].ReadOnly = col > iDays;
                 }
+            }
+            if (CurNode.Name != "")
+            {
+                Display();
             }
         }
 
