@@ -406,20 +406,8 @@ namespace APSM.Tests
             Assert.Equal("打印预览 - FlexPlanReport", sPreview);
 
             // the data rows and the totals row are drawn: dark text pixels below the header line
-            using (System.Drawing.Bitmap oBmp = new System.Drawing.Bitmap(g.Width, g.Height))
-            {
-                g.DrawToBitmap(oBmp, new System.Drawing.Rectangle(0, 0, g.Width, g.Height));
-                int n = 0;
-                for (int y = 22; y < 75; y++)
-                {
-                    for (int x = 0; x < Math.Min(500, g.Width); x++)
-                    {
-                        System.Drawing.Color p = oBmp.GetPixel(x, y);
-                        n += p.R + p.G + p.B < 200 ? 1 : 0;
-                    }
-                }
-                Assert.True(n > 300, "dark pixels: " + n);
-            }
+            int n = Ui.DarkPixels(g, System.Drawing.Rectangle.FromLTRB(0, 22, Math.Min(500, g.Width), 75), 200);
+            Assert.True(n > 300, "dark pixels: " + n);
             oFrm.Close();
         }
     }

@@ -153,6 +153,25 @@ namespace APSM.Tests
             }
         }
 
+        // The dark pixels (R+G+B under iDark) of a part of the control, as the control draws itself.
+        public static int DarkPixels(Control c, System.Drawing.Rectangle r, int iDark)
+        {
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(c.Width, c.Height))
+            {
+                c.DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, c.Width, c.Height));
+                int n = 0;
+                for (int y = r.Top; y < r.Bottom; y++)
+                {
+                    for (int x = r.Left; x < r.Right; x++)
+                    {
+                        System.Drawing.Color p = b.GetPixel(x, y);
+                        n += p.R + p.G + p.B < iDark ? 1 : 0;
+                    }
+                }
+                return n;
+            }
+        }
+
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection oItems)
         {
             foreach (ToolStripItem i in oItems)

@@ -476,13 +476,7 @@ namespace APSM.Tests
         private static bool Ticked(DataGridView g, int iRow, int iCol)
         {
             Rectangle r = g.GetCellDisplayRectangle(iCol, iRow, false);
-            using (Bitmap b = new Bitmap(g.Width, g.Height))
-            {
-                g.DrawToBitmap(b, new Rectangle(0, 0, g.Width, g.Height));
-                Point c = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-                return Enumerable.Range(0, 49).Select(k => b.GetPixel(c.X + k % 7 - 3, c.Y + k / 7 - 3))
-                    .Any(p => p.R + p.G + p.B < 150);
-            }
+            return Ui.DarkPixels(g, new Rectangle(r.X + r.Width / 2 - 3, r.Y + r.Height / 2 - 3, 7, 7), 150) > 0;
         }
 
         private static string[] Col(DataGridView g, string sCol)
