@@ -204,7 +204,7 @@ namespace Pub_Class
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             string sModName = "HInterID";
-            DataSet ds = oCn.RunProcReturn("select HMaxID from Gy_BillID where HModName='" + sModName + "'", "Gy_BillID", ref sErr);
+            DataSet ds = oCn.RunProcReturn("update Gy_BillID set HMaxID=HMaxID+1 output inserted.HMaxID where HModName='" + sModName + "'", "Gy_BillID", ref sErr);
             if (ds == null)
             {
                 return 0;
@@ -218,8 +218,7 @@ namespace Pub_Class
             }
             else
             {
-                lID = isLong(ds.Tables[0].Rows[0]["HMaxID"]) + 1;
-                sSql = "update Gy_BillID set HMaxID=" + lID.ToString() + " where HModName='" + sModName + "'";
+                return isLong(ds.Tables[0].Rows[0]["HMaxID"]);
             }
             return oCn.RunProcReturn(sSql, "Gy_BillID", ref sErr) == null ? 0 : lID;
         }
@@ -229,7 +228,7 @@ namespace Pub_Class
         {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             string sBillType = isStrNull(BillType).Replace("'", "''");
-            DataSet ds = oCn.RunProcReturn("select HPrefix,HMaxNo from Gy_BillCode where HBillType='" + sBillType + "'", "Gy_BillCode", ref sErr);
+            DataSet ds = oCn.RunProcReturn(bUpdate ? "update Gy_BillCode set HMaxNo=HMaxNo+1 output inserted.HPrefix,inserted.HMaxNo where HBillType='" + sBillType + "'" : "select HPrefix,HMaxNo from Gy_BillCode where HBillType='" + sBillType + "'", "Gy_BillCode", ref sErr);
             if (ds == null)
             {
                 return "";
@@ -243,10 +242,10 @@ namespace Pub_Class
                 {
                     sPrefix = isStrNull(ds.Tables[0].Rows[0]["HPrefix"]).Trim();
                 }
-                lNo = isLong(ds.Tables[0].Rows[0]["HMaxNo"]) + 1;
+                lNo = isLong(ds.Tables[0].Rows[0]["HMaxNo"]) + (bUpdate ? 0 : 1);
                 sSql = "update Gy_BillCode set HMaxNo=" + lNo.ToString() + " where HBillType='" + sBillType + "'";
             }
-            if (bUpdate && oCn.RunProcReturn(sSql, "Gy_BillCode", ref sErr) == null)
+            if (bUpdate && ds.Tables[0].Rows.Count == 0 && oCn.RunProcReturn(sSql, "Gy_BillCode", ref sErr) == null)
             {
                 return "";
             }

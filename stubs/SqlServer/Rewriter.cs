@@ -1,6 +1,7 @@
 // A plain stand-in for SQL Server (stubs/SqlServer), part 3 of 3: the rewriter. It turns the few T-SQL
 // forms that the APS client sends into SQLite's forms: `top N`, `isnull(`, `getdate()`,
-// `convert(char(10),x,120)`, `[name]`, `N'..'`, `delete T where`, `alias=expr` in a select list, and quoted
+// `convert(char(10),x,120)`, `[name]`, `N'..'`, `delete T where`, `alias=expr` in a select list,
+// `update T set .. output inserted.X where ..` (-> `returning X`), and quoted
 // culture date literals ('2026/5/21', '2026/5/21 8:00:00', '5/21/2026 8:00:00 AM') -> '2026-05-21 08:00:00'.
 // `exec` and the K3 GetICMaxNum batch are handled by Engine.cs. It rebuilds no T-SQL beyond these forms.
 using System.Globalization;
@@ -53,6 +54,8 @@ static class Rewriter
         s = Regex.Replace(s, @"\bisnull\s*\(", "ifnull(", IC);
         s = Regex.Replace(s, @"\bgetdate\s*\(\s*\)", "datetime('now','localtime')", IC);
         s = Regex.Replace(s, @"^\s*delete\s+(?=\S)(?!from\b)", "delete from ", IC);
+        s = Regex.Replace(s, @"^(\s*update\s.*?)\s+output\s+(inserted\.\w+(?:\s*,\s*inserted\.\w+)*)(.*)$",
+            m => m.Groups[1].Value + m.Groups[3].Value + " returning " + Regex.Replace(m.Groups[2].Value, @"inserted\.", "", IC), IC);
         var top = Regex.Match(s, @"^(\s*select\s+(?:distinct\s+)?)top\s*\(?\s*(\d+)\s*\)?\s", IC);
         if (top.Success)
         {
