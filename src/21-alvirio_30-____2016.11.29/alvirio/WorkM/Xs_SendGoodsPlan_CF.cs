@@ -154,7 +154,7 @@ namespace WorkM
         }
         private bool AllowSave()
         {
-            double sQty = 0;
+            decimal sQty = 0;
             DateTime sDate = Pub_Class.ClsPub.isDate((object)Pub_Class.ClsPub.GetServerDate(0)).AddDays(59);
             DateTime sDate1 = Pub_Class.ClsPub.isDate((object)Pub_Class.ClsPub.GetServerDate(0));
 
@@ -187,10 +187,10 @@ namespace WorkM
                             return false;
                         }
                     }
-                    sQty = sQty + Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[3].Value);
+                    sQty = sQty + (decimal)Pub_Class.ClsPub.isDoule(grdMain.Rows[i].Cells[3].Value);
                 }
             }
-            if (Pub_Class.ClsPub.isDoule(txtHQty.Text) != sQty)
+            if ((decimal)Pub_Class.ClsPub.isDoule(txtHQty.Text) != sQty)
             {
                 MessageBox.Show("拆分数量与订单总数量不一致！", "提示");
                 return false;
