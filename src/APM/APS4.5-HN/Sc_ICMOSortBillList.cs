@@ -329,7 +329,7 @@ namespace APSM
 
             if (frm.OKTag == Pub_Class.ClsPub.Enum_OKTag.OK)
             {
-                if (frm.sOpenTmp == "生产计划单")
+                if (frm.sOpenTmp == "生产计划单" || frm.sOpenTmp == "生产计划单横向")
                 {
                     if (grdMain.SelectedRows == null)
                     {
