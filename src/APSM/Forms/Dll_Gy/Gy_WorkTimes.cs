@@ -373,7 +373,10 @@ namespace APSM
         private void xs_Click(object sender, EventArgs e)
         {
 
-            Display();
+            if (CurNode.Name != "")
+            {
+                Display();
+            }
 
         }
 
@@ -493,7 +496,7 @@ namespace APSM
             Gy_BaseFun.SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
             //判断是否进行查询，如果进行查询，读取查询数据
-            if (frmCondition.Tag.ToString() == "OK")
+            if (frmCondition.Tag.ToString() == "OK" && CurNode.Name != "")
             {
                 Display();         
             }
