@@ -533,8 +533,8 @@ namespace APSM
                 oMain.DetailColl = new List<Model.ClsSc_WorkBillAutoSortBillSub>();
                 oModel.HInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
                 oModel.HBillNo = "";
-                oModel.HYear = 2012;
-                oModel.HPeriod = 1;
+                oModel.HYear = HDate.Year;
+                oModel.HPeriod = HDate.Month;
                 oModel.HDate = HDate;
                 oModel.HDeptID = Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
                 oModel.HMaterID = Pub_Class.ClsPub.isLong(grdSourceBill.Rows[i].Cells[HMaterIDCol].Value);
@@ -599,8 +599,8 @@ namespace APSM
             oMain.DetailColl = new List<Model.ClsSc_WorkBillAutoSortBillSub>();
             oModel.HInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
             oModel.HBillNo = "";
-            oModel.HYear = 2012;
-            oModel.HPeriod = 1;
+            oModel.HYear = HDate.Year;
+            oModel.HPeriod = HDate.Month;
             oModel.HDate = HDate;
             oModel.HDeptID = Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
             oModel.HMaterID = Pub_Class.ClsPub.isLong(grdSourceBill.Rows[iRow].Cells[HMaterIDCol].Value);
@@ -1245,13 +1245,15 @@ namespace APSM
                                 
                             }
 
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HSourceNameCol].Value);
+                            if (oEdit != null)
+                                oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HSourceNameCol].Value);
                             break;
 
                         case Sc_ICMOAutoSortBill.HGroupNameCol:
                             //选择班组
                             BLL.ClsBaseSelect_InterFace.SetGridByGroup(grdSourceBill, sRow, HGroupIDCol, 0, HGroupNameCol);
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HGroupNameCol].Value);
+                            if (oEdit != null)
+                                oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HGroupNameCol].Value);
                             break;
                         case Sc_ICMOAutoSortBill.HPlanBeginDateCol :
                             //选择计划开工日期
@@ -1311,7 +1313,8 @@ namespace APSM
                             }
 
 
-                            oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HSourceNameCol].Value);
+                            if (oEdit != null)
+                                oEdit.Text = Pub_Class.ClsPub.isStrNull(grdSourceBill.Rows[sRow].Cells[HSourceNameCol].Value);
                             break;
 
                     }
@@ -1699,6 +1702,8 @@ namespace APSM
 
         private void grdSourceBill_KeyDown(object sender, KeyEventArgs e)
         {
+            if (grdSourceBill.CurrentRow == null || grdSourceBill.CurrentCell == null)
+                return;
             Sub_GridKey(e.KeyValue, grdSourceBill.CurrentRow.Index, grdSourceBill.CurrentCell.ColumnIndex, EditingControl);
         }
 
