@@ -148,6 +148,11 @@ namespace APSM
 
         private void cxzx_Click(object sender, EventArgs e)
         {
+            if (this.grdMain.CurrentRow == null)
+            {
+                MessageBox.Show("请至少选择一行！");
+                return;
+            }
             long num = 0L;
             num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
             if (num != 0L)
@@ -474,7 +479,7 @@ namespace APSM
             tmp.ShowDialog();
             if (tmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
-                if (tmp.sOpenTmp == "生产计划单")
+                if ((tmp.sOpenTmp == "生产计划单") || (tmp.sOpenTmp == "生产计划单横向"))
                 {
                     if (this.grdMain.SelectedRows == null)
                     {
@@ -486,8 +491,6 @@ namespace APSM
                         if (this.b)
                         {
                             this.ERow = this.grdMain.SelectedRows[i].Index;
-                            this.Sub_SetReport(tmp.sOpenTmp);
-                            this.Report.Print(false);
                             this.b = false;
                         }
                         else
@@ -496,6 +499,10 @@ namespace APSM
                             this.b = true;
                         }
                     }
+                    this.b = false;
+                    this.SetDataTable();
+                    this.Sub_SetReport(tmp.sOpenTmp);
+                    this.Report.Print(false);
                 }
                 else
                 {
@@ -535,6 +542,11 @@ namespace APSM
 
         private void zx_Click(object sender, EventArgs e)
         {
+            if (this.grdMain.CurrentRow == null)
+            {
+                MessageBox.Show("请至少选择一行！");
+                return;
+            }
             long num = 0L;
             num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
             if (num != 0L)
