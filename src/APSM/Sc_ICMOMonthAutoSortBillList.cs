@@ -366,7 +366,7 @@ namespace APSM
             OpenTmp.ShowDialog();
             if (OpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
-                if (OpenTmp.sOpenTmp == "生产计划单")//规范名称
+                if (OpenTmp.sOpenTmp == "生产计划单" || OpenTmp.sOpenTmp == "生产计划单横向")//规范名称
                 {
                     if (grdMain.SelectedRows == null)
                     {
@@ -379,8 +379,6 @@ namespace APSM
                         {
                             ERow = grdMain.SelectedRows[i].Index;
 
-                            this.Sub_SetReport(OpenTmp.sOpenTmp);
-                            Report.Print(false);//直接打印，不显示打印对话框
                             b = false;
                         }
                         else
@@ -391,6 +389,10 @@ namespace APSM
 
 
                     }
+                    b = false;
+                    SetDataTable();
+                    this.Sub_SetReport(OpenTmp.sOpenTmp);
+                    Report.Print(false);//直接打印，不显示打印对话框
                 }
                 else 
                 {
