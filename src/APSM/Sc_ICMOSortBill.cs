@@ -414,8 +414,8 @@ namespace APSM
                 oItem.DetailColl = new List<ClsSc_ICMOSortBillSub>();
                 oItem.HInterID = ClsPub.CreateBillID(ModName, ref ClsPub.sExeReturnInfo); //创建资源ID 单据表名的id
                 oItem.HBillNo = "";
-                oItem.HYear = 2012;
-                oItem.HPeriod = 1;
+                oItem.HYear = HDate.Year;
+                oItem.HPeriod = HDate.Month;
                 oItem.HDate = HDate;
                 oItem.HDeptID = ClsPub.isLong(txtHDeptID.Tag);  //得到部门ID
                 oItem.HMaterID = ClsPub.isLong(grdMain.get_TextMatrix(i, HMaterIDCol));
@@ -731,8 +731,8 @@ namespace APSM
                 grdMain.set_TextMatrix(i, HSeOrderEntryIDCol, oTable.Rows[0]["HSeOrderEntryID"].ToString());
 
                  //取生产任务单表的值
-                grdMain.set_TextMatrix(i, HSourceEntryIDCol, oTable.Rows[0]["HMainID"].ToString());
-                grdMain.set_TextMatrix(i, HSourceInterIDCol, oTable.Rows[0]["HSubID"].ToString());
+                grdMain.set_TextMatrix(i, HSourceInterIDCol, oTable.Rows[0]["HMainID"].ToString());
+                grdMain.set_TextMatrix(i, HSourceEntryIDCol, oTable.Rows[0]["HSubID"].ToString());
                 grdMain.set_TextMatrix(i, HSourceBillTypeCol, oTable.Rows[0]["HBillType"].ToString());
 
                 if (oSource.GetInfoByMater (ClsPub.isLong(oTable.Rows[0]["HMaterID"])))
