@@ -937,7 +937,6 @@ namespace APSM
                                               {
                                                   grd.Rows[iRow].Cells[j].Value = Pub_Class.ClsPub.isLong(sWorkQty * Pub_Class.ClsPub.isSingle(ds.Tables[0].Rows[i]["最大剩余工时"]));
                                                   sLeftQty = sLeftQty - Pub_Class.ClsPub.isLong(sWorkQty * Pub_Class.ClsPub.isSingle(ds.Tables[0].Rows[i]["最大剩余工时"]));//月冲不给剩余
-                                                  sLeftQty = 0;
                                                   oGridValues = new ClsGridValues();
                                                   oGridValues.iRow = iRow;
                                                   oGridValues.iCol = j;
@@ -1044,7 +1043,6 @@ namespace APSM
                                                 {
                                                     grd.Rows[iRow].Cells[j].Value = Pub_Class.ClsPub.isLong(sWorkQty * Pub_Class.ClsPub.isSingle(ds.Tables[0].Rows[i]["剩余工时"]));
                                                     sLeftQty = sLeftQty - Pub_Class.ClsPub.isLong(sWorkQty * Pub_Class.ClsPub.isSingle(ds.Tables[0].Rows[i]["剩余工时"]));//月冲不给剩余
-                                                    sLeftQty = 0;
                                                     oGridValues = new ClsGridValues();
                                                     oGridValues.iRow = iRow;
                                                     oGridValues.iCol = j;
@@ -1224,7 +1222,7 @@ namespace APSM
 
 
                     dToDayWorkQty = GetTodayWorkQty(iWorkedQty, dWorkEndTime, iProcPlanInterID, iProcPlanEntryID, ref Pub_Class.ClsPub.sExeReturnInfo);
-                    if (dToDayWorkQty < 0) //数据异常
+                    if (dToDayWorkQty <= 0) //数据异常或不受产能限制
                     {
                         dToDayWorkQty = sLeftQty;
                     }
@@ -1774,9 +1772,9 @@ namespace APSM
                     {
                         tDate = Pub_Class.ClsPub.isStrNull(oGrd.Rows[i].Cells[Col1].Value);   //如果比起始位置的日期要大则排序   
                         oGrd.RowCount = oGrd.RowCount + 1;
-                        for (int j = Iic; j < Ini; j++)
+                        for (int j = Iic; j < i - 1; j++)
                         {
-                            for (int k = Iic; k < Ini; k++)
+                            for (int k = Iic; k < i - 1; k++)
                             {
                                 if (Pub_Class.ClsPub.isDoule(oGrd.Rows[k].Cells[Col2].Value) >
                                      Pub_Class.ClsPub.isDoule(oGrd.Rows[k + 1].Cells[Col2].Value))
@@ -1786,7 +1784,7 @@ namespace APSM
                             }
                         }
                         oGrd.RowCount = oGrd.RowCount - 1;
-                        break;
+                        Iic = i;
                     }
                     else
                     {
