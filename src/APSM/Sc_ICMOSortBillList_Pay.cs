@@ -170,6 +170,13 @@ namespace APSM
                         { BRow = grdMain.SelectedRows[i].Index; b = true; }
 
                     }
+                    if (b)
+                    {
+                        ERow = BRow;
+                        Sub_SetReport(frmOpen.sOpenTmp);
+                        Report.PrintPreview(true);
+                        b = false;
+                    }
 
                 }
                 else
@@ -336,6 +343,13 @@ namespace APSM
                         else
                         { BRow = grdMain.SelectedRows[i].Index; b = true; }
 
+                    }
+                    if (b)
+                    {
+                        ERow = BRow;
+                        Sub_SetReport(frmOpen.sOpenTmp);
+                        Report.Print(false);
+                        b = false;
                     }
 
                 }
