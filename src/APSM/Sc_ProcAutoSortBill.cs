@@ -506,8 +506,8 @@ namespace APSM
             oMain.DetailColl = new List<Model.ClsSc_WorkBillAutoSortBillSub>();
             oMainInfo.HInterID = ClsPub.CreateBillID(ModName, ref ClsPub.sExeReturnInfo);
             oMainInfo.HBillNo = "";
-            oMainInfo.HYear = 2012;
-            oMainInfo.HPeriod = 1;
+            oMainInfo.HYear = dServerDate.Year;
+            oMainInfo.HPeriod = dServerDate.Month;
             oMainInfo.HDate = dServerDate;
 
             oMainInfo.HDeptID = ClsPub.isLong(txtHDeptID.Tag);
@@ -984,7 +984,7 @@ namespace APSM
                                                  + " order by hmainid,hsubid", "xt_xtgnb");
                 if (icmoSet == null || icmoSet.Tables[0].Rows.Count == 0)
                 {
-                    return;
+                    continue;
                 }
 
                 for (int j = 0; j <= icmoSet.Tables[0].Rows.Count - 1; j++)
@@ -1692,6 +1692,7 @@ namespace APSM
             long iSubID = 0;
             long iCol = 0;
             string sSql = "";
+            string sErr = "";
             try
             {
                 for (int i = 0; i <= grdMain_t.RowCount - 1; i++)
@@ -1699,7 +1700,7 @@ namespace APSM
                     for (int j = 18; j <= grdMain_t.ColumnCount - 1; j++)
                     {
                         sValue = ClsPub.isStrNull(grdMain_t.Rows[i].Cells[j].Value);
-                        if (sValue != "")
+                        if (sValue.Contains("-"))
                         {
                             iMainID = ClsPub.isLong(grdMain_t.Rows[i].Cells[4].Value);
                             iSubID = ClsPub.isLong(grdMain_t.Rows[i].Cells[17].Value);
@@ -1720,13 +1721,25 @@ namespace APSM
                                 + "','"
                                 + EndTime.ToString()
                                 + "'";
-                            oCn.RunProc(sSql);
+                            try
+                            {
+                                oCn.RunProc(sSql);
+                            }
+                            catch (Exception ex)
+                            {
+                                sErr = ex.Message;
+                            }
                         }
                     }
                 }
+                if (sErr != "")
+                {
+                    MessageBox.Show(sErr, "提示");
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "提示");
             }
         }
         /// <summary>
