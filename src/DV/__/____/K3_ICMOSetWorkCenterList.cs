@@ -238,9 +238,9 @@ namespace APSM
                             grdMain.Rows[sRow].Cells[oCol_wgzzx].Value = oWZ.oModel.HName;
                             oCN.RunProc("delete Sc_ICMOBillMain_Extend where hinterid=" + grdMain.Rows[sRow].Cells[oCol_h].Value);
                             oCN.RunProc("insert into Sc_ICMOBillMain_Extend (HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate,HLevNum,HReadyQty) values(" 
-                                + grdMain.Rows[sRow].Cells[oCol_h].Value +",'"+grdMain.Rows[sRow].Cells[oCol_ICMOBillNo].Value 
+                                + grdMain.Rows[sRow].Cells[oCol_h].Value +",'"+Convert.ToString(grdMain.Rows[sRow].Cells[oCol_ICMOBillNo].Value).Replace("'", "''")
                                 +"'," + grdMain.Rows[sRow].Cells[oCol_wgzzxdm].Value
-                                + ",'" + grdMain.Rows[sRow].Cells[oCol_wgzzx].Value
+                                + ",'" + Convert.ToString(grdMain.Rows[sRow].Cells[oCol_wgzzx].Value).Replace("'", "''")
                                 + "','" + grdMain.Rows[sRow].Cells[oCol_zwksrq].Value
                                 + "','" + grdMain.Rows[sRow].Cells[oCol_zwwgrq].Value
                                 + "',0,0)");
@@ -273,11 +273,15 @@ namespace APSM
         //单元格编辑前
         private void grdMain_KeyDownEdit(object sender, KeyEventArgs e)
         {
+            if (grdMain.CurrentRow == null || grdMain.CurrentCell == null)
+                return;
             Sub_GridKey(e.KeyValue, grdMain.CurrentRow.Index, grdMain.CurrentCell.ColumnIndex, EditingControl);
         }
         //单元格向上或向下移动时
         private void grdMain_KeyDownEvent(object sender, KeyEventArgs e)
         {
+            if (grdMain.CurrentRow == null || grdMain.CurrentCell == null)
+                return;
             Sub_GridKey(e.KeyValue, grdMain.CurrentRow.Index, grdMain.CurrentCell.ColumnIndex, EditingControl);
         }
         //进入数值编辑状态
@@ -367,9 +371,9 @@ namespace APSM
 
                         oCN.RunProc("delete Sc_ICMOBillMain_Extend where hinterid=" + grdMain.Rows[i].Cells[oCol_h].Value);
                             oCN.RunProc("insert into Sc_ICMOBillMain_Extend (HInterID,HBillNo,HCenterID,HCenterNumber,HBeginDate,HEndDate,HLevNum,HReadyQty) values("
-                                + grdMain.Rows[i].Cells[oCol_h].Value + ",'" + grdMain.Rows[i].Cells[oCol_ICMOBillNo].Value
+                                + grdMain.Rows[i].Cells[oCol_h].Value + ",'" + Convert.ToString(grdMain.Rows[i].Cells[oCol_ICMOBillNo].Value).Replace("'", "''")
                                 + "'," + mcardid.ToString()
-                                + ",'" +mcardname
+                                + ",'" +mcardname.Replace("'", "''")
                                 + "','" + grdMain.Rows[i].Cells[oCol_zwksrq].Value
                                 + "','" + grdMain.Rows[i].Cells[oCol_zwwgrq].Value
                                 + "',0,0)");
