@@ -302,6 +302,7 @@ namespace APSM
 
                 foreach (DAL.Cls_ICTLDetail item in objColl)
                 {
+                    fConvertRate = 0;
                     iRow = FindRow(item.WLDM);
                     if (iRow == -1)
                     {
@@ -367,7 +368,8 @@ namespace APSM
                         if (ClsPub.isSingle(sQuantity) * fConvertRate != 0)
                         {
                             oDetailDlg.grdMain.set_TextMatrix(iRow, iCol,
-                                System.Convert.ToString(ClsPub.isSingle(sQuantity) * fConvertRate));
+                                System.Convert.ToString(ClsPub.isSingle(oDetailDlg.grdMain.get_TextMatrix(iRow, iCol)) +
+                                    ClsPub.isSingle(sQuantity) * fConvertRate));
                             oDetailDlg.grdMain.set_TextMatrix(iRow, 11,
                                                 System.Convert.ToString(ClsPub.isSingle(oDetailDlg.grdMain.get_TextMatrix(iRow, 11)) +
                                                     ClsPub.isSingle(sQuantity) * fConvertRate));
