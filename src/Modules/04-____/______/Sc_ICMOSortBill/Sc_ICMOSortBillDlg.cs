@@ -300,6 +300,7 @@ namespace APSM
 				this.txtHBDeptID.Text = oClassView.oModel.HName.Trim();
 
 				this.txtHEDeptID.Text = oClassView.oModel.HName.Trim();
+				this.txtHEDeptID.Tag = oClassView.oModel.HItemID;
 			}
 			else
 			{
