@@ -312,8 +312,8 @@ namespace APSM
                 oMain.DetailColl = new List<Model.ClsSc_WorkBillMonthSortBillSub>();
                 main.HInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
                 main.HBillNo = "";
-                main.HYear = 2012;
-                main.HPeriod = 1;
+                main.HYear = dtime.Year;
+                main.HPeriod = dtime.Month;
                 main.HDate = dtime;
                 main.HDeptID = Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
                 main.HMaterID = Pub_Class.ClsPub.isLong(grdSourceBill.Rows[i].Cells[HMaterIDCol].Value);
@@ -372,8 +372,8 @@ namespace APSM
             oMain.DetailColl = new List<Model.ClsSc_WorkBillMonthSortBillSub>();
             main.HInterID = Pub_Class.ClsPub.CreateBillID(ModName, ref Pub_Class.ClsPub.sExeReturnInfo);
             main.HBillNo = "";
-            main.HYear = 2012;
-            main.HPeriod = 1;
+            main.HYear = dtime.Year;
+            main.HPeriod = dtime.Month;
             main.HDate = dtime;
             main.HDeptID = Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
             main.HMaterID = Pub_Class.ClsPub.isLong(grdSourceBill.Rows[iRow].Cells[HMaterIDCol].Value);
