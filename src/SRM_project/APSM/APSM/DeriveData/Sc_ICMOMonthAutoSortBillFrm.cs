@@ -48,6 +48,7 @@ namespace APSM
                 txtHBDeptID.Tag = o.oModel.HItemID;
                 txtHBDeptID.Text = o.oModel.HName.Trim();
                 txtHEDeptID.Text = o.oModel.HName.Trim();
+                txtHEDeptID.Tag = o.oModel.HItemID;
             }
             else
             {
