@@ -194,7 +194,7 @@ namespace WorkM
                                 rows++;
                                 long num9 = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("hmaterid")].Value);
                                 long num10 = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("HUnitID")].Value);
-                                double num11 = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("申请数量")].Value);
+                                double num11 = ClsPub.isDoule(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("申请数量")].Value);
                                 tclk.RunProc("INSERT INTO POrequestEntry (FInterID,FEntryID,FBrNo,FItemID,FAuxPropID,FQty,FUnitID,Fauxqty,FSecCoefficient,FSecQty,FAPurchTime,FBomInterID,Fuse,FSupplyID,FFetchTime,FPlanOrderInterID,FSourceBillNo,FSourceTranType,FSourceInterId,FSourceEntryID,FMrpLockFlag,FPlanMode,FMTONo)  Values (" + num5.ToString() + "," + rows.ToString() + ",'0'," + num9.ToString() + ",0," + num11.ToString() + "," + num10.ToString() + "," + num11.ToString() + ",0,0,CONVERT(CHAR(10),GETDATE(),120),0,'',0,CONVERT(CHAR(10),GETDATE(),120),0,'" + str2.Replace("'", "''") + "'," + str3 + "," + num3.ToString() + "," + num4.ToString() + ",0,14036,'' )");
                             }
                         }
@@ -449,7 +449,7 @@ namespace WorkM
             this.grdSub.Columns.Clear();
             ClsCN tclk = new ClsCN();
             long num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmaterid")].Value);
-            double num2 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("数量")].Value);
+            double num2 = ClsPub.isDoule(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("数量")].Value);
             long num3 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
             long num4 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hsubid")].Value);
             DataSet dts = tclk.RunProcReturn("exec h_p_Xs_SeOrderBillMulLevBOMQuery " + num.ToString() + "," + num2.ToString() + "," + num3.ToString() + "," + num4.ToString(), "h_p_Xs_SeOrderBillMulLevBOMQuery");
