@@ -283,10 +283,14 @@ namespace APSM
         }
         private void grdMain_KeyDownEdit(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+            if (grdMain.CurrentRow == null || grdMain.CurrentCell == null)
+                return;
             Sub_GridKey(e.KeyValue, grdMain.CurrentRow.Index, grdMain.CurrentCell.ColumnIndex, this.EditingControl);
         }
         private void grdMain_KeyDownEvent(object sender, System.Windows.Forms.KeyEventArgs e)
         {           
+            if (grdMain.CurrentRow == null || grdMain.CurrentCell == null)
+                return;
             Sub_GridKey(e.KeyValue, grdMain.CurrentRow.Index, grdMain.CurrentCell.ColumnIndex, this.EditingControl);
         }
         private void grdMain_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -525,6 +529,8 @@ namespace APSM
         {
             Sc_PlanMaterReadyAnalyseMX oFrm = new Sc_PlanMaterReadyAnalyseMX();
             int iHInterID = Fun_GetCol("h任务单ID");
+            if (grdMain.SelectedRows.Count == 0)
+                return;
             oFrm.HInterID = ClsPub.isLong(grdMain.SelectedRows[0].Cells[iHInterID].Value);
             oFrm.ShowDialog();
 
