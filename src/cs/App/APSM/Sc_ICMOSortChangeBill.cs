@@ -283,7 +283,13 @@ namespace APSM
 
             if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
-                BillOld.UpDateICMOSortBillByID(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                if (!BillOld.UpDateICMOSortBillByID(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+                {
+                    string sErr = ClsPub.sExeReturnInfo;
+                    BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo);
+                    MessageBox.Show("审核失败!原因:" + sErr, "提示");
+                    return;
+                }
                 BillChange = true;
                 txtHChecker.Text = ClsPub.CurUserName;
                 txtHCheckDate.Text = BillOld.omodel.HCheckDate;
