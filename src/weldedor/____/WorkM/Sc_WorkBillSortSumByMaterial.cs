@@ -207,7 +207,7 @@ namespace APSM
                         }
                         else if (iHMat == ClsPub.isLong(ds.Tables[0].Rows[iRec]["HMaterID"]))
                         {
-                            grdMain.Rows[iRow].Cells[k].Value = "";
+                            grdMain.Rows[iRow].Cells[k].Value = grdMain.Rows[iRow].Cells[k].Value ?? "";
                         }
                         break;
                     }
