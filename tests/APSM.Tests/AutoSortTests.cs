@@ -288,6 +288,9 @@ namespace APSM.Tests
             grdSourceBill.CurrentCell = grdSourceBill.Rows[0].Cells[Sc_ProcAutoSortBill.HICMOBillNoCol];
             Ui.Click(oWb, "下降");
             Assert.Equal(new[] { "AWO-P1", "AWO-P2" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HICMOBillNoCol));
+            // AWO-P2, which has no process plan, goes first: the plan of the order after it is still loaded
+            grdSourceBill.CurrentCell = grdSourceBill.Rows[1].Cells[Sc_ProcAutoSortBill.HICMOBillNoCol];
+            Ui.Click(oWb, "上升");
             Ui.Click(oWb, "优先");
             Assert.Equal(new[] { "1", "2" }, Col(grdSourceBill, Sc_ProcAutoSortBill.HYXCol));
             Assert.Equal(new[] { "A装配" }, Col(grdProcBill, Sc_ProcAutoSortBill.HProProcNameCol));
@@ -301,6 +304,7 @@ namespace APSM.Tests
             DataTable oSaved = Ui.Rows("select m.HProcPlanInterID,m.HSourceID,s.HQty from Sc_WorkBillAutoSortBillMain m,Sc_WorkBillAutoSortBillSub s where s.HInterID=m.HInterID and m.HDeptID=20001 order by s.HDate");
             Assert.Equal(new[] { 80d, 20d }, oSaved.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["HQty"])));
             Assert.Equal(20311L, Convert.ToInt64(oSaved.Rows[0]["HProcPlanInterID"]));
+            Assert.Equal(DateTime.Today.Year + " " + DateTime.Today.Month, Ui.Rows("select HYear||' '||HPeriod from Sc_WorkBillAutoSortBillMain where HDeptID=20001").Rows[0][0]);
 
             Ui.Click(oWb, "时间");
             DataGridView grdMain_t = Ui.Field<DataGridView>(oWb, "grdMain_t");
@@ -441,6 +445,8 @@ namespace APSM.Tests
             {
                 TreeView tv = Ui.Field<TreeView>(f, "tv");
                 DataGridView grd = Ui.Field<DataGridView>(f, "grd");
+                // 刷新 before a resource is picked shows nothing
+                Ui.Click(f, "刷新");
                 TreeNode oNode = tv.Nodes[0].Nodes.Find("T20012", false).Single();
                 Assert.Equal("A-R2-A机台二", oNode.Text);
                 Ui.Call(f, "tv_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(oNode, MouseButtons.Left, 1, 0, 0));

@@ -38,7 +38,7 @@ namespace APSM.Tests
             {
                 Ui.Sql("insert into h_v_Sc_GetSource2(HMaterID,HNumber,HItemID,HWorkQty,HStandard) values (" + s + ")");
             }
-            string[] sOrders = { "30001,30001,'FMO1',30001,120,5", "30002,30002,'FMO2',30002,60,1", "30003,30003,'FMO3',30001,50,2" };
+            string[] sOrders = { "30001,1,'FMO1',30001,120,5", "30002,1,'FMO2',30002,60,1", "30003,1,'FMO3',30001,50,2" };
             foreach (string s in sOrders)
             {
                 string[] v = s.Split(',');
@@ -181,6 +181,9 @@ namespace APSM.Tests
                 + " and m.HRelationInterID=(select max(HRelationInterID) from Sc_ICMOSortBillMain where HDeptID=30001) order by m.HICMOBillNo,s.HDate");
             Assert.Equal(new[] { "FMO1 30001 0 20", "FMO1 30001 1 80", "FMO1 30001 2 20", "FMO2 30001 0 60" },
                 t.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + (Convert.ToDateTime(r[2]).Date - DateTime.Today).Days + " " + r[3]).ToArray());
+            // a line keeps its task order's header and entry, and the year and period it was saved in
+            Assert.Equal("30001 1 " + DateTime.Today.Year + " " + DateTime.Today.Month, Ui.Rows("select HSourceInterID||' '||HSourceEntryID||' '||HYear||' '||HPeriod"
+                + " from Sc_ICMOSortBillMain where HDeptID=30001 and HICMOBillNo='FMO1'").Rows[0][0]);
 
             // 刷新 shows the department's saved schedule again
             Ui.Click(oFrm, "刷新");

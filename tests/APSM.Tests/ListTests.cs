@@ -183,6 +183,13 @@ namespace APSM.Tests
             Ui.Then(f => PickTemplate(f, "生产计划单"));
             Ui.Click(frm, "预览");
             Assert.Contains(sICMO, Report("生产计划单"));
+            // 打印 of one selected line prints it
+            File.Delete(ReportFile("生产计划单"));
+            grd.ClearSelection();
+            grd.Rows[0].Selected = true;
+            Ui.Then(f => PickTemplate(f, "生产计划单"));
+            Ui.Click(frm, "打印");
+            Assert.Contains(sICMO, Report("生产计划单"));
             Assert.Contains(sICMO, Ui.Export(frm));
             frm.Close();
         }

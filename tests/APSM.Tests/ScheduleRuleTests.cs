@@ -107,21 +107,24 @@ namespace APSM.Tests
             Assert.Equal(dDays.Count(d => d > 0), oValues.Count);
         }
 
-        // The preceding process: days before its day are not used, and on its day only its hours (HUseTimes).
-        [Fact]
-        public void DayQuantitiesAfterThePrecedingProcess()
+        // The preceding process: days before its day are not used, and on its day only its hours (HUseTimes), or the day's
+        // hours where they are fewer; what is left goes on to the next days.
+        [Theory]
+        [InlineData(3, new[] { 0d, 30d, 80d }, 90)]
+        [InlineData(9, new[] { 0d, 80d, 80d }, 40)]
+        public void DayQuantitiesAfterThePrecedingProcess(double dUseTimes, double[] dExpected, float fExpectedLeft)
         {
             DataGridView grd = DayGrid(18);
             DataTable t = new DataTable();
             t.Columns.Add("日期", typeof(DateTime));
             t.Columns.Add("HUseTimes", typeof(double));
-            t.Rows.Add(DateTime.Today.AddDays(1), 3d);
+            t.Rows.Add(DateTime.Today.AddDays(1), dUseTimes);
             DataSet dsPre = new DataSet();
             dsPre.Tables.Add(t);
             float fLeft = 200;
             Sc_ICMOSortBillFun.SetInfoToGrid(grd, Hours(8, 8, 8), dsPre, 0, ref fLeft, 10, false, new List<ClsGridValues>());
-            Assert.Equal(new[] { 0d, 30d, 80d }, Days(grd, 18, 3));
-            Assert.Equal(90f, fLeft);
+            Assert.Equal(dExpected, Days(grd, 18, 3));
+            Assert.Equal(fExpectedLeft, fLeft);
         }
 
         // 排程 takes the first resource whose hours left cover the task (剩余工时), else the first whose most hours left do

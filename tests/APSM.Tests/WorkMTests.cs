@@ -209,6 +209,12 @@ namespace APSM.Tests
             Assert.Equal("单据号：POREQ050121，保存完毕！", Ui.Messages.Last());
             Assert.Equal("POREQ050121|70|50061|12510|81|50099", Row("select FBillNo,FTranType,FDeptID,FBizType,FSelTranType,FBillerID from POrequest where FInterID=50122"));
             Assert.Equal("1|50002|12|50012|W-SO-50011|81|50011|1", Row("select FEntryID,FItemID,FQty,FUnitID,FSourceBillNo,FSourceTranType,FSourceInterId,FSourceEntryID from POrequestEntry where FInterID=50122"));
+            // a quantity with a fraction is written as it is
+            Ui.MouseClick(sub, 0, sub.Columns["cb_check"].Index);
+            sub.Rows[0].Cells["申请数量"].Value = 2.5;
+            Ui.Click(oFrm, "采购");
+            Assert.Equal("单据号：POREQ050123，保存完毕！", Ui.Messages.Last());
+            Assert.Equal("2.5", Row("select e.FQty from POrequestEntry e,POrequest m where e.FInterID=m.FInterID and m.FBillNo='POREQ050123'"));
 
             Sc_OrderLackMaterialAnalyse oLack = null;
             Ui.Then(f =>
