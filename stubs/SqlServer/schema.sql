@@ -167,7 +167,7 @@ CREATE TABLE h_p_Sc_GetProcPlanAutoEndTime_Line(开始时间 datetime, 剩余工
 CREATE TABLE h_p_Sc_GetTodayWorkQty(HQty float);
 -- Sc_ICMOSortBillFun.cs GetProcessRelationQty: Rows[0][0]
 CREATE TABLE h_p_Sc_GetProcessReportQty(HQty float);
--- Sc_ICMOSortBillReport.cs
+-- KF_LackMaterialAnalyse.cs
 CREATE TABLE h_p_Sc_GetICMOSortBillList(HNumber nvarchar(50), HSourceName nvarchar(100), HICMOBillNo nvarchar(50), HSplitNo nvarchar(50),
     HDate datetime, HQty float);
 -- Sc_WorkBillSortSumByMaterial.cs (排程日期 is 'MM-dd' text, compared with the column header)
