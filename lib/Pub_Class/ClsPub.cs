@@ -243,7 +243,6 @@ namespace Pub_Class
                     sPrefix = isStrNull(ds.Tables[0].Rows[0]["HPrefix"]).Trim();
                 }
                 lNo = isLong(ds.Tables[0].Rows[0]["HMaxNo"]) + (bUpdate ? 0 : 1);
-                sSql = "update Gy_BillCode set HMaxNo=" + lNo.ToString() + " where HBillType='" + sBillType + "'";
             }
             if (bUpdate && ds.Tables[0].Rows.Count == 0 && oCn.RunProcReturn(sSql, "Gy_BillCode", ref sErr) == null)
             {
