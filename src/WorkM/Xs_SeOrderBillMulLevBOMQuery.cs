@@ -145,8 +145,8 @@ namespace WorkM
 
         private void cg_Click(object sender, EventArgs e)
         {
-            string str;
-            bool flag = false;
+            string sBillNo;
+            bool bChecked = false;
             for (int j = 0; j < this.grdSub.Rows.Count; j++)
             {
                 if (ClsPub.isBool(this.grdSub.Rows[j].Cells[this.HCheckCol].Value))
@@ -156,57 +156,57 @@ namespace WorkM
                         MessageBox.Show("物料代码：" + ClsPub.isStrNull(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("物料代码")].Value) + "申请数量不能大于未申请数量！", "提示");
                         return;
                     }
-                    flag = true;
+                    bChecked = true;
                 }
             }
-            if (flag)
+            if (bChecked)
             {
-                long num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HEmpID")].Value);
-                long num2 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HDeptID")].Value);
-                long num3 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                long num4 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hsubid")].Value);
-                string str2 = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("单据号")].Value);
-                string str3 = "81";
-                ClsCNK3 tclk = new ClsCNK3();
+                long lEmpID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HEmpID")].Value);
+                long lDeptID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HDeptID")].Value);
+                long lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                long lSubID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hsubid")].Value);
+                string sSeOrderBillNo = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("单据号")].Value);
+                string sSourceTranType = "81";
+                ClsCNK3 oCnK3 = new ClsCNK3();
                 try
                 {
-                    str = Xt_BaseBillFun.get_MaxBillNo_K3("70", tclk);
-                    DataSet set = tclk.RunProcReturn("select top 1 fuserid from t_User where fname='" + (ClsPub.CurUserName ?? "").Replace("'", "''") + "'", "t_User");
-                    long num6 = (set.Tables[0].Rows.Count != 0) ? ClsPub.isLong(set.Tables[0].Rows[0][0]) : 16394L;
-                    long num5 = 0L;
-                    set = tclk.RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum 'POrequest', @InterID output, 1, " + num6.ToString() + " select ltrim(@InterID)", "GetICMaxNum");
-                    if (set.Tables[0].Rows.Count != 0)
+                    sBillNo = Xt_BaseBillFun.get_MaxBillNo_K3("70", oCnK3);
+                    DataSet ds = oCnK3.RunProcReturn("select top 1 fuserid from t_User where fname='" + (ClsPub.CurUserName ?? "").Replace("'", "''") + "'", "t_User");
+                    long lUserID = (ds.Tables[0].Rows.Count != 0) ? ClsPub.isLong(ds.Tables[0].Rows[0][0]) : 16394L;
+                    long lInterID = 0L;
+                    ds = oCnK3.RunProcReturn("declare @InterID int set @InterID=0 exec GetICMaxNum 'POrequest', @InterID output, 1, " + lUserID.ToString() + " select ltrim(@InterID)", "GetICMaxNum");
+                    if (ds.Tables[0].Rows.Count != 0)
                     {
-                        num5 = ClsPub.isLong(set.Tables[0].Rows[0][0]);
+                        lInterID = ClsPub.isLong(ds.Tables[0].Rows[0][0]);
                     }
-                    if (num5 == 0L)
+                    if (lInterID == 0L)
                     {
                         MessageBox.Show("生成HInterID失败！");
                     }
                     else
                     {
-                        tclk.BeginTran();
+                        oCnK3.BeginTran();
                         int rows = 0;
                         for (int j = 0; j < this.grdSub.Rows.Count; j++)
                         {
                             if (ClsPub.isBool(this.grdSub.Rows[j].Cells[this.HCheckCol].Value))
                             {
                                 rows++;
-                                long num9 = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("hmaterid")].Value);
-                                long num10 = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("HUnitID")].Value);
-                                double num11 = ClsPub.isDoule(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("申请数量")].Value);
-                                tclk.RunProc("INSERT INTO POrequestEntry (FInterID,FEntryID,FBrNo,FItemID,FAuxPropID,FQty,FUnitID,Fauxqty,FSecCoefficient,FSecQty,FAPurchTime,FBomInterID,Fuse,FSupplyID,FFetchTime,FPlanOrderInterID,FSourceBillNo,FSourceTranType,FSourceInterId,FSourceEntryID,FMrpLockFlag,FPlanMode,FMTONo)  Values (" + num5.ToString() + "," + rows.ToString() + ",'0'," + num9.ToString() + ",0," + num11.ToString() + "," + num10.ToString() + "," + num11.ToString() + ",0,0,CONVERT(CHAR(10),GETDATE(),120),0,'',0,CONVERT(CHAR(10),GETDATE(),120),0,'" + str2.Replace("'", "''") + "'," + str3 + "," + num3.ToString() + "," + num4.ToString() + ",0,14036,'' )");
+                                long lMaterID = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("hmaterid")].Value);
+                                long lUnitID = ClsPub.isLong(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("HUnitID")].Value);
+                                double dQty = ClsPub.isDoule(this.grdSub.Rows[j].Cells[this.Fun_GetColSub("申请数量")].Value);
+                                oCnK3.RunProc("INSERT INTO POrequestEntry (FInterID,FEntryID,FBrNo,FItemID,FAuxPropID,FQty,FUnitID,Fauxqty,FSecCoefficient,FSecQty,FAPurchTime,FBomInterID,Fuse,FSupplyID,FFetchTime,FPlanOrderInterID,FSourceBillNo,FSourceTranType,FSourceInterId,FSourceEntryID,FMrpLockFlag,FPlanMode,FMTONo)  Values (" + lInterID.ToString() + "," + rows.ToString() + ",'0'," + lMaterID.ToString() + ",0," + dQty.ToString() + "," + lUnitID.ToString() + "," + dQty.ToString() + ",0,0,CONVERT(CHAR(10),GETDATE(),120),0,'',0,CONVERT(CHAR(10),GETDATE(),120),0,'" + sSeOrderBillNo.Replace("'", "''") + "'," + sSourceTranType + "," + lMainID.ToString() + "," + lSubID.ToString() + ",0,14036,'' )");
                             }
                         }
-                        tclk.RunProc("INSERT INTO POrequest(FInterID,FBillNo,FBrNo,FTranType,FCancellation,FStatus,Fdate,FDeptID,FBizType,Fnote,FRequesterID,FCheckTime,FBillerID,FMRP,FMultiCheckDate1,FMultiCheckDate2,FMultiCheckDate3,FMultiCheckDate4,FMultiCheckDate5,FMultiCheckDate6,FSelTranType,FPlanConfirmed,FGeneratePurBudQty) Values (" + num5.ToString() + ",'" + str + "','0',70,0,0,CONVERT(CHAR(10),GETDATE(),120) ," + num2.ToString() + ",12510,''," + num6.ToString() + ",Null," + num6.ToString() + ",0,Null,Null,Null,Null,Null,Null,81,0,0)");
-                        tclk.Commit();
-                        MessageBox.Show("单据号：" + str + "，保存完毕！");
+                        oCnK3.RunProc("INSERT INTO POrequest(FInterID,FBillNo,FBrNo,FTranType,FCancellation,FStatus,Fdate,FDeptID,FBizType,Fnote,FRequesterID,FCheckTime,FBillerID,FMRP,FMultiCheckDate1,FMultiCheckDate2,FMultiCheckDate3,FMultiCheckDate4,FMultiCheckDate5,FMultiCheckDate6,FSelTranType,FPlanConfirmed,FGeneratePurBudQty) Values (" + lInterID.ToString() + ",'" + sBillNo + "','0',70,0,0,CONVERT(CHAR(10),GETDATE(),120) ," + lDeptID.ToString() + ",12510,''," + lUserID.ToString() + ",Null," + lUserID.ToString() + ",0,Null,Null,Null,Null,Null,Null,81,0,0)");
+                        oCnK3.Commit();
+                        MessageBox.Show("单据号：" + sBillNo + "，保存完毕！");
                         this.grdSub_Show();
                     }
                 }
                 catch (Exception exception)
                 {
-                    tclk.RollBack();
+                    oCnK3.RollBack();
                     throw exception;
                 }
             }
@@ -236,7 +236,7 @@ namespace WorkM
         {
             this.grdSub.DataSource = null;
             this.grdSub.Columns.Clear();
-            string str = "";
+            string sSql = "";
             string sSqlString = "";
             Xt_BaseBillFun.Sub_SQLWhere(ref sSqlString);
             if (this.sDlgWhere == "")
@@ -245,14 +245,14 @@ namespace WorkM
                 {
                     return;
                 }
-                str = this.frmCondition.SqlStr + sSqlString + " order by 单据号 desc ";
+                sSql = this.frmCondition.SqlStr + sSqlString + " order by 单据号 desc ";
             }
             else
             {
-                str = this.frmCondition.SqlStr + sSqlString + this.sDlgWhere + " order by 单据号 desc ";
+                sSql = this.frmCondition.SqlStr + sSqlString + this.sDlgWhere + " order by 单据号 desc ";
             }
-            DataSet set = new ClsCN().RunProcReturn(str, "h_v_Xs_SeOrderBillMulLevBOMQuery ", ref ClsPub.sExeReturnInfo);
-            if (set == null)
+            DataSet ds = new ClsCN().RunProcReturn(sSql, "h_v_Xs_SeOrderBillMulLevBOMQuery ", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + ClsPub.sExeReturnInfo);
             }
@@ -264,7 +264,7 @@ namespace WorkM
                 {
                     index = ClsPub.isInt(this.grdMain.CurrentRow.Index);
                 }
-                this.grdMain.DataSource = set.Tables[0].DefaultView;
+                this.grdMain.DataSource = ds.Tables[0].DefaultView;
                 if (this.grdMain.Rows.Count > this._ScrollValue)
                 {
                     this.grdMain.FirstDisplayedScrollingRowIndex = this._ScrollValue;
@@ -275,10 +275,10 @@ namespace WorkM
                     this.grdMain.Rows[index].Selected = true;
                 }
                 string totalCols = "";
-                totalCols = Gy_BaseFun.GetTotalCols(set);
+                totalCols = Gy_BaseFun.GetTotalCols(ds);
                 char separator = Convert.ToChar(",");
-                string[] strArray3 = totalCols.Split(new char[] { separator });
-                this.oSumGrid.BuildTotalCols(strArray3);
+                string[] arrTotalCols = totalCols.Split(new char[] { separator });
+                this.oSumGrid.BuildTotalCols(arrTotalCols);
                 int frozenCols = ClsPub.isInt(this.frmCondition.txtFrozenCol.Text);
                 string bills = this.frmCondition.cmbHComplete.Text;
                 Xt_BaseBillFun.DisplayGrid(this.grdMain, this.Name, bills, frozenCols);
@@ -334,11 +334,11 @@ namespace WorkM
         private void GraphLine()
         {
             int col = this.Fun_GetCol("hmainid");
-            int num2 = this.Fun_GetCol("hsubid");
+            int iSubIDCol = this.Fun_GetCol("hsubid");
             string bills = this.frmCondition.cmbHComplete.Text;
-            long num3 = 0L;
-            Xt_BaseBillFun.GraphLine(this.grdMain, col, num2, bills, ref num3);
-            this.lbldj.Text = "查询出 " + num3.ToString() + " 张单据";
+            long lBillCount = 0L;
+            Xt_BaseBillFun.GraphLine(this.grdMain, col, iSubIDCol, bills, ref lBillCount);
+            this.lbldj.Text = "查询出 " + lBillCount.ToString() + " 张单据";
             this.lbljl.Text = "共有 " + this.grdMain.RowCount.ToString() + " 条记录";
         }
 
@@ -346,15 +346,15 @@ namespace WorkM
         {
             if (this.grdMain.CurrentRow != null)
             {
-                bool flag = false;
+                bool bChecked = false;
                 for (int i = 0; i < this.grdSub.Rows.Count; i++)
                 {
                     if (ClsPub.isBool(this.grdSub.Rows[i].Cells[this.HCheckCol].Value))
                     {
-                        flag = true;
+                        bChecked = true;
                     }
                 }
-                if (flag && (this.HSelectCol != this.grdMain.CurrentRow.Index))
+                if (bChecked && (this.HSelectCol != this.grdMain.CurrentRow.Index))
                 {
                     if (MessageBox.Show("存在未保存记录，是否放弃保存？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
@@ -447,13 +447,13 @@ namespace WorkM
         {
             this.grdSub.DataSource = null;
             this.grdSub.Columns.Clear();
-            ClsCN tclk = new ClsCN();
-            long num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmaterid")].Value);
-            double num2 = ClsPub.isDoule(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("数量")].Value);
-            long num3 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-            long num4 = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hsubid")].Value);
-            DataSet dts = tclk.RunProcReturn("exec h_p_Xs_SeOrderBillMulLevBOMQuery " + num.ToString() + "," + num2.ToString() + "," + num3.ToString() + "," + num4.ToString(), "h_p_Xs_SeOrderBillMulLevBOMQuery");
-            this.grdSub.DataSource = dts.Tables[0].DefaultView;
+            ClsCN oCn = new ClsCN();
+            long lMaterID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmaterid")].Value);
+            double dQty = ClsPub.isDoule(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("数量")].Value);
+            long lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+            long lSubID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hsubid")].Value);
+            DataSet ds = oCn.RunProcReturn("exec h_p_Xs_SeOrderBillMulLevBOMQuery " + lMaterID.ToString() + "," + dQty.ToString() + "," + lMainID.ToString() + "," + lSubID.ToString(), "h_p_Xs_SeOrderBillMulLevBOMQuery");
+            this.grdSub.DataSource = ds.Tables[0].DefaultView;
             DataGridViewCheckBoxColumn column = new DataGridViewCheckBoxColumn();
             column.HeaderText = "选择";
             column.Name = "cb_check";
@@ -465,10 +465,10 @@ namespace WorkM
             this.HQtyCol = this.Fun_GetColSub("申请数量");
             this.HCheckCol = this.grdSub.ColumnCount - 1;
             string totalCols = "";
-            totalCols = Gy_BaseFun.GetTotalCols(dts);
+            totalCols = Gy_BaseFun.GetTotalCols(ds);
             char separator = Convert.ToChar(",");
-            string[] strArray2 = totalCols.Split(new char[] { separator });
-            this.oSumGrid2.BuildTotalCols(strArray2);
+            string[] arrTotalCols = totalCols.Split(new char[] { separator });
+            this.oSumGrid2.BuildTotalCols(arrTotalCols);
             int frozenCols = 0;
             string bills = "";
             Xt_BaseBillFun.DisplayGrid(this.grdSub, this.Name, bills, frozenCols);
@@ -1033,16 +1033,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Delete", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
-                    if (bill.AbandonCancelltion(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.AbandonCancelltion(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("反作废成功!", "提示");
                     }
@@ -1058,16 +1058,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Check", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsSc_ProcessExchangeBill bill = new ClsSc_ProcessExchangeBill();
-                    if (bill.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.ShowBill(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         if (bill.omodel.HChecker.Trim() == "")
                         {
@@ -1090,7 +1090,7 @@ namespace WorkM
                         MessageBox.Show("单据不存在!原因:" + ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
-                    if (bill.AbandonCheck(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.AbandonCheck(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("反审核成功!", "提示");
                     }
@@ -1106,16 +1106,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Check", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsSc_ProcessExchangeBill bill = new ClsSc_ProcessExchangeBill();
-                    if (bill.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.ShowBill(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         if (bill.omodel.HChecker.Trim() != "")
                         {
@@ -1138,7 +1138,7 @@ namespace WorkM
                         MessageBox.Show("单据不存在!原因:" + ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
-                    if (bill.CheckBill(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.CheckBill(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("审核成功!", "提示");
                     }
@@ -1154,16 +1154,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Close", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
-                    if (bill.CloseBill(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.CloseBill(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("关闭成功!", "提示");
                     }
@@ -1179,16 +1179,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Close", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
-                    if (bill.CancelClose(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.CancelClose(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("反关闭成功!", "提示");
                     }
@@ -1204,16 +1204,16 @@ namespace WorkM
         {
             if (ClsPub.Security_Log("Xs_SeOrderBillMulLevBOMQuery_Delete", ClsPub.Security_Type.Sys_Update, true, ClsPub.CurUserName))
             {
-                long num = 0L;
+                long lMainID = 0L;
                 if (this.grdMain.CurrentRow == null)
                 {
                     return;
                 }
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (lMainID != 0L)
                 {
                     ClsKf_InceptEntOutBill bill = new ClsKf_InceptEntOutBill();
-                    if (bill.Cancelltion(num, ref ClsPub.sExeReturnInfo))
+                    if (bill.Cancelltion(lMainID, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("作废成功!", "提示");
                     }
@@ -1231,48 +1231,48 @@ namespace WorkM
 
         private void Sub_FastQuery()
         {
-            string str2 = "";
+            string sWhere = "";
             if (this.dtpHBDate.Checked)
             {
-                str2 = str2 + " and 交货日期>='" + this.dtpHBDate.Value.ToShortDateString() + "'";
+                sWhere = sWhere + " and 交货日期>='" + this.dtpHBDate.Value.ToShortDateString() + "'";
             }
             if (this.dtpHEDate.Checked)
             {
-                str2 = str2 + " and 交货日期<='" + this.dtpHEDate.Value.ToShortDateString() + "'";
+                sWhere = sWhere + " and 交货日期<='" + this.dtpHEDate.Value.ToShortDateString() + "'";
             }
             if (this.txtHBillNo.Text.Trim() != "")
             {
-                str2 = str2 + " and 单据号 like '%" + this.txtHBillNo.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 单据号 like '%" + this.txtHBillNo.Text.Replace("'", "''") + "%'";
             }
             if (this.txtHMaterName.Text.Trim() != "")
             {
-                str2 = str2 + " and 产品名称 like '%" + this.txtHMaterName.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 产品名称 like '%" + this.txtHMaterName.Text.Replace("'", "''") + "%'";
             }
             if (this.txtHMaterNumber.Text.Trim() != "")
             {
-                str2 = str2 + " and 产品代码 like '%" + this.txtHMaterNumber.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 产品代码 like '%" + this.txtHMaterNumber.Text.Replace("'", "''") + "%'";
             }
             if (this.txtHModel.Text.Trim() != "")
             {
-                str2 = str2 + " and 规格型号 like '%" + this.txtHModel.Text.Replace("'", "''") + "%'";
+                sWhere = sWhere + " and 规格型号 like '%" + this.txtHModel.Text.Replace("'", "''") + "%'";
             }
-            this.sDlgWhere = str2;
+            this.sDlgWhere = sWhere;
             this.Display();
             this.sDlgWhere = "";
         }
 
         private void Sub_ShowBill()
         {
-            long num = 0L;
+            long lMainID = 0L;
             if (this.grdMain.CurrentRow == null)
             {
                 return;
             }
-            num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-            if (num != 0L)
+            lMainID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+            if (lMainID != 0L)
             {
                 ClsSc_ProcessExchangeBill bill = new ClsSc_ProcessExchangeBill();
-                if (bill.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                if (bill.ShowBill(lMainID, ref ClsPub.sExeReturnInfo))
                 {
                     this.oFrm = new Sc_ProcessExchangeBill();
                     this.oFrm.BillStatus = ClsPub.Enum_BillStatus.BillStatus_View;
@@ -1389,17 +1389,17 @@ namespace WorkM
         {
             if (this.grdMain.CurrentRow != null)
             {
-                long num = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hmainid")].Value);
-                long num2 = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hsubid")].Value);
-                long num3 = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hmaterid")].Value);
-                double num4 = ClsPub.isDoule(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("数量")].Value);
-                if (((num != 0L) && (num2 != 0L)) && ((num3 != 0L) && (num4 != 0.0)))
+                long lMainID = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hmainid")].Value);
+                long lSubID = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hsubid")].Value);
+                long lMaterID = ClsPub.isLong(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("hmaterid")].Value);
+                double dQty = ClsPub.isDoule(this.grdMain.CurrentRow.Cells[this.Fun_GetCol("数量")].Value);
+                if (((lMainID != 0L) && (lSubID != 0L)) && ((lMaterID != 0L) && (dQty != 0.0)))
                 {
                     Sc_OrderLackMaterialAnalyse analyse = new Sc_OrderLackMaterialAnalyse {
-                        HInterID = num,
-                        HEntryID = num2,
-                        HMaterID = num3,
-                        HQty = num4
+                        HInterID = lMainID,
+                        HEntryID = lSubID,
+                        HMaterID = lMaterID,
+                        HQty = dQty
                     };
                     analyse.ShowDialog();
                 }
