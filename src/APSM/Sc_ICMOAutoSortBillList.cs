@@ -110,15 +110,15 @@ namespace APSM
             }
             else
             {
-                long num = 0L;
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                long mainid = 0L;
+                mainid = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (mainid != 0L)
                 {
-                    Sc_ICMOSortChangeBill bill = new Sc_ICMOSortChangeBill
+                    Sc_ICMOSortChangeBill oSortChangeBill = new Sc_ICMOSortChangeBill
                     {
-                        HInterID = num
+                        HInterID = mainid
                     };
-                    bill.Show();
+                    oSortChangeBill.Show();
                 }
             }
         }
@@ -153,9 +153,9 @@ namespace APSM
                 MessageBox.Show("请至少选择一行！");
                 return;
             }
-            long num = 0L;
-            num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-            if (num != 0L)
+            long mainid = 0L;
+            mainid = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+            if (mainid != 0L)
             {
                 if (MessageBox.Show("确定要执行当前记录？", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
@@ -163,12 +163,12 @@ namespace APSM
                 }
                 long HSourceID;
                 long HInterID;
-                ClsSc_ICMOBillStatus_Tmp tmp = new ClsSc_ICMOBillStatus_Tmp();
-                if (tmp.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                ClsSc_ICMOBillStatus_Tmp oStatus = new ClsSc_ICMOBillStatus_Tmp();
+                if (oStatus.ShowBill(mainid, ref ClsPub.sExeReturnInfo))
                 {
-                    HSourceID = tmp.omodel.HSourceID;
-                    HInterID = tmp.omodel.HICMOInterID;
-                    DateTime hDate = tmp.omodel.HDate;
+                    HSourceID = oStatus.omodel.HSourceID;
+                    HInterID = oStatus.omodel.HICMOInterID;
+                    DateTime hDate = oStatus.omodel.HDate;
                 }
             }
         }
@@ -176,27 +176,27 @@ namespace APSM
         private void Display()
         {
             string sSql = "";
-            string x = "";
+            string sWhere = "";
             if (this.frmCondition.SqlStr.Trim().Length != 0)
             {
-                ClsCN _cn = new ClsCN();
-                sSql = (this.frmCondition.SqlStr + x + " order by   部门代码,资源代码,优先级,日期 ");
-                DataSet set = _cn.RunProcReturn(sSql, "h_v_Sc_ICMOAutoSortBillList", ref ClsPub.sExeReturnInfo);
-                if (set == null)
+                ClsCN cn = new ClsCN();
+                sSql = (this.frmCondition.SqlStr + sWhere + " order by   部门代码,资源代码,优先级,日期 ");
+                DataSet oDataSet = cn.RunProcReturn(sSql, "h_v_Sc_ICMOAutoSortBillList", ref ClsPub.sExeReturnInfo);
+                if (oDataSet == null)
                 {
                     MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + ClsPub.sExeReturnInfo);
                 }
                 else
                 {
-                    this.grdMain.DataSource = set.Tables[0].DefaultView;
-                    string str2 = "";
-                    str2 = Gy_BaseFun.GetTotalCols(set);
+                    this.grdMain.DataSource = oDataSet.Tables[0].DefaultView;
+                    string HTotalCols = "";
+                    HTotalCols = Gy_BaseFun.GetTotalCols(oDataSet);
                     char[] separator = new char[] { Convert.ToChar(",") };
-                    string[] strArray = str2.Split(separator);
-                    this.oSumGrid.BuildTotalCols(strArray);
-                    int num = ClsPub.isInt(this.frmCondition.txtFrozenCol.Text);
-                    string text = this.frmCondition.cmbHComplete.Text;
-                    Xt_BaseBillFun.DisplayGrid(this.grdMain, base.Name, text, num);
+                    string[] HTotalCol = HTotalCols.Split(separator);
+                    this.oSumGrid.BuildTotalCols(HTotalCol);
+                    int FrozenCol = ClsPub.isInt(this.frmCondition.txtFrozenCol.Text);
+                    string HComplete = this.frmCondition.cmbHComplete.Text;
+                    Xt_BaseBillFun.DisplayGrid(this.grdMain, base.Name, HComplete, FrozenCol);
                     this.GraphLine();
                 }
             }
@@ -213,12 +213,12 @@ namespace APSM
 
         private void GraphLine()
         {
-            int colIndex = this.Fun_GetCol("hsourceid");
-            int num2 = this.Fun_GetCol("hsubid");
+            int oCol = this.Fun_GetCol("hsourceid");
+            int oSubCol = this.Fun_GetCol("hsubid");
             string hComplete = "是";
-            long num3 = 0L;
-            Xt_BaseBillFun.GraphLine(this.grdMain, colIndex, num2, hComplete, ref num3);
-            this.lbldj.Text = "查询出 " + num3.ToString() + " 张单据";
+            long returnValue = 0L;
+            Xt_BaseBillFun.GraphLine(this.grdMain, oCol, oSubCol, hComplete, ref returnValue);
+            this.lbldj.Text = "查询出 " + returnValue.ToString() + " 张单据";
             this.lbljl.Text = "共有 " + this.grdMain.RowCount.ToString() + " 条记录";
         }
 
@@ -244,21 +244,21 @@ namespace APSM
 
         private void GetWorkTime()
         {
-            int colIndex = this.Fun_GetCol("HWorkQty");
-            int num2 = this.Fun_GetCol("本日计划");
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
+            int oCol = this.Fun_GetCol("HWorkQty");
+            int oPlanDayQty = this.Fun_GetCol("本日计划");
+            double PlanQty = 0.0;
+            double WorkAmount = 0.0;
+            double WorkTime = 0.0;
             for (int i = this.grdMain.SelectedRows.Count; i > 0; i--)
             {
-                num3 = ClsPub.isDoule(this.grdMain.SelectedRows[i - 1].Cells[num2].Value);
-                num4 = ClsPub.isDoule(this.grdMain.SelectedRows[i - 1].Cells[colIndex].Value);
-                if (num4 != 0.0)
+                PlanQty = ClsPub.isDoule(this.grdMain.SelectedRows[i - 1].Cells[oPlanDayQty].Value);
+                WorkAmount = ClsPub.isDoule(this.grdMain.SelectedRows[i - 1].Cells[oCol].Value);
+                if (WorkAmount != 0.0)
                 {
-                    num5 += num3 / num4;
+                    WorkTime += PlanQty / WorkAmount;
                 }
             }
-            this.lblWorkTime.Text = ClsPub.isDoule(num5, 2).ToString();
+            this.lblWorkTime.Text = ClsPub.isDoule(WorkTime, 2).ToString();
         }
 
         private void ql_Click(object sender, EventArgs e)
@@ -313,8 +313,8 @@ namespace APSM
         {
             try
             {
-                System.Data.DataTable table = new System.Data.DataTable();
-                BLL.Utility.FillRecordToReport(this.Report, this.oDataTable, table, 0);
+                System.Data.DataTable vTable = new System.Data.DataTable();
+                BLL.Utility.FillRecordToReport(this.Report, this.oDataTable, vTable, 0);
             }
             catch (Exception exception)
             {
@@ -332,42 +332,42 @@ namespace APSM
         private void SetDataTable()
         {
             this.oDataTable = new System.Data.DataTable();
-            int num = 0;
-            int num2 = 0;
+            int iStartCol = 0;
+            int iCol = 0;
             for (int i = 0; i < this.grdMain.SelectedRows.Count; i++)
             {
-                num2 = 0;
-                System.Data.DataRow row = this.oDataTable.NewRow();
-                for (int j = num; j < this.grdMain.Columns.Count; j++)
+                iCol = 0;
+                System.Data.DataRow NewRow = this.oDataTable.NewRow();
+                for (int j = iStartCol; j < this.grdMain.Columns.Count; j++)
                 {
-                    num2++;
+                    iCol++;
                     if (i == 0)
                     {
-                        System.Data.DataColumn column = new System.Data.DataColumn();
-                        column.ColumnName = this.grdMain.Columns[j].HeaderText;
-                        this.oDataTable.Columns.Add(column);
+                        System.Data.DataColumn NewColumn = new System.Data.DataColumn();
+                        NewColumn.ColumnName = this.grdMain.Columns[j].HeaderText;
+                        this.oDataTable.Columns.Add(NewColumn);
                     }
-                    if (ClsPub.isStrNull(this.grdMain.SelectedRows[i].Cells[j + num].Value) != "")
+                    if (ClsPub.isStrNull(this.grdMain.SelectedRows[i].Cells[j + iStartCol].Value) != "")
                     {
-                        row[num2 - 1] = ClsPub.isStrNull(this.grdMain.SelectedRows[i].Cells[j + num].Value);
+                        NewRow[iCol - 1] = ClsPub.isStrNull(this.grdMain.SelectedRows[i].Cells[j + iStartCol].Value);
                     }
                 }
                 if (i == 0)
                 {
-                    System.Data.DataColumn column2 = new System.Data.DataColumn();
-                    column2.ColumnName = "ino";
-                    this.oDataTable.Columns.Add(column2);
+                    System.Data.DataColumn NewColumn = new System.Data.DataColumn();
+                    NewColumn.ColumnName = "ino";
+                    this.oDataTable.Columns.Add(NewColumn);
                 }
-                row[num2] = i + 1;
-                this.oDataTable.Rows.Add(row);
+                NewRow[iCol] = i + 1;
+                this.oDataTable.Rows.Add(NewRow);
             }
         }
 
         private void SetStatus(long HStatus)
         {
-            long num = 0L;
-            num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-            if (num != 0L)
+            long mainid = 0L;
+            mainid = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+            if (mainid != 0L)
             {
                 if (MessageBox.Show("确定要设置当前记录？", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
@@ -376,12 +376,12 @@ namespace APSM
                 long HSourceID;
                 long HInterID;
                 DateTime hDate;
-                ClsSc_WorkBillAutoSortBill bill = new ClsSc_WorkBillAutoSortBill();
-                if (bill.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                ClsSc_WorkBillAutoSortBill oStatus = new ClsSc_WorkBillAutoSortBill();
+                if (oStatus.ShowBill(mainid, ref ClsPub.sExeReturnInfo))
                 {
-                    HSourceID = bill.omodel.HSourceID;
-                    HInterID = bill.omodel.HICMOInterID;
-                    hDate = bill.omodel.HDate;
+                    HSourceID = oStatus.omodel.HSourceID;
+                    HInterID = oStatus.omodel.HICMOInterID;
+                    hDate = oStatus.omodel.HDate;
                     if (this.oBill.Sub_SetStatusByInfo(HSourceID, HInterID, hDate, HStatus, ref ClsPub.sExeReturnInfo))
                     {
                         this.Display();
@@ -403,9 +403,9 @@ namespace APSM
 
         private void 领料单ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Kf_MateOutBill bill = new Kf_MateOutBill();
-            bill.BillStatus = ClsPub.Enum_BillStatus.BillStatus_AddNew;
-            bill.ShowDialog();
+            Kf_MateOutBill oMateOutBill = new Kf_MateOutBill();
+            oMateOutBill.BillStatus = ClsPub.Enum_BillStatus.BillStatus_AddNew;
+            oMateOutBill.ShowDialog();
         }
 
         private void sx_Click(object sender, EventArgs e)
@@ -447,15 +447,15 @@ namespace APSM
 
         private void yl_Click(object sender, EventArgs e)
         {
-            Gy_OpenTmp tmp = new Gy_OpenTmp
+            Gy_OpenTmp OpenTmp = new Gy_OpenTmp
             {
                 sBillName = this.ModName,
                 sBillModel = this.ModCaption
             };
-            tmp.ShowDialog();
-            if (tmp.OKTag == ClsPub.Enum_OKTag.OK)
+            OpenTmp.ShowDialog();
+            if (OpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
-                if ((tmp.sOpenTmp == "生产计划单") || (tmp.sOpenTmp == "生产计划单横向"))
+                if ((OpenTmp.sOpenTmp == "生产计划单") || (OpenTmp.sOpenTmp == "生产计划单横向"))
                 {
                     if (this.grdMain.SelectedRows == null)
                     {
@@ -464,22 +464,22 @@ namespace APSM
                     }
                     this.SetDataTable();
                 }
-                this.Sub_SetReport(tmp.sOpenTmp);
+                this.Sub_SetReport(OpenTmp.sOpenTmp);
                 this.Report.PrintPreview(true);
             }
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            Gy_OpenTmp tmp = new Gy_OpenTmp
+            Gy_OpenTmp OpenTmp = new Gy_OpenTmp
             {
                 sBillName = this.ModName,
                 sBillModel = this.ModCaption
             };
-            tmp.ShowDialog();
-            if (tmp.OKTag == ClsPub.Enum_OKTag.OK)
+            OpenTmp.ShowDialog();
+            if (OpenTmp.OKTag == ClsPub.Enum_OKTag.OK)
             {
-                if ((tmp.sOpenTmp == "生产计划单") || (tmp.sOpenTmp == "生产计划单横向"))
+                if ((OpenTmp.sOpenTmp == "生产计划单") || (OpenTmp.sOpenTmp == "生产计划单横向"))
                 {
                     if (this.grdMain.SelectedRows == null)
                     {
@@ -501,12 +501,12 @@ namespace APSM
                     }
                     this.b = false;
                     this.SetDataTable();
-                    this.Sub_SetReport(tmp.sOpenTmp);
+                    this.Sub_SetReport(OpenTmp.sOpenTmp);
                     this.Report.Print(false);
                 }
                 else
                 {
-                    this.Sub_SetReport(tmp.sOpenTmp);
+                    this.Sub_SetReport(OpenTmp.sOpenTmp);
                     this.Report.Print(false);
                 }
             }
@@ -520,16 +520,16 @@ namespace APSM
             }
             else
             {
-                long num = 0L;
-                num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-                if (num != 0L)
+                long mainid = 0L;
+                mainid = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+                if (mainid != 0L)
                 {
-                    OA_EmpMessageBill bill = new OA_EmpMessageBill();
-                    bill.HRelationInterID = num;
-                    bill.HRelationEntryID = num;
-                    bill.HRelationBillType = this.ModName;
-                    bill.HRelationBillNo = "";
-                    bill.Show();
+                    OA_EmpMessageBill oEmpMessageBill = new OA_EmpMessageBill();
+                    oEmpMessageBill.HRelationInterID = mainid;
+                    oEmpMessageBill.HRelationEntryID = mainid;
+                    oEmpMessageBill.HRelationBillType = this.ModName;
+                    oEmpMessageBill.HRelationBillNo = "";
+                    oEmpMessageBill.Show();
                 }
             }
         }
@@ -547,19 +547,19 @@ namespace APSM
                 MessageBox.Show("请至少选择一行！");
                 return;
             }
-            long num = 0L;
-            num = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
-            if (num != 0L)
+            long mainid = 0L;
+            mainid = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
+            if (mainid != 0L)
             {
                 long HSourceID;
                 long HInterID;
                 DateTime hDate;
-                ClsSc_ICMOBillStatus_Tmp tmp = new ClsSc_ICMOBillStatus_Tmp();
-                if (tmp.ShowBill(num, ref ClsPub.sExeReturnInfo))
+                ClsSc_ICMOBillStatus_Tmp oStatus = new ClsSc_ICMOBillStatus_Tmp();
+                if (oStatus.ShowBill(mainid, ref ClsPub.sExeReturnInfo))
                 {
-                    HSourceID = tmp.omodel.HSourceID;
-                    HInterID = tmp.omodel.HICMOInterID;
-                    hDate = tmp.omodel.HDate;
+                    HSourceID = oStatus.omodel.HSourceID;
+                    HInterID = oStatus.omodel.HICMOInterID;
+                    hDate = oStatus.omodel.HDate;
                 }
             }
         }
