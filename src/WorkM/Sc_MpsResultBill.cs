@@ -141,23 +141,23 @@ namespace WorkM
         {
             if (this.grdMain.CurrentRow != null)
             {
-                Sc_MpsResultBill_CG g = new Sc_MpsResultBill_CG();
-                g.txtHBillNo.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单号")].Value);
-                g.txtHSeBillNo.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("源销售订单号")].Value);
-                g.txtHQty.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单量")].Value);
-                g.txtHMaterName.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("产品名称")].Value);
-                g.txtHMaterNumber.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("产品代码")].Value);
-                g.txtHModel.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("规格型号")].Value);
-                g.txtHDeptID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("生产部门")].Value);
-                g.txtHEmpID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("业务员")].Value);
-                g.txtHUnitID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("单位")].Value);
-                g.HSeHInterID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HSeHInterID")].Value);
-                g.HSeHEntryID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("源单行号")].Value);
-                g.HDeptID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HDeptID")].Value);
-                g.HEmpID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HEmpID")].Value);
-                g.HMaterID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HMaterID")].Value);
-                g.HQty = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单量")].Value);
-                g.ShowDialog();
+                Sc_MpsResultBill_CG oFrmCG = new Sc_MpsResultBill_CG();
+                oFrmCG.txtHBillNo.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单号")].Value);
+                oFrmCG.txtHSeBillNo.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("源销售订单号")].Value);
+                oFrmCG.txtHQty.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单量")].Value);
+                oFrmCG.txtHMaterName.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("产品名称")].Value);
+                oFrmCG.txtHMaterNumber.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("产品代码")].Value);
+                oFrmCG.txtHModel.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("规格型号")].Value);
+                oFrmCG.txtHDeptID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("生产部门")].Value);
+                oFrmCG.txtHEmpID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("业务员")].Value);
+                oFrmCG.txtHUnitID.Text = ClsPub.isStrNull(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("单位")].Value);
+                oFrmCG.HSeHInterID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HSeHInterID")].Value);
+                oFrmCG.HSeHEntryID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("源单行号")].Value);
+                oFrmCG.HDeptID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HDeptID")].Value);
+                oFrmCG.HEmpID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HEmpID")].Value);
+                oFrmCG.HMaterID = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("HMaterID")].Value);
+                oFrmCG.HQty = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("计划订单量")].Value);
+                oFrmCG.ShowDialog();
             }
         }
 
@@ -195,8 +195,8 @@ namespace WorkM
             {
                 sql = this.frmCondition.SqlStr + temp + this.sDlgWhere + " order by 计划订单号 desc ";
             }
-            DataSet set = cn.RunProcReturn(sql, "h_v_Sc_MpsResultBillList", ref ClsPub.sExeReturnInfo);
-            if (set == null)
+            DataSet ds = cn.RunProcReturn(sql, "h_v_Sc_MpsResultBillList", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + ClsPub.sExeReturnInfo);
             }
@@ -208,7 +208,7 @@ namespace WorkM
                 {
                     iCurRow = ClsPub.isInt(this.grdMain.CurrentRow.Index);
                 }
-                this.grdMain.DataSource = set.Tables[0].DefaultView;
+                this.grdMain.DataSource = ds.Tables[0].DefaultView;
                 if (this.grdMain.Rows.Count > _ScrollValue)
                 {
                     this.grdMain.FirstDisplayedScrollingRowIndex = _ScrollValue;
@@ -218,7 +218,7 @@ namespace WorkM
                     this.grdMain.Rows[iCurRow].Selected = true;
                 }
                 string strTotalCols = "";
-                strTotalCols = DBUtility.Gy_BaseFun.GetTotalCols(set);
+                strTotalCols = DBUtility.Gy_BaseFun.GetTotalCols(ds);
                 string[] TotalCols = strTotalCols.Split(new char[] { Convert.ToChar(",") });
                 this.oSumGrid.BuildTotalCols(TotalCols);
                 int iFrozenCol = ClsPub.isInt(this.frmCondition.txtFrozenCol.Text);
@@ -302,16 +302,16 @@ namespace WorkM
             if (this.grdMain.CurrentRow != null)
             {
                 ClsCNK3 cnk = new ClsCNK3();
-                DataSet set = cnk.RunProcReturn("select FCloseType from ICMrpResult where finterid= " + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value).ToString(), "ICMrpResult", ref ClsPub.sErrInfo);
-                if (set == null)
+                DataSet ds = cnk.RunProcReturn("select FCloseType from ICMrpResult where finterid= " + ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value).ToString(), "ICMrpResult", ref ClsPub.sErrInfo);
+                if (ds == null)
                 {
                     MessageBox.Show("错误原因：" + ClsPub.sErrInfo, "提示");
                 }
-                else if (set.Tables[0].Rows.Count == 0)
+                else if (ds.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("找不到对应MPS计划单", "提示");
                 }
-                else if (ClsPub.isInt(set.Tables[0].Rows[0][0]) != -1)
+                else if (ClsPub.isInt(ds.Tables[0].Rows[0][0]) != -1)
                 {
                     MessageBox.Show("该MPS计划单已经关闭，不允许下推！", "提示");
                 }
@@ -1019,7 +1019,7 @@ namespace WorkM
 
         private void Sub_AbandonCancelltion()
         {
-            ClsKf_InceptEntOutBill tbill;
+            ClsKf_InceptEntOutBill oInOut;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Delete", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1032,8 +1032,8 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsKf_InceptEntOutBill();
-                if (tbill.AbandonCancelltion(i, ref ClsPub.sExeReturnInfo))
+                oInOut = new ClsKf_InceptEntOutBill();
+                if (oInOut.AbandonCancelltion(i, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("反作废成功!", "提示");
                 }
@@ -1046,7 +1046,7 @@ namespace WorkM
 
         private void Sub_AbandonCheck()
         {
-            ClsSc_ProcessExchangeBill tbill;
+            ClsSc_ProcessExchangeBill oExchange;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Check", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1059,25 +1059,25 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsSc_ProcessExchangeBill();
-                if (tbill.ShowBill(i, ref ClsPub.sExeReturnInfo))
+                oExchange = new ClsSc_ProcessExchangeBill();
+                if (oExchange.ShowBill(i, ref ClsPub.sExeReturnInfo))
                 {
-                    if (tbill.omodel.HChecker.Trim() == "")
+                    if (oExchange.omodel.HChecker.Trim() == "")
                     {
                         MessageBox.Show("单据未审核!不需要反审核!", "提示");
                         return;
                     }
-                    if (tbill.omodel.HCloseMan.Trim() != "")
+                    if (oExchange.omodel.HCloseMan.Trim() != "")
                     {
                         MessageBox.Show("单据已关闭!不能再次审核", "提示");
                         return;
                     }
-                    if (tbill.omodel.HDeleteMan.Trim() != "")
+                    if (oExchange.omodel.HDeleteMan.Trim() != "")
                     {
                         MessageBox.Show("单据已作废!不能再次审核", "提示");
                         return;
                     }
-                    if (tbill.AbandonCheck(i, ref ClsPub.sExeReturnInfo))
+                    if (oExchange.AbandonCheck(i, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("反审核成功!", "提示");
                     }
@@ -1095,7 +1095,7 @@ namespace WorkM
 
         private void Sub_Cancel()
         {
-            ClsKf_InceptEntOutBill tbill;
+            ClsKf_InceptEntOutBill oInOut;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Close", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1108,8 +1108,8 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsKf_InceptEntOutBill();
-                if (tbill.CancelClose(i, ref ClsPub.sExeReturnInfo))
+                oInOut = new ClsKf_InceptEntOutBill();
+                if (oInOut.CancelClose(i, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("反关闭成功!", "提示");
                 }
@@ -1122,7 +1122,7 @@ namespace WorkM
 
         private void Sub_Cancelltion()
         {
-            ClsKf_InceptEntOutBill tbill;
+            ClsKf_InceptEntOutBill oInOut;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Delete", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1135,8 +1135,8 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsKf_InceptEntOutBill();
-                if (tbill.Cancelltion(i, ref ClsPub.sExeReturnInfo))
+                oInOut = new ClsKf_InceptEntOutBill();
+                if (oInOut.Cancelltion(i, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("作废成功!", "提示");
                 }
@@ -1149,7 +1149,7 @@ namespace WorkM
 
         private void Sub_CheckBill()
         {
-            ClsSc_ProcessExchangeBill tbill;
+            ClsSc_ProcessExchangeBill oExchange;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Check", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1162,25 +1162,25 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsSc_ProcessExchangeBill();
-                if (tbill.ShowBill(i, ref ClsPub.sExeReturnInfo))
+                oExchange = new ClsSc_ProcessExchangeBill();
+                if (oExchange.ShowBill(i, ref ClsPub.sExeReturnInfo))
                 {
-                    if (tbill.omodel.HChecker.Trim() != "")
+                    if (oExchange.omodel.HChecker.Trim() != "")
                     {
                         MessageBox.Show("单据已审核!不能再次审核", "提示");
                         return;
                     }
-                    if (tbill.omodel.HCloseMan.Trim() != "")
+                    if (oExchange.omodel.HCloseMan.Trim() != "")
                     {
                         MessageBox.Show("单据已关闭!不能再次审核", "提示");
                         return;
                     }
-                    if (tbill.omodel.HDeleteMan.Trim() != "")
+                    if (oExchange.omodel.HDeleteMan.Trim() != "")
                     {
                         MessageBox.Show("单据已作废!不能再次审核", "提示");
                         return;
                     }
-                    if (tbill.CheckBill(i, ref ClsPub.sExeReturnInfo))
+                    if (oExchange.CheckBill(i, ref ClsPub.sExeReturnInfo))
                     {
                         MessageBox.Show("审核成功!", "提示");
                     }
@@ -1198,7 +1198,7 @@ namespace WorkM
 
         private void Sub_CloseBill()
         {
-            ClsKf_InceptEntOutBill tbill;
+            ClsKf_InceptEntOutBill oInOut;
             if (ClsPub.Security_Log("Sc_MpsResultBill_Close", 1, true, ClsPub.CurUserName))
             {
                 long i;
@@ -1211,8 +1211,8 @@ namespace WorkM
                 {
                     return;
                 }
-                tbill = new ClsKf_InceptEntOutBill();
-                if (tbill.CloseBill(i, ref ClsPub.sExeReturnInfo))
+                oInOut = new ClsKf_InceptEntOutBill();
+                if (oInOut.CloseBill(i, ref ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("关闭成功!", "提示");
                 }
@@ -1270,12 +1270,12 @@ namespace WorkM
                 i = ClsPub.isLong(this.grdMain.Rows[this.grdMain.CurrentRow.Index].Cells[this.Fun_GetCol("hmainid")].Value);
                 if (i != 0L)
                 {
-                    ClsSc_ProcessExchangeBill tbill = new ClsSc_ProcessExchangeBill();
-                    if (tbill.ShowBill(i, ref ClsPub.sExeReturnInfo))
+                    ClsSc_ProcessExchangeBill oExchange = new ClsSc_ProcessExchangeBill();
+                    if (oExchange.ShowBill(i, ref ClsPub.sExeReturnInfo))
                     {
                         this.oFrm = new Sc_ProcessExchangeBill();
                         this.oFrm.BillStatus = ClsPub.Enum_BillStatus.Show;
-                        this.oFrm.BillOld = tbill;
+                        this.oFrm.BillOld = oExchange;
                         this.oFrm.ShowDialog();
                         if (this.oFrm.BillChange)
                         {
@@ -1286,7 +1286,7 @@ namespace WorkM
                     {
                         MessageBox.Show("单据未找到", "提示");
                     }
-                    tbill = null;
+                    oExchange = null;
                 }
             }
         }
