@@ -467,16 +467,16 @@ namespace APSM
             {
                 strSql = "Select * from " + this.ViewName + this.sDlgWhere + " order by 日期,优先级";
             }
-            DataSet set = cn.RunProcReturn(strSql, "h_v_Sc_ICMOSortBillHistoryList", ref ClsPub.sExeReturnInfo);
-            if (set == null)
+            DataSet ds = cn.RunProcReturn(strSql, "h_v_Sc_ICMOSortBillHistoryList", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + ClsPub.sExeReturnInfo);
             }
             else
             {
-                this.grdMain.DataSource = set.Tables[0].DefaultView;
+                this.grdMain.DataSource = ds.Tables[0].DefaultView;
                 string strCol = "";
-                strCol = Gy_BaseFun.GetTotalCols(set);
+                strCol = Gy_BaseFun.GetTotalCols(ds);
                 string[] arrCol = strCol.Split(new char[] { Convert.ToChar(",") });
                 this.oSumGrid.BuildTotalCols(arrCol);
                 int iFrozenCol = ClsPub.isInt(this.frmCondition.txtFrozenCol.Text);

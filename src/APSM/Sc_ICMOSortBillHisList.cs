@@ -257,10 +257,10 @@ namespace APSM
 		{
 			int cAbsCol = Fun_GetCol("hsourceid");
 			int bCol = Fun_GetCol("hsubid");
-			string text = "否";
-			long num = 0L;
-			Xt_BaseBillFun.GraphLine(grdMain, cAbsCol, bCol, text, ref num);
-			lbldj.Text = "查询出 " + num.ToString() + " 张单据";
+			string sHComplete = "否";
+			long lDJCount = 0L;
+			Xt_BaseBillFun.GraphLine(grdMain, cAbsCol, bCol, sHComplete, ref lDJCount);
+			lbldj.Text = "查询出 " + lDJCount.ToString() + " 张单据";
 			lbljl.Text = "共有 " + grdMain.RowCount.ToString() + " 条记录";
 		}
 

@@ -162,26 +162,23 @@ namespace APSM
         private void Display()
         {
             ClsCN cn = new ClsCN();
-            DataSet set = new DataSet();
-            int num = 0;
-            int num2 = -1;
-            long num3 = 0L;
-            string str = "";
-            str = str + "," + ClsPub.isLong(this.txtHBDeptID.Tag).ToString();
-            if (str.Trim().Length > 0)
+            DataSet ds = new DataSet();
+            string sPara = "";
+            sPara = sPara + "," + ClsPub.isLong(this.txtHBDeptID.Tag).ToString();
+            if (sPara.Trim().Length > 0)
             {
-                str = str.Substring(1, str.Length - 1);
+                sPara = sPara.Substring(1, sPara.Length - 1);
             }
-            set = cn.RunProcReturn("exec h_p_Sc_WorkBillSortSumBySource " + str, "Gy_Czygl", ref ClsPub.sExeReturnInfo);
-            if (set == null)
+            ds = cn.RunProcReturn("exec h_p_Sc_WorkBillSortSumBySource " + sPara, "Gy_Czygl", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
             {
                 MessageBox.Show("没有返回任何结果,尝试再次查询！" + ClsPub.sExeReturnInfo);
             }
             else
             {
-                this.grdMain.DataSource = set.Tables[0].DefaultView;
+                this.grdMain.DataSource = ds.Tables[0].DefaultView;
                 string totalCols = "";
-                totalCols = Gy_BaseFun.GetTotalCols(set);
+                totalCols = Gy_BaseFun.GetTotalCols(ds);
                 string[] strArray = totalCols.Split(Convert.ToChar(","));
                 this.oSumGrid.BuildTotalCols(strArray);
                 Xt_BaseBillFun.GetGrid(this.grdMain, this.Name);
