@@ -17,8 +17,6 @@ namespace APSM
 
     public partial class Sc_ICMOAutoSortBillList : Form
     {
-        private int BRow = 0;
-        private bool b = false;
         private readonly ClsSc_WorkBillAutoSortBill oBill = new ClsSc_WorkBillAutoSortBill();
         private IContainer components = null;
         private ToolStripButton cx;
@@ -69,7 +67,6 @@ namespace APSM
         private ToolStripButton xz;
         private ToolStripButton yc;
         private ToolStripButton yl;
-        private int ERow = 0;
         private ToolStripButton toolStripButton1;
         private ToolStripDropDownButton xt;
         private ToolStripButton zx;
@@ -486,29 +483,10 @@ namespace APSM
                         MessageBox.Show("请选择要打印的行!");
                         return;
                     }
-                    for (int i = 0; i < this.grdMain.SelectedRows.Count; i++)
-                    {
-                        if (this.b)
-                        {
-                            this.ERow = this.grdMain.SelectedRows[i].Index;
-                            this.b = false;
-                        }
-                        else
-                        {
-                            this.BRow = this.grdMain.SelectedRows[i].Index;
-                            this.b = true;
-                        }
-                    }
-                    this.b = false;
                     this.SetDataTable();
-                    this.Sub_SetReport(OpenTmp.sOpenTmp);
-                    this.Report.Print(false);
                 }
-                else
-                {
-                    this.Sub_SetReport(OpenTmp.sOpenTmp);
-                    this.Report.Print(false);
-                }
+                this.Sub_SetReport(OpenTmp.sOpenTmp);
+                this.Report.Print(false);
             }
         }
 

@@ -32,9 +32,6 @@ namespace APSM
         #endregion
         private GridppReport Report;
         Pub_Class.ClsGridListSum oSumGrid = new Pub_Class.ClsGridListSum();
-        private int BRow = 0;
-        private int ERow = 0;
-        private bool b = false;
 
         public Sc_ICMOMonthAutoSortBillList()
         {
@@ -373,33 +370,10 @@ namespace APSM
                         MessageBox.Show("请选择要打印的行!");
                         return;
                     }
-                    for (int i = 0; i < grdMain.SelectedRows.Count; i++)
-                    {
-                        if (b)
-                        {
-                            ERow = grdMain.SelectedRows[i].Index;
-
-                            b = false;
-                        }
-                        else
-                        {
-                            BRow = grdMain.SelectedRows[i].Index;
-                            b = true;
-                        }
-
-
-                    }
-                    b = false;
                     SetDataTable();
-                    this.Sub_SetReport(OpenTmp.sOpenTmp);
-                    Report.Print(false);//直接打印，不显示打印对话框
                 }
-                else 
-                {
-
-                    this.Sub_SetReport(OpenTmp.sOpenTmp);
-                    Report.Print(false);//直接打印，不显示打印对话框
-                }
+                this.Sub_SetReport(OpenTmp.sOpenTmp);
+                Report.Print(false);//直接打印，不显示打印对话框
 
 
             }
