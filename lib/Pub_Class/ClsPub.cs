@@ -209,18 +209,11 @@ namespace Pub_Class
             {
                 return 0;
             }
-            long lID;
-            string sSql;
-            if (ds.Tables[0].Rows.Count == 0)
-            {
-                lID = 1;
-                sSql = "insert into Gy_BillID(HModName,HMaxID) values('" + sModName + "',1)";
-            }
-            else
+            if (ds.Tables[0].Rows.Count > 0)
             {
                 return isLong(ds.Tables[0].Rows[0]["HMaxID"]);
             }
-            return oCn.RunProcReturn(sSql, "Gy_BillID", ref sErr) == null ? 0 : lID;
+            return oCn.RunProcReturn("insert into Gy_BillID(HModName,HMaxID) values('" + sModName + "',1)", "Gy_BillID", ref sErr) == null ? 0 : 1;
         }
 
         //生成单据号: 前缀(无则单据类型) + 6位流水号; bUpdate = 占用该号. 出错返回""
